@@ -1,0 +1,25 @@
+#region
+
+using System;
+using System.Data.SqlClient;
+using Base.Business;
+
+using Base.Business.Entities;
+using Base.Business.Entities.Generated;
+using Base.Data.DataAccess.Generated;
+using Welravia.Library;
+using Welravia.Library.SQL.Attributes;
+using Welravia.Web.Utils;
+using WebApplication.Base;
+#endregion
+
+namespace Base.Data.DataAccess
+{
+    /// <summary>
+    /// Data access for model properties; all behaviour comes from the base class.
+    /// </summary>
+    [Serializable]
+    public class CDAModelProperty : CDAModelPropertyBase
+    {
+    }
+}
