@@ -10,7 +10,6 @@ using Base.Data.DataAccess.Generated;
 using Welravia.Library;
 using Welravia.Library.SQL.Attributes;
 using Welravia.Web.Utils;
-using WebApplication.Base;
 #endregion
 
 namespace Base.Data.DataAccess

@@ -10,8 +10,8 @@ using Base.Data.DataAccess.Generated;
 using Welravia.Library;
 using Welravia.Library.SQL;
 using Welravia.Library.SQL.Attributes;
+using Welravia.Library.Utils;
 using Welravia.Web.Utils;
-using WebApplication.Base;
 
 #endregion
 

@@ -4,7 +4,6 @@ using System.Data.SqlClient;
 using Base.Business.Entities;
 using Welravia.Library.Utils;
 using Welravia.Library.Entities;
-using Welravia.Library.Entities.Enum;
 using Welravia.Web.Utils;
 
 namespace Base.Data.DataAccess.Generated

@@ -7,7 +7,6 @@ using Base.Data.DataAccess;
 
 using Welravia.Library.Entities;
 using Welravia.Library.Utils;
-using Welravia.Library.Queries;
 using Welravia.Web.Utils;
 
 using System;

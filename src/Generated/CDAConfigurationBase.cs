@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Web;
 using Welravia.Library;
-using Welravia.Library.Logic;
 using Welravia.Library.Utils;
 using Welravia.Library.Entities;
 

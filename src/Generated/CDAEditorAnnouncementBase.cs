@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
-using Welravia.Library.Entities.Exceptions;
 using Welravia.Library.Utils;
 using Welravia.Web.Utils;
 using Welravia.Library.Entities;

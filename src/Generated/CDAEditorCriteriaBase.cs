@@ -1,6 +1,6 @@
 using System;
-using Dymaxium.Web.Utils;
-using Dymaxium.Library.Utils;
+using Welravia.Web.Utils;
+using Welravia.Library.Utils;
 using Base.Business.Entities;
 using System.Data.SqlClient;
 using System.Data;
@@ -208,15 +208,15 @@ namespace Base.Data.DataAccess.Generated
 		}
 
 		//Queries
-		public virtual CEEditorCriteria PerformActionSingle(int AuthUserID, Dymaxium.Library.Entities.IServiceAction action)
+		public virtual CEEditorCriteria PerformActionSingle(int AuthUserID, Welravia.Library.Entities.IServiceAction action)
 		{
 			return null;
 		}
-		public virtual CEEditorCriterias PerformActionMultiple(int AuthUserID, Dymaxium.Library.Entities.IServiceAction action)
+		public virtual CEEditorCriterias PerformActionMultiple(int AuthUserID, Welravia.Library.Entities.IServiceAction action)
 		{
-			if (action is Dymaxium.Library.Entities.IQueryAction<CEEditorCriteria>)
+			if (action is Welravia.Library.Entities.IQueryAction<CEEditorCriteria>)
 			{
-				Dymaxium.Library.Entities.IQueryAction<CEEditorCriteria> q = (Dymaxium.Library.Entities.IQueryAction<CEEditorCriteria>)action;
+				Welravia.Library.Entities.IQueryAction<CEEditorCriteria> q = (Welravia.Library.Entities.IQueryAction<CEEditorCriteria>)action;
 				// SelectFrom has to be set before ToSQL is called, since the statement text is
 				// built from it.
 				q.SelectFrom = new CEEditorCriteria().DBSelectFrom;
@@ -229,7 +229,7 @@ namespace Base.Data.DataAccess.Generated
 					cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", q.IgnoreUserPermission ? CDAUser.GetAdminUserID() : AuthUserID, SqlDbType.Int));
 					// Each query parameter is bound by name, so values are not joined into the SQL
 					// text.
-					foreach(Dymaxium.Library.Entities.CSQLParam p in q.Params)
+					foreach(Welravia.Library.Entities.CSQLParam p in q.Params)
 					{
 						cmd.Parameters.Add(CDataCommon.CreateParameter(p.Name, p.Value, p.DBType));
 					}
@@ -242,18 +242,18 @@ namespace Base.Data.DataAccess.Generated
 				{
 					// The exception is not rethrown. The error and the SQL text are mailed, and
 					// the caller gets an empty collection that looks like "no matches".
-					Dymaxium.Web.Utils.CUtils.SendEmail("developer@mail.example", "developer@mail.example", "", "Dynamic SQL Error", e.ToString() + "<br/><br/>" + q.ToSQL(), true, null, "");
+					Welravia.Web.Utils.CUtils.SendEmail("developer@mail.example", "developer@mail.example", "", "Dynamic SQL Error", e.ToString() + "<br/><br/>" + q.ToSQL(), true, null, "");
 				}
 			}
 			// Also returned for any action that is not an IQueryAction of CEEditorCriteria.
 			return new CEEditorCriterias();
 		}
 		// For actions that can not be performed by the middle tier or actions that need to modify multiple entities
-		public virtual Dymaxium.Library.Entities.CEntityBase PerformActionSingleCustom(int AuthUserID, Dymaxium.Library.Entities.IServiceAction action, CConnectionTx cnnTx)
+		public virtual Welravia.Library.Entities.CEntityBase PerformActionSingleCustom(int AuthUserID, Welravia.Library.Entities.IServiceAction action, CConnectionTx cnnTx)
 		{
 			return null;
 		}
-		public virtual Dymaxium.Library.Entities.CEntityArrayReturn PerformActionMultipleCustom(int AuthUserID, Dymaxium.Library.Entities.IServiceAction action, CConnectionTx cnnTx)
+		public virtual Welravia.Library.Entities.CEntityArrayReturn PerformActionMultipleCustom(int AuthUserID, Welravia.Library.Entities.IServiceAction action, CConnectionTx cnnTx)
 		{
 			return null;
 		}

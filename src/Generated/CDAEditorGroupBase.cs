@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Web;
 using Welravia.Library.Utils;
-using Welravia.Library.Security;
 using Welravia.Web.Utils;
 using System.Net.Mail;
 using Base.Business.Entities;

@@ -7,7 +7,6 @@ using System.Linq;
 using Welravia.Library.Utils;
 using Welravia.Library.Entities;
 using Welravia.Web.Utils;
-using Welravia.Web.Utils.Extensions;
 using Base.Business.Entities;
 using Base.Data;
 #endregion

@@ -8,7 +8,6 @@ using Welravia;
 using Welravia.Library.Entities;
 using Welravia.Library.Utils;
 using Welravia.Web.Utils;
-using Welravia.Web.Utils.Session;
 
 namespace Base.Data.DataAccess.Generated
 {

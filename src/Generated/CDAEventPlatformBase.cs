@@ -3,11 +3,6 @@
 using System;
 using System.Data;
 using System.Web;
-using System.Web.Security;
-using System.Web.UI;
-using System.Web.UI.HtmlControls;
-using System.Web.UI.WebControls;
-using System.Web.UI.WebControls.WebParts;
 using System.Data.SqlClient;
 using Base.Business.Entities;
 using Welravia.Web.Utils;

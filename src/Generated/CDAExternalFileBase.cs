@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.SqlClient;
 using Welravia.Web.Utils;
 using Welravia.Library.Entities;
-using Welravia.Library.Exceptions;
 using Welravia.Library.Utils;
 
 using Base.Business.Entities;

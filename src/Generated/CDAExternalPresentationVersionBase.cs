@@ -6,7 +6,6 @@ using Base.Business.Entities;
 using Base.Business.Entities.Generated;
 using Welravia.Library.Utils;
 using Welravia.Web.Utils;
-using WebApplication.Base.DataAccess;
 
 namespace Base.Data.DataAccess.Generated
 {

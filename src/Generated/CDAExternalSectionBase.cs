@@ -1,12 +1,11 @@
 using System;
 using System.Data;
 using System.Data.SqlClient;
-using Dymaxium.Library;
-using Dymaxium.Library.Attributes;
-using Dymaxium.Library.Entities;
-using Dymaxium.Library.Utils;
+using Welravia.Library;
+using Welravia.Library.Entities;
+using Welravia.Library.Utils;
 using Base.Business.Entities;
-using Dymaxium.Web.Utils;
+using Welravia.Web.Utils;
 using System.Net.Mail;
 
 namespace Base.Data.DataAccess.Generated

@@ -6,15 +6,14 @@ namespace Base.Data.DataAccess.Generated
    using System.Data;
    using System.Data.SqlClient;
 
-   using Dymaxium.Library.Entities;
-   using Dymaxium.Library.Utils;
+   using Welravia.Library.Entities;
+   using Welravia.Library.Utils;
 
-   using Dymaxium.Web.Utils;
+   using Welravia.Web.Utils;
 
    using Base.Data.DataAccess;
    using Base.Business.Entities;
    using Base.Business.Entities.Generated;
-   using Dymaxium.Library.Utils.Sql;
 
    #endregion
 

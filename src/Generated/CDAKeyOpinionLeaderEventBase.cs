@@ -1,9 +1,9 @@
 using System;
 using System.Data.SqlClient;
 using System.Data;
-using Dymaxium.Web.Utils;
-using Dymaxium.Library.Utils;
-using Dymaxium.Library.Entities;
+using Welravia.Web.Utils;
+using Welravia.Library.Utils;
+using Welravia.Library.Entities;
 using Base.Business.Entities;
 
 // ========================================================

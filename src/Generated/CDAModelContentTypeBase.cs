@@ -11,10 +11,7 @@ namespace Base.Data.DataAccess.Generated
 	using Welravia.Web.Utils;
     using Welravia.Library;
     using Welravia.Library.Utils;
-    using Welravia.Library.Enums;
-    using Welravia.Library.Exceptions;
     using Welravia.Library.Entities;
-    using Welravia.Library.Traffic;
 
     public class CDAModelContentTypeBase
     {

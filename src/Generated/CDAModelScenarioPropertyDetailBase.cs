@@ -1,17 +1,11 @@
 using System;
 using System.Data;
 using System.Web;
-using System.Web.Security;
-using System.Web.UI;
-using System.Web.UI.WebControls;
-using System.Web.UI.WebControls.WebParts;
-using System.Web.UI.HtmlControls;
 using System.Data.SqlClient;
 using Welravia.Web.Utils;
 using Welravia.Library.Entities;
 using Welravia.Library.Utils;
 using Base.Business.Entities;
-using WebApplication.Base.Custom;
 
 namespace Base.Data.DataAccess.Generated
 {

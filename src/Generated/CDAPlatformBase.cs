@@ -7,7 +7,6 @@ using Base.Data.DataAccess;
 using Base.Data.DataAccess.Generated;
 using Welravia.Library.Entities;
 using Welravia.Library.Utils;
-using Welravia.Library.WebServices;
 using Welravia.Web.Utils;
 
 namespace Base.Data.DataAccess.Generated {

@@ -14,7 +14,6 @@ using Welravia.Library;
 using Welravia.Library.Entities;
 using Welravia.Library.Utils;
 using Welravia.Web.Utils;
-using WebApplication.Base.DataAccess;
 
     #endregion
 

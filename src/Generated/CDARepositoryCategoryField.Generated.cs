@@ -8,7 +8,6 @@ using Welravia.Web.Utils;
 using Base.Business.Entities;
 using Welravia.Library.Utils;
 using Welravia.Library.Entities;
-using Welravia.Web.Utils.Messages;
 
 namespace Base.Data.DataAccess.Generated
 {

@@ -4,11 +4,11 @@ namespace Base.Data.DataAccess.Generated
     using System.Collections.Generic;
     using System.Data;
     using System.Data.SqlClient;
-    using Dymaxium.Web.Utils;
-    using Dymaxium.Library;
+    using Welravia.Web.Utils;
+    using Welravia.Library;
     using Base.Business.Entities;
-    using Dymaxium.Library.Utils;
-    using Dymaxium.Library.Entities;
+    using Welravia.Library.Utils;
+    using Welravia.Library.Entities;
     
     /// <summary>
     /// This class maps directly to the database, and performs any necessary database code or stored procedure calls.

@@ -6,7 +6,6 @@ using Welravia.Library.Entities;
 using Welravia.Library.Utils;
 using Welravia.Web.Utils;
 using Base.Business.Entities;
-using WebApplication.Base;
 
 namespace Base.Data.DataAccess.Generated
 {

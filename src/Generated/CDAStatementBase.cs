@@ -7,10 +7,8 @@ using System.Collections.Generic;
 using Base.Business.Entities;
 using Base.Data.DataAccess;
 using Welravia.Library.Entities;
-using Welravia.Library.Interfaces;
 using Welravia.Library.Utils;
 using Welravia.Web.Utils;
-using WebApplication.Base.Resources.Properties;
 
 namespace Base.Data.DataAccess.Generated
 {

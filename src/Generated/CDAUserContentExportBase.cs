@@ -1,7 +1,6 @@
 using System;
 using Welravia.Library.Entities;
 using Welravia.Library.Utils;
-using Welravia.Library.Validation;
 using Welravia.Web.Utils;
 using Base.Business.Entities;
 

@@ -1,0 +1,57 @@
+using System;
+using System.Collections.Generic;
+using Welravia.Library.Entities;
+using Welravia.Library.SQL.Attributes;
+
+namespace Base.Business.Entities
+{
+    /// <summary>A row of ContentType, read from the view vw_ContentType.</summary>
+    [Serializable]
+    public class CEContentType : CEntityBase
+    {
+        public override string DBSelectFrom { get { return "vw_ContentType"; } }
+
+        [CSQLColumn("ContentType_ID")]
+        public int ContentTypeID { get; set; }
+
+        [CSQLColumn("Name")]
+        public string Name { get; set; }
+
+        [CSQLColumn("Transaction_ID")]
+        public int? TransactionID { get; set; }
+
+        [CSQLColumn("Date_Added")]
+        public DateTime? DateAdded { get; set; }
+
+        [CSQLColumn("Date_Modified")]
+        public DateTime? DateModified { get; set; }
+
+        [CSQLColumn("Updated_By")]
+        public int? UpdatedBy { get; set; }
+    }
+
+    /// <summary>CEContentType with the display columns that the view joins in.</summary>
+    [Serializable]
+    public class CEContentTypeExt : CEContentType
+    {
+    }
+
+    [Serializable]
+    public class CEContentTypes : List<CEContentType>
+    {
+        public int NumItems { get; set; }
+    }
+
+    /// <summary>The columns of CEContentType, one flag each, for sorting.</summary>
+    [Flags]
+    public enum enColContentType
+    {
+        ContentTypeID = 1 << 0,
+        Name = 1 << 1,
+        TransactionID = 1 << 2,
+        DateAdded = 1 << 3,
+        DateModified = 1 << 4,
+        UpdatedBy = 1 << 5,
+        _DALHINTS_ALL = (1 << 6) - 1,
+    }
+}

@@ -1,0 +1,81 @@
+using System;
+using System.Collections.Generic;
+using Welravia.Library.Entities;
+using Welravia.Library.SQL.Attributes;
+
+namespace Base.Business.Entities
+{
+    /// <summary>A row of RepositoryResource_Activity, read from the view vw_RepositoryResource_Activity.</summary>
+    [Serializable]
+    public class CERepositoryResourceActivity : CEntityBase
+    {
+        public override string DBSelectFrom { get { return "vw_RepositoryResource_Activity"; } }
+
+        [CSQLColumn("Resource_ID")]
+        public int ResourceID { get; set; }
+
+        [CSQLColumn("Activity_ID")]
+        public int ActivityID { get; set; }
+
+        [CSQLColumn("Transaction_ID")]
+        public int? TransactionID { get; set; }
+
+        [CSQLColumn("Date_Added")]
+        public DateTime? DateAdded { get; set; }
+
+        [CSQLColumn("Date_Modified")]
+        public DateTime? DateModified { get; set; }
+
+        [CSQLColumn("Updated_By")]
+        public int? UpdatedBy { get; set; }
+
+        [CSQLColumn("Resource_Document_Type_ID")]
+        public int ResourceDocumentTypeID { get; set; }
+
+        [CSQLColumn("RepositoryResource_File_ID")]
+        public int RepositoryResourceFileID { get; set; }
+
+        [CSQLColumn("RepositoryResource_File_DisplayName")]
+        public string RepositoryResourceFileDisplayName { get; set; }
+
+        [CSQLColumn("RepositoryResource_File_Extension")]
+        public string RepositoryResourceFileExtension { get; set; }
+
+        [CSQLColumn("Resource_ID_Name")]
+        public string ResourceIDName { get; set; }
+
+        [CSQLColumn("Activity_ID_Name")]
+        public string ActivityIDName { get; set; }
+    }
+
+    /// <summary>CERepositoryResourceActivity with the display columns that the view joins in.</summary>
+    [Serializable]
+    public class CERepositoryResourceActivityExt : CERepositoryResourceActivity
+    {
+    }
+
+    [Serializable]
+    public class CERepositoryResourceActivitys : List<CERepositoryResourceActivity>
+    {
+        public int NumItems { get; set; }
+    }
+
+    /// <summary>The columns of CERepositoryResourceActivity, one flag each, for sorting.</summary>
+    [Flags]
+    public enum enColRepositoryResourceActivity
+    {
+        ResourceID = 1 << 0,
+        ActivityID = 1 << 1,
+        TransactionID = 1 << 2,
+        DateAdded = 1 << 3,
+        DateModified = 1 << 4,
+        UpdatedBy = 1 << 5,
+        ResourceDocumentTypeID = 1 << 6,
+        RepositoryResourceFileID = 1 << 7,
+        RepositoryResourceFileDisplayName = 1 << 8,
+        RepositoryResourceFileExtension = 1 << 9,
+        ResourceIDName = 1 << 10,
+        ActivityIDName = 1 << 11,
+        _DALHINTS_ALL = (1 << 12) - 1,
+    }
+}

@@ -1,0 +1,65 @@
+using System;
+using System.Collections.Generic;
+using Welravia.Library.Entities;
+using Welravia.Library.SQL.Attributes;
+
+namespace Base.Business.Entities
+{
+    /// <summary>A row of RepositoryResource_Platform, read from the view vw_RepositoryResource_Platform.</summary>
+    [Serializable]
+    public class CERepositoryResourcePlatform : CEntityBase
+    {
+        public override string DBSelectFrom { get { return "vw_RepositoryResource_Platform"; } }
+
+        [CSQLColumn("Resource_ID")]
+        public int ResourceID { get; set; }
+
+        [CSQLColumn("Platform_ID")]
+        public int PlatformID { get; set; }
+
+        [CSQLColumn("Transaction_ID")]
+        public int? TransactionID { get; set; }
+
+        [CSQLColumn("Date_Added")]
+        public DateTime? DateAdded { get; set; }
+
+        [CSQLColumn("Date_Modified")]
+        public DateTime? DateModified { get; set; }
+
+        [CSQLColumn("Updated_By")]
+        public int? UpdatedBy { get; set; }
+
+        [CSQLColumn("Resource_ID_Name")]
+        public string ResourceIDName { get; set; }
+
+        [CSQLColumn("Platform_ID_Name")]
+        public string PlatformIDName { get; set; }
+    }
+
+    /// <summary>CERepositoryResourcePlatform with the display columns that the view joins in.</summary>
+    [Serializable]
+    public class CERepositoryResourcePlatformExt : CERepositoryResourcePlatform
+    {
+    }
+
+    [Serializable]
+    public class CERepositoryResourcePlatforms : List<CERepositoryResourcePlatform>
+    {
+        public int NumItems { get; set; }
+    }
+
+    /// <summary>The columns of CERepositoryResourcePlatform, one flag each, for sorting.</summary>
+    [Flags]
+    public enum enColRepositoryResourcePlatform
+    {
+        ResourceID = 1 << 0,
+        PlatformID = 1 << 1,
+        TransactionID = 1 << 2,
+        DateAdded = 1 << 3,
+        DateModified = 1 << 4,
+        UpdatedBy = 1 << 5,
+        ResourceIDName = 1 << 6,
+        PlatformIDName = 1 << 7,
+        _DALHINTS_ALL = (1 << 8) - 1,
+    }
+}
