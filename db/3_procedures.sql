@@ -166,8 +166,8 @@ CREATE PROCEDURE `gsp_Activity_Event_GetSearchByForeignKey`(IN `Auth_User_ID` IN
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`PageSize` > 0, `PageSize`, 9223372036854775807);
   DECLARE _off BIGINT DEFAULT IF(`PageSize` > 0, (GREATEST(`PageNum`, 1) - 1) * `PageSize`, 0);
-  SELECT COUNT(*) INTO `NumItems` FROM `vw_Activity_Event` v WHERE (`Activity_ID` IS NULL OR `Activity_ID` = 0 OR `Activity_ID` = -1 OR v.`Activity_ID` = `Activity_ID`) AND (`Event_ID` IS NULL OR `Event_ID` = 0 OR `Event_ID` = -1 OR v.`Event_ID` = `Event_ID`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Activity_ID_Name`, v.`Event_ID_Name`) LIKE `Keyword`);
-  SELECT v.* FROM `vw_Activity_Event` v WHERE (`Activity_ID` IS NULL OR `Activity_ID` = 0 OR `Activity_ID` = -1 OR v.`Activity_ID` = `Activity_ID`) AND (`Event_ID` IS NULL OR `Event_ID` = 0 OR `Event_ID` = -1 OR v.`Event_ID` = `Event_ID`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Activity_ID_Name`, v.`Event_ID_Name`) LIKE `Keyword`)
+  SELECT COUNT(*) INTO `NumItems` FROM `vw_Activity_Event` v WHERE (`Activity_ID` IS NULL OR `Activity_ID` = 0 OR `Activity_ID` = -1 OR v.`Activity_ID` = `Activity_ID`) AND (`Event_ID` IS NULL OR `Event_ID` = 0 OR `Event_ID` = -1 OR v.`Event_ID` = `Event_ID`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Activity_ID`, v.`Event_ID`, v.`Activity_ID_Name`, v.`Event_ID_Name`) LIKE `Keyword`);
+  SELECT v.* FROM `vw_Activity_Event` v WHERE (`Activity_ID` IS NULL OR `Activity_ID` = 0 OR `Activity_ID` = -1 OR v.`Activity_ID` = `Activity_ID`) AND (`Event_ID` IS NULL OR `Event_ID` = 0 OR `Event_ID` = -1 OR v.`Event_ID` = `Event_ID`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Activity_ID`, v.`Event_ID`, v.`Activity_ID_Name`, v.`Event_ID_Name`) LIKE `Keyword`)
   ORDER BY CASE WHEN `SortColumn` & -`SortColumn` = 1 AND `SortAscending` THEN v.`Activity_ID` END ASC,
     CASE WHEN `SortColumn` & -`SortColumn` = 1 AND NOT `SortAscending` THEN v.`Activity_ID` END DESC,
     CASE WHEN `SortColumn` & -`SortColumn` = 2 AND `SortAscending` THEN v.`Event_ID` END ASC,
@@ -192,8 +192,8 @@ CREATE PROCEDURE `gsp_Activity_Event_GetSearch`(IN `Auth_User_ID` INT, IN `Keywo
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`PageSize` > 0, `PageSize`, 9223372036854775807);
   DECLARE _off BIGINT DEFAULT IF(`PageSize` > 0, (GREATEST(`PageNum`, 1) - 1) * `PageSize`, 0);
-  SELECT COUNT(*) INTO `NumItems` FROM `vw_Activity_Event` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Activity_ID_Name`, v.`Event_ID_Name`) LIKE `Keyword`);
-  SELECT v.* FROM `vw_Activity_Event` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Activity_ID_Name`, v.`Event_ID_Name`) LIKE `Keyword`)
+  SELECT COUNT(*) INTO `NumItems` FROM `vw_Activity_Event` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Activity_ID`, v.`Event_ID`, v.`Activity_ID_Name`, v.`Event_ID_Name`) LIKE `Keyword`);
+  SELECT v.* FROM `vw_Activity_Event` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Activity_ID`, v.`Event_ID`, v.`Activity_ID_Name`, v.`Event_ID_Name`) LIKE `Keyword`)
   ORDER BY v.`Activity_ID`, v.`Event_ID`
   LIMIT _lim OFFSET _off;
 END //
@@ -201,7 +201,7 @@ END //
 CREATE PROCEDURE `gsp_Activity_Event_GetSearchTop`(IN `Auth_User_ID` INT, IN `Keyword` TEXT, IN `TopNum` INT)
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`TopNum` > 0, `TopNum`, 9223372036854775807);
-  SELECT v.* FROM `vw_Activity_Event` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Activity_ID_Name`, v.`Event_ID_Name`) LIKE `Keyword`)
+  SELECT v.* FROM `vw_Activity_Event` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Activity_ID`, v.`Event_ID`, v.`Activity_ID_Name`, v.`Event_ID_Name`) LIKE `Keyword`)
   ORDER BY v.`Activity_ID`, v.`Event_ID`
   LIMIT _lim;
 END //
@@ -262,8 +262,8 @@ CREATE PROCEDURE `gsp_Activity_Platform_GetSearchByForeignKey`(IN `Auth_User_ID`
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`PageSize` > 0, `PageSize`, 9223372036854775807);
   DECLARE _off BIGINT DEFAULT IF(`PageSize` > 0, (GREATEST(`PageNum`, 1) - 1) * `PageSize`, 0);
-  SELECT COUNT(*) INTO `NumItems` FROM `vw_Activity_Platform` v WHERE (`Activity_ID` IS NULL OR `Activity_ID` = 0 OR `Activity_ID` = -1 OR v.`Activity_ID` = `Activity_ID`) AND (`Platform_ID` IS NULL OR `Platform_ID` = 0 OR `Platform_ID` = -1 OR v.`Platform_ID` = `Platform_ID`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Activity_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`);
-  SELECT v.* FROM `vw_Activity_Platform` v WHERE (`Activity_ID` IS NULL OR `Activity_ID` = 0 OR `Activity_ID` = -1 OR v.`Activity_ID` = `Activity_ID`) AND (`Platform_ID` IS NULL OR `Platform_ID` = 0 OR `Platform_ID` = -1 OR v.`Platform_ID` = `Platform_ID`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Activity_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`)
+  SELECT COUNT(*) INTO `NumItems` FROM `vw_Activity_Platform` v WHERE (`Activity_ID` IS NULL OR `Activity_ID` = 0 OR `Activity_ID` = -1 OR v.`Activity_ID` = `Activity_ID`) AND (`Platform_ID` IS NULL OR `Platform_ID` = 0 OR `Platform_ID` = -1 OR v.`Platform_ID` = `Platform_ID`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Activity_ID`, v.`Platform_ID`, v.`Activity_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`);
+  SELECT v.* FROM `vw_Activity_Platform` v WHERE (`Activity_ID` IS NULL OR `Activity_ID` = 0 OR `Activity_ID` = -1 OR v.`Activity_ID` = `Activity_ID`) AND (`Platform_ID` IS NULL OR `Platform_ID` = 0 OR `Platform_ID` = -1 OR v.`Platform_ID` = `Platform_ID`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Activity_ID`, v.`Platform_ID`, v.`Activity_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`)
   ORDER BY CASE WHEN `SortColumn` & -`SortColumn` = 1 AND `SortAscending` THEN v.`Activity_ID` END ASC,
     CASE WHEN `SortColumn` & -`SortColumn` = 1 AND NOT `SortAscending` THEN v.`Activity_ID` END DESC,
     CASE WHEN `SortColumn` & -`SortColumn` = 2 AND `SortAscending` THEN v.`Platform_ID` END ASC,
@@ -288,8 +288,8 @@ CREATE PROCEDURE `gsp_Activity_Platform_GetSearch`(IN `Auth_User_ID` INT, IN `Ke
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`PageSize` > 0, `PageSize`, 9223372036854775807);
   DECLARE _off BIGINT DEFAULT IF(`PageSize` > 0, (GREATEST(`PageNum`, 1) - 1) * `PageSize`, 0);
-  SELECT COUNT(*) INTO `NumItems` FROM `vw_Activity_Platform` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Activity_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`);
-  SELECT v.* FROM `vw_Activity_Platform` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Activity_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`)
+  SELECT COUNT(*) INTO `NumItems` FROM `vw_Activity_Platform` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Activity_ID`, v.`Platform_ID`, v.`Activity_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`);
+  SELECT v.* FROM `vw_Activity_Platform` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Activity_ID`, v.`Platform_ID`, v.`Activity_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`)
   ORDER BY v.`Activity_ID`, v.`Platform_ID`
   LIMIT _lim OFFSET _off;
 END //
@@ -297,7 +297,7 @@ END //
 CREATE PROCEDURE `gsp_Activity_Platform_GetSearchTop`(IN `Auth_User_ID` INT, IN `Keyword` TEXT, IN `TopNum` INT)
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`TopNum` > 0, `TopNum`, 9223372036854775807);
-  SELECT v.* FROM `vw_Activity_Platform` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Activity_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`)
+  SELECT v.* FROM `vw_Activity_Platform` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Activity_ID`, v.`Platform_ID`, v.`Activity_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`)
   ORDER BY v.`Activity_ID`, v.`Platform_ID`
   LIMIT _lim;
 END //
@@ -804,8 +804,8 @@ CREATE PROCEDURE `gsp_Claim_Platform_GetSearchByForeignKey`(IN `Auth_User_ID` IN
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`PageSize` > 0, `PageSize`, 9223372036854775807);
   DECLARE _off BIGINT DEFAULT IF(`PageSize` > 0, (GREATEST(`PageNum`, 1) - 1) * `PageSize`, 0);
-  SELECT COUNT(*) INTO `NumItems` FROM `vw_Claim_Platform` v WHERE (`Claim_ID` IS NULL OR `Claim_ID` = 0 OR `Claim_ID` = -1 OR v.`Claim_ID` = `Claim_ID`) AND (`Platform_ID` IS NULL OR `Platform_ID` = 0 OR `Platform_ID` = -1 OR v.`Platform_ID` = `Platform_ID`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Claim_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`);
-  SELECT v.* FROM `vw_Claim_Platform` v WHERE (`Claim_ID` IS NULL OR `Claim_ID` = 0 OR `Claim_ID` = -1 OR v.`Claim_ID` = `Claim_ID`) AND (`Platform_ID` IS NULL OR `Platform_ID` = 0 OR `Platform_ID` = -1 OR v.`Platform_ID` = `Platform_ID`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Claim_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`)
+  SELECT COUNT(*) INTO `NumItems` FROM `vw_Claim_Platform` v WHERE (`Claim_ID` IS NULL OR `Claim_ID` = 0 OR `Claim_ID` = -1 OR v.`Claim_ID` = `Claim_ID`) AND (`Platform_ID` IS NULL OR `Platform_ID` = 0 OR `Platform_ID` = -1 OR v.`Platform_ID` = `Platform_ID`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Claim_ID`, v.`Platform_ID`, v.`Claim_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`);
+  SELECT v.* FROM `vw_Claim_Platform` v WHERE (`Claim_ID` IS NULL OR `Claim_ID` = 0 OR `Claim_ID` = -1 OR v.`Claim_ID` = `Claim_ID`) AND (`Platform_ID` IS NULL OR `Platform_ID` = 0 OR `Platform_ID` = -1 OR v.`Platform_ID` = `Platform_ID`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Claim_ID`, v.`Platform_ID`, v.`Claim_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`)
   ORDER BY CASE WHEN `SortColumn` & -`SortColumn` = 1 AND `SortAscending` THEN v.`Claim_ID` END ASC,
     CASE WHEN `SortColumn` & -`SortColumn` = 1 AND NOT `SortAscending` THEN v.`Claim_ID` END DESC,
     CASE WHEN `SortColumn` & -`SortColumn` = 2 AND `SortAscending` THEN v.`Platform_ID` END ASC,
@@ -830,8 +830,8 @@ CREATE PROCEDURE `gsp_Claim_Platform_GetSearch`(IN `Auth_User_ID` INT, IN `Keywo
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`PageSize` > 0, `PageSize`, 9223372036854775807);
   DECLARE _off BIGINT DEFAULT IF(`PageSize` > 0, (GREATEST(`PageNum`, 1) - 1) * `PageSize`, 0);
-  SELECT COUNT(*) INTO `NumItems` FROM `vw_Claim_Platform` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Claim_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`);
-  SELECT v.* FROM `vw_Claim_Platform` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Claim_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`)
+  SELECT COUNT(*) INTO `NumItems` FROM `vw_Claim_Platform` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Claim_ID`, v.`Platform_ID`, v.`Claim_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`);
+  SELECT v.* FROM `vw_Claim_Platform` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Claim_ID`, v.`Platform_ID`, v.`Claim_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`)
   ORDER BY v.`Claim_ID`, v.`Platform_ID`
   LIMIT _lim OFFSET _off;
 END //
@@ -839,7 +839,7 @@ END //
 CREATE PROCEDURE `gsp_Claim_Platform_GetSearchTop`(IN `Auth_User_ID` INT, IN `Keyword` TEXT, IN `TopNum` INT)
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`TopNum` > 0, `TopNum`, 9223372036854775807);
-  SELECT v.* FROM `vw_Claim_Platform` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Claim_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`)
+  SELECT v.* FROM `vw_Claim_Platform` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Claim_ID`, v.`Platform_ID`, v.`Claim_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`)
   ORDER BY v.`Claim_ID`, v.`Platform_ID`
   LIMIT _lim;
 END //
@@ -1014,8 +1014,8 @@ CREATE PROCEDURE `gsp_ClassificationPlatformRole_Component_GetSearchByForeignKey
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`PageSize` > 0, `PageSize`, 9223372036854775807);
   DECLARE _off BIGINT DEFAULT IF(`PageSize` > 0, (GREATEST(`PageNum`, 1) - 1) * `PageSize`, 0);
-  SELECT COUNT(*) INTO `NumItems` FROM `vw_ClassificationPlatformRole_Component` v WHERE (`Role_ID` IS NULL OR `Role_ID` = 0 OR `Role_ID` = -1 OR v.`Role_ID` = `Role_ID`) AND (`Component_ID` IS NULL OR `Component_ID` = 0 OR `Component_ID` = -1 OR v.`Component_ID` = `Component_ID`) AND (`User_Role_ID` IS NULL OR `User_Role_ID` = 0 OR `User_Role_ID` = -1 OR v.`User_Role_ID` = `User_Role_ID`) AND (`IsActive` IS NULL OR `IsActive` = -1 OR v.`Is_Active` = `IsActive`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Role_ID_Name`, v.`Component_ID_Name`, v.`User_Role_ID_Name`) LIKE `Keyword`);
-  SELECT v.* FROM `vw_ClassificationPlatformRole_Component` v WHERE (`Role_ID` IS NULL OR `Role_ID` = 0 OR `Role_ID` = -1 OR v.`Role_ID` = `Role_ID`) AND (`Component_ID` IS NULL OR `Component_ID` = 0 OR `Component_ID` = -1 OR v.`Component_ID` = `Component_ID`) AND (`User_Role_ID` IS NULL OR `User_Role_ID` = 0 OR `User_Role_ID` = -1 OR v.`User_Role_ID` = `User_Role_ID`) AND (`IsActive` IS NULL OR `IsActive` = -1 OR v.`Is_Active` = `IsActive`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Role_ID_Name`, v.`Component_ID_Name`, v.`User_Role_ID_Name`) LIKE `Keyword`)
+  SELECT COUNT(*) INTO `NumItems` FROM `vw_ClassificationPlatformRole_Component` v WHERE (`Role_ID` IS NULL OR `Role_ID` = 0 OR `Role_ID` = -1 OR v.`Role_ID` = `Role_ID`) AND (`Component_ID` IS NULL OR `Component_ID` = 0 OR `Component_ID` = -1 OR v.`Component_ID` = `Component_ID`) AND (`User_Role_ID` IS NULL OR `User_Role_ID` = 0 OR `User_Role_ID` = -1 OR v.`User_Role_ID` = `User_Role_ID`) AND (`IsActive` IS NULL OR `IsActive` = -1 OR v.`Is_Active` = `IsActive`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`RoleComponent_ID`, v.`Role_ID_Name`, v.`Component_ID_Name`, v.`User_Role_ID_Name`) LIKE `Keyword`);
+  SELECT v.* FROM `vw_ClassificationPlatformRole_Component` v WHERE (`Role_ID` IS NULL OR `Role_ID` = 0 OR `Role_ID` = -1 OR v.`Role_ID` = `Role_ID`) AND (`Component_ID` IS NULL OR `Component_ID` = 0 OR `Component_ID` = -1 OR v.`Component_ID` = `Component_ID`) AND (`User_Role_ID` IS NULL OR `User_Role_ID` = 0 OR `User_Role_ID` = -1 OR v.`User_Role_ID` = `User_Role_ID`) AND (`IsActive` IS NULL OR `IsActive` = -1 OR v.`Is_Active` = `IsActive`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`RoleComponent_ID`, v.`Role_ID_Name`, v.`Component_ID_Name`, v.`User_Role_ID_Name`) LIKE `Keyword`)
   ORDER BY CASE WHEN `SortColumn` & -`SortColumn` = 1 AND `SortAscending` THEN v.`RoleComponent_ID` END ASC,
     CASE WHEN `SortColumn` & -`SortColumn` = 1 AND NOT `SortAscending` THEN v.`RoleComponent_ID` END DESC,
     CASE WHEN `SortColumn` & -`SortColumn` = 2 AND `SortAscending` THEN v.`Role_ID` END ASC,
@@ -1048,8 +1048,8 @@ CREATE PROCEDURE `gsp_ClassificationPlatformRole_Component_GetSearch`(IN `Auth_U
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`PageSize` > 0, `PageSize`, 9223372036854775807);
   DECLARE _off BIGINT DEFAULT IF(`PageSize` > 0, (GREATEST(`PageNum`, 1) - 1) * `PageSize`, 0);
-  SELECT COUNT(*) INTO `NumItems` FROM `vw_ClassificationPlatformRole_Component` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Role_ID_Name`, v.`Component_ID_Name`, v.`User_Role_ID_Name`) LIKE `Keyword`);
-  SELECT v.* FROM `vw_ClassificationPlatformRole_Component` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Role_ID_Name`, v.`Component_ID_Name`, v.`User_Role_ID_Name`) LIKE `Keyword`)
+  SELECT COUNT(*) INTO `NumItems` FROM `vw_ClassificationPlatformRole_Component` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`RoleComponent_ID`, v.`Role_ID_Name`, v.`Component_ID_Name`, v.`User_Role_ID_Name`) LIKE `Keyword`);
+  SELECT v.* FROM `vw_ClassificationPlatformRole_Component` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`RoleComponent_ID`, v.`Role_ID_Name`, v.`Component_ID_Name`, v.`User_Role_ID_Name`) LIKE `Keyword`)
   ORDER BY v.`RoleComponent_ID`
   LIMIT _lim OFFSET _off;
 END //
@@ -1057,7 +1057,7 @@ END //
 CREATE PROCEDURE `gsp_ClassificationPlatformRole_Component_GetSearchTop`(IN `Auth_User_ID` INT, IN `Keyword` TEXT, IN `TopNum` INT)
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`TopNum` > 0, `TopNum`, 9223372036854775807);
-  SELECT v.* FROM `vw_ClassificationPlatformRole_Component` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Role_ID_Name`, v.`Component_ID_Name`, v.`User_Role_ID_Name`) LIKE `Keyword`)
+  SELECT v.* FROM `vw_ClassificationPlatformRole_Component` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`RoleComponent_ID`, v.`Role_ID_Name`, v.`Component_ID_Name`, v.`User_Role_ID_Name`) LIKE `Keyword`)
   ORDER BY v.`RoleComponent_ID`
   LIMIT _lim;
 END //
@@ -1235,8 +1235,8 @@ CREATE PROCEDURE `gsp_Classification_Platform_GetSearchByForeignKey`(IN `Auth_Us
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`PageSize` > 0, `PageSize`, 9223372036854775807);
   DECLARE _off BIGINT DEFAULT IF(`PageSize` > 0, (GREATEST(`PageNum`, 1) - 1) * `PageSize`, 0);
-  SELECT COUNT(*) INTO `NumItems` FROM `vw_Classification_Platform` v WHERE (`Classification_ID` IS NULL OR `Classification_ID` = 0 OR `Classification_ID` = -1 OR v.`Classification_ID` = `Classification_ID`) AND (`Platform_ID` IS NULL OR `Platform_ID` = 0 OR `Platform_ID` = -1 OR v.`Platform_ID` = `Platform_ID`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Platform_Display_Name`, v.`Platform_Label_Name`, v.`Classification_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`);
-  SELECT v.* FROM `vw_Classification_Platform` v WHERE (`Classification_ID` IS NULL OR `Classification_ID` = 0 OR `Classification_ID` = -1 OR v.`Classification_ID` = `Classification_ID`) AND (`Platform_ID` IS NULL OR `Platform_ID` = 0 OR `Platform_ID` = -1 OR v.`Platform_ID` = `Platform_ID`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Platform_Display_Name`, v.`Platform_Label_Name`, v.`Classification_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`)
+  SELECT COUNT(*) INTO `NumItems` FROM `vw_Classification_Platform` v WHERE (`Classification_ID` IS NULL OR `Classification_ID` = 0 OR `Classification_ID` = -1 OR v.`Classification_ID` = `Classification_ID`) AND (`Platform_ID` IS NULL OR `Platform_ID` = 0 OR `Platform_ID` = -1 OR v.`Platform_ID` = `Platform_ID`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`ID`, v.`Platform_Display_Name`, v.`Platform_Label_Name`, v.`Classification_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`);
+  SELECT v.* FROM `vw_Classification_Platform` v WHERE (`Classification_ID` IS NULL OR `Classification_ID` = 0 OR `Classification_ID` = -1 OR v.`Classification_ID` = `Classification_ID`) AND (`Platform_ID` IS NULL OR `Platform_ID` = 0 OR `Platform_ID` = -1 OR v.`Platform_ID` = `Platform_ID`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`ID`, v.`Platform_Display_Name`, v.`Platform_Label_Name`, v.`Classification_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`)
   ORDER BY CASE WHEN `SortColumn` & -`SortColumn` = 1 AND `SortAscending` THEN v.`ID` END ASC,
     CASE WHEN `SortColumn` & -`SortColumn` = 1 AND NOT `SortAscending` THEN v.`ID` END DESC,
     CASE WHEN `SortColumn` & -`SortColumn` = 2 AND `SortAscending` THEN v.`Classification_ID` END ASC,
@@ -1269,8 +1269,8 @@ CREATE PROCEDURE `gsp_Classification_Platform_GetSearch`(IN `Auth_User_ID` INT, 
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`PageSize` > 0, `PageSize`, 9223372036854775807);
   DECLARE _off BIGINT DEFAULT IF(`PageSize` > 0, (GREATEST(`PageNum`, 1) - 1) * `PageSize`, 0);
-  SELECT COUNT(*) INTO `NumItems` FROM `vw_Classification_Platform` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Platform_Display_Name`, v.`Platform_Label_Name`, v.`Classification_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`);
-  SELECT v.* FROM `vw_Classification_Platform` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Platform_Display_Name`, v.`Platform_Label_Name`, v.`Classification_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`)
+  SELECT COUNT(*) INTO `NumItems` FROM `vw_Classification_Platform` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`ID`, v.`Platform_Display_Name`, v.`Platform_Label_Name`, v.`Classification_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`);
+  SELECT v.* FROM `vw_Classification_Platform` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`ID`, v.`Platform_Display_Name`, v.`Platform_Label_Name`, v.`Classification_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`)
   ORDER BY v.`ID`
   LIMIT _lim OFFSET _off;
 END //
@@ -1278,7 +1278,7 @@ END //
 CREATE PROCEDURE `gsp_Classification_Platform_GetSearchTop`(IN `Auth_User_ID` INT, IN `Keyword` TEXT, IN `TopNum` INT)
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`TopNum` > 0, `TopNum`, 9223372036854775807);
-  SELECT v.* FROM `vw_Classification_Platform` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Platform_Display_Name`, v.`Platform_Label_Name`, v.`Classification_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`)
+  SELECT v.* FROM `vw_Classification_Platform` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`ID`, v.`Platform_Display_Name`, v.`Platform_Label_Name`, v.`Classification_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`)
   ORDER BY v.`ID`
   LIMIT _lim;
 END //
@@ -1347,8 +1347,8 @@ CREATE PROCEDURE `gsp_Classification_Platform_Component_GetSearchByForeignKey`(I
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`PageSize` > 0, `PageSize`, 9223372036854775807);
   DECLARE _off BIGINT DEFAULT IF(`PageSize` > 0, (GREATEST(`PageNum`, 1) - 1) * `PageSize`, 0);
-  SELECT COUNT(*) INTO `NumItems` FROM `vw_Classification_Platform_Component` v WHERE (`ClassificationPlatform_ID` IS NULL OR `ClassificationPlatform_ID` = 0 OR `ClassificationPlatform_ID` = -1 OR v.`ClassificationPlatform_ID` = `ClassificationPlatform_ID`) AND (`Component_ID` IS NULL OR `Component_ID` = 0 OR `Component_ID` = -1 OR v.`Component_ID` = `Component_ID`) AND (`HasMultipleEditorGroups` IS NULL OR `HasMultipleEditorGroups` = -1 OR (v.`Count_EditorGroup_Reference` > 1) = `HasMultipleEditorGroups`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Component_Display_Name`, v.`Component_Label_Name`, v.`Component_ID_Name`) LIKE `Keyword`);
-  SELECT v.* FROM `vw_Classification_Platform_Component` v WHERE (`ClassificationPlatform_ID` IS NULL OR `ClassificationPlatform_ID` = 0 OR `ClassificationPlatform_ID` = -1 OR v.`ClassificationPlatform_ID` = `ClassificationPlatform_ID`) AND (`Component_ID` IS NULL OR `Component_ID` = 0 OR `Component_ID` = -1 OR v.`Component_ID` = `Component_ID`) AND (`HasMultipleEditorGroups` IS NULL OR `HasMultipleEditorGroups` = -1 OR (v.`Count_EditorGroup_Reference` > 1) = `HasMultipleEditorGroups`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Component_Display_Name`, v.`Component_Label_Name`, v.`Component_ID_Name`) LIKE `Keyword`)
+  SELECT COUNT(*) INTO `NumItems` FROM `vw_Classification_Platform_Component` v WHERE (`ClassificationPlatform_ID` IS NULL OR `ClassificationPlatform_ID` = 0 OR `ClassificationPlatform_ID` = -1 OR v.`ClassificationPlatform_ID` = `ClassificationPlatform_ID`) AND (`Component_ID` IS NULL OR `Component_ID` = 0 OR `Component_ID` = -1 OR v.`Component_ID` = `Component_ID`) AND (`HasMultipleEditorGroups` IS NULL OR `HasMultipleEditorGroups` = -1 OR (v.`Count_EditorGroup_Reference` > 1) = `HasMultipleEditorGroups`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`ClassificationPlatform_ID`, v.`Component_ID`, v.`Component_Display_Name`, v.`Component_Label_Name`, v.`Component_ID_Name`) LIKE `Keyword`);
+  SELECT v.* FROM `vw_Classification_Platform_Component` v WHERE (`ClassificationPlatform_ID` IS NULL OR `ClassificationPlatform_ID` = 0 OR `ClassificationPlatform_ID` = -1 OR v.`ClassificationPlatform_ID` = `ClassificationPlatform_ID`) AND (`Component_ID` IS NULL OR `Component_ID` = 0 OR `Component_ID` = -1 OR v.`Component_ID` = `Component_ID`) AND (`HasMultipleEditorGroups` IS NULL OR `HasMultipleEditorGroups` = -1 OR (v.`Count_EditorGroup_Reference` > 1) = `HasMultipleEditorGroups`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`ClassificationPlatform_ID`, v.`Component_ID`, v.`Component_Display_Name`, v.`Component_Label_Name`, v.`Component_ID_Name`) LIKE `Keyword`)
   ORDER BY CASE WHEN `SortColumn` & -`SortColumn` = 1 AND `SortAscending` THEN v.`ClassificationPlatform_ID` END ASC,
     CASE WHEN `SortColumn` & -`SortColumn` = 1 AND NOT `SortAscending` THEN v.`ClassificationPlatform_ID` END DESC,
     CASE WHEN `SortColumn` & -`SortColumn` = 2 AND `SortAscending` THEN v.`Component_ID` END ASC,
@@ -1381,8 +1381,8 @@ CREATE PROCEDURE `gsp_Classification_Platform_Component_GetSearch`(IN `Auth_User
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`PageSize` > 0, `PageSize`, 9223372036854775807);
   DECLARE _off BIGINT DEFAULT IF(`PageSize` > 0, (GREATEST(`PageNum`, 1) - 1) * `PageSize`, 0);
-  SELECT COUNT(*) INTO `NumItems` FROM `vw_Classification_Platform_Component` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Component_Display_Name`, v.`Component_Label_Name`, v.`Component_ID_Name`) LIKE `Keyword`);
-  SELECT v.* FROM `vw_Classification_Platform_Component` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Component_Display_Name`, v.`Component_Label_Name`, v.`Component_ID_Name`) LIKE `Keyword`)
+  SELECT COUNT(*) INTO `NumItems` FROM `vw_Classification_Platform_Component` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`ClassificationPlatform_ID`, v.`Component_ID`, v.`Component_Display_Name`, v.`Component_Label_Name`, v.`Component_ID_Name`) LIKE `Keyword`);
+  SELECT v.* FROM `vw_Classification_Platform_Component` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`ClassificationPlatform_ID`, v.`Component_ID`, v.`Component_Display_Name`, v.`Component_Label_Name`, v.`Component_ID_Name`) LIKE `Keyword`)
   ORDER BY v.`ClassificationPlatform_ID`, v.`Component_ID`
   LIMIT _lim OFFSET _off;
 END //
@@ -1390,7 +1390,7 @@ END //
 CREATE PROCEDURE `gsp_Classification_Platform_Component_GetSearchTop`(IN `Auth_User_ID` INT, IN `Keyword` TEXT, IN `TopNum` INT)
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`TopNum` > 0, `TopNum`, 9223372036854775807);
-  SELECT v.* FROM `vw_Classification_Platform_Component` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Component_Display_Name`, v.`Component_Label_Name`, v.`Component_ID_Name`) LIKE `Keyword`)
+  SELECT v.* FROM `vw_Classification_Platform_Component` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`ClassificationPlatform_ID`, v.`Component_ID`, v.`Component_Display_Name`, v.`Component_Label_Name`, v.`Component_ID_Name`) LIKE `Keyword`)
   ORDER BY v.`ClassificationPlatform_ID`, v.`Component_ID`
   LIMIT _lim;
 END //
@@ -2399,8 +2399,8 @@ CREATE PROCEDURE `gsp_EditorCriteria_Platform_GetSearchByForeignKey`(IN `Auth_Us
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`PageSize` > 0, `PageSize`, 9223372036854775807);
   DECLARE _off BIGINT DEFAULT IF(`PageSize` > 0, (GREATEST(`PageNum`, 1) - 1) * `PageSize`, 0);
-  SELECT COUNT(*) INTO `NumItems` FROM `vw_EditorCriteria_Platform` v WHERE (`EditorCriteria_ID` IS NULL OR `EditorCriteria_ID` = 0 OR `EditorCriteria_ID` = -1 OR v.`EditorCriteria_ID` = `EditorCriteria_ID`) AND (`Platform_ID` IS NULL OR `Platform_ID` = 0 OR `Platform_ID` = -1 OR v.`Platform_ID` = `Platform_ID`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`EditorCriteria_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`);
-  SELECT v.* FROM `vw_EditorCriteria_Platform` v WHERE (`EditorCriteria_ID` IS NULL OR `EditorCriteria_ID` = 0 OR `EditorCriteria_ID` = -1 OR v.`EditorCriteria_ID` = `EditorCriteria_ID`) AND (`Platform_ID` IS NULL OR `Platform_ID` = 0 OR `Platform_ID` = -1 OR v.`Platform_ID` = `Platform_ID`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`EditorCriteria_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`)
+  SELECT COUNT(*) INTO `NumItems` FROM `vw_EditorCriteria_Platform` v WHERE (`EditorCriteria_ID` IS NULL OR `EditorCriteria_ID` = 0 OR `EditorCriteria_ID` = -1 OR v.`EditorCriteria_ID` = `EditorCriteria_ID`) AND (`Platform_ID` IS NULL OR `Platform_ID` = 0 OR `Platform_ID` = -1 OR v.`Platform_ID` = `Platform_ID`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`EditorCriteria_ID`, v.`Platform_ID`, v.`EditorCriteria_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`);
+  SELECT v.* FROM `vw_EditorCriteria_Platform` v WHERE (`EditorCriteria_ID` IS NULL OR `EditorCriteria_ID` = 0 OR `EditorCriteria_ID` = -1 OR v.`EditorCriteria_ID` = `EditorCriteria_ID`) AND (`Platform_ID` IS NULL OR `Platform_ID` = 0 OR `Platform_ID` = -1 OR v.`Platform_ID` = `Platform_ID`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`EditorCriteria_ID`, v.`Platform_ID`, v.`EditorCriteria_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`)
   ORDER BY CASE WHEN `SortColumn` & -`SortColumn` = 1 AND `SortAscending` THEN v.`EditorCriteria_ID` END ASC,
     CASE WHEN `SortColumn` & -`SortColumn` = 1 AND NOT `SortAscending` THEN v.`EditorCriteria_ID` END DESC,
     CASE WHEN `SortColumn` & -`SortColumn` = 2 AND `SortAscending` THEN v.`Platform_ID` END ASC,
@@ -2425,8 +2425,8 @@ CREATE PROCEDURE `gsp_EditorCriteria_Platform_GetSearch`(IN `Auth_User_ID` INT, 
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`PageSize` > 0, `PageSize`, 9223372036854775807);
   DECLARE _off BIGINT DEFAULT IF(`PageSize` > 0, (GREATEST(`PageNum`, 1) - 1) * `PageSize`, 0);
-  SELECT COUNT(*) INTO `NumItems` FROM `vw_EditorCriteria_Platform` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`EditorCriteria_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`);
-  SELECT v.* FROM `vw_EditorCriteria_Platform` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`EditorCriteria_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`)
+  SELECT COUNT(*) INTO `NumItems` FROM `vw_EditorCriteria_Platform` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`EditorCriteria_ID`, v.`Platform_ID`, v.`EditorCriteria_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`);
+  SELECT v.* FROM `vw_EditorCriteria_Platform` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`EditorCriteria_ID`, v.`Platform_ID`, v.`EditorCriteria_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`)
   ORDER BY v.`EditorCriteria_ID`, v.`Platform_ID`
   LIMIT _lim OFFSET _off;
 END //
@@ -2434,7 +2434,7 @@ END //
 CREATE PROCEDURE `gsp_EditorCriteria_Platform_GetSearchTop`(IN `Auth_User_ID` INT, IN `Keyword` TEXT, IN `TopNum` INT)
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`TopNum` > 0, `TopNum`, 9223372036854775807);
-  SELECT v.* FROM `vw_EditorCriteria_Platform` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`EditorCriteria_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`)
+  SELECT v.* FROM `vw_EditorCriteria_Platform` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`EditorCriteria_ID`, v.`Platform_ID`, v.`EditorCriteria_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`)
   ORDER BY v.`EditorCriteria_ID`, v.`Platform_ID`
   LIMIT _lim;
 END //
@@ -2497,8 +2497,8 @@ CREATE PROCEDURE `gsp_EditorCriteria_ValueMessage_GetSearchByForeignKey`(IN `Aut
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`PageSize` > 0, `PageSize`, 9223372036854775807);
   DECLARE _off BIGINT DEFAULT IF(`PageSize` > 0, (GREATEST(`PageNum`, 1) - 1) * `PageSize`, 0);
-  SELECT COUNT(*) INTO `NumItems` FROM `vw_EditorCriteria_ValueMessage` v WHERE (`EditorCriteria_ID` IS NULL OR `EditorCriteria_ID` = 0 OR `EditorCriteria_ID` = -1 OR v.`EditorCriteria_ID` = `EditorCriteria_ID`) AND (`ValueMessage_ID` IS NULL OR `ValueMessage_ID` = 0 OR `ValueMessage_ID` = -1 OR v.`ValueMessage_ID` = `ValueMessage_ID`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`EditorCriteria_ID_Name`, v.`ValueMessage_ID_Name`) LIKE `Keyword`);
-  SELECT v.* FROM `vw_EditorCriteria_ValueMessage` v WHERE (`EditorCriteria_ID` IS NULL OR `EditorCriteria_ID` = 0 OR `EditorCriteria_ID` = -1 OR v.`EditorCriteria_ID` = `EditorCriteria_ID`) AND (`ValueMessage_ID` IS NULL OR `ValueMessage_ID` = 0 OR `ValueMessage_ID` = -1 OR v.`ValueMessage_ID` = `ValueMessage_ID`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`EditorCriteria_ID_Name`, v.`ValueMessage_ID_Name`) LIKE `Keyword`)
+  SELECT COUNT(*) INTO `NumItems` FROM `vw_EditorCriteria_ValueMessage` v WHERE (`EditorCriteria_ID` IS NULL OR `EditorCriteria_ID` = 0 OR `EditorCriteria_ID` = -1 OR v.`EditorCriteria_ID` = `EditorCriteria_ID`) AND (`ValueMessage_ID` IS NULL OR `ValueMessage_ID` = 0 OR `ValueMessage_ID` = -1 OR v.`ValueMessage_ID` = `ValueMessage_ID`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`EditorCriteria_ID`, v.`ValueMessage_ID`, v.`EditorCriteria_ID_Name`, v.`ValueMessage_ID_Name`) LIKE `Keyword`);
+  SELECT v.* FROM `vw_EditorCriteria_ValueMessage` v WHERE (`EditorCriteria_ID` IS NULL OR `EditorCriteria_ID` = 0 OR `EditorCriteria_ID` = -1 OR v.`EditorCriteria_ID` = `EditorCriteria_ID`) AND (`ValueMessage_ID` IS NULL OR `ValueMessage_ID` = 0 OR `ValueMessage_ID` = -1 OR v.`ValueMessage_ID` = `ValueMessage_ID`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`EditorCriteria_ID`, v.`ValueMessage_ID`, v.`EditorCriteria_ID_Name`, v.`ValueMessage_ID_Name`) LIKE `Keyword`)
   ORDER BY CASE WHEN `SortColumn` & -`SortColumn` = 1 AND `SortAscending` THEN v.`EditorCriteria_ID` END ASC,
     CASE WHEN `SortColumn` & -`SortColumn` = 1 AND NOT `SortAscending` THEN v.`EditorCriteria_ID` END DESC,
     CASE WHEN `SortColumn` & -`SortColumn` = 2 AND `SortAscending` THEN v.`ValueMessage_ID` END ASC,
@@ -2525,8 +2525,8 @@ CREATE PROCEDURE `gsp_EditorCriteria_ValueMessage_GetSearch`(IN `Auth_User_ID` I
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`PageSize` > 0, `PageSize`, 9223372036854775807);
   DECLARE _off BIGINT DEFAULT IF(`PageSize` > 0, (GREATEST(`PageNum`, 1) - 1) * `PageSize`, 0);
-  SELECT COUNT(*) INTO `NumItems` FROM `vw_EditorCriteria_ValueMessage` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`EditorCriteria_ID_Name`, v.`ValueMessage_ID_Name`) LIKE `Keyword`);
-  SELECT v.* FROM `vw_EditorCriteria_ValueMessage` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`EditorCriteria_ID_Name`, v.`ValueMessage_ID_Name`) LIKE `Keyword`)
+  SELECT COUNT(*) INTO `NumItems` FROM `vw_EditorCriteria_ValueMessage` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`EditorCriteria_ID`, v.`ValueMessage_ID`, v.`EditorCriteria_ID_Name`, v.`ValueMessage_ID_Name`) LIKE `Keyword`);
+  SELECT v.* FROM `vw_EditorCriteria_ValueMessage` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`EditorCriteria_ID`, v.`ValueMessage_ID`, v.`EditorCriteria_ID_Name`, v.`ValueMessage_ID_Name`) LIKE `Keyword`)
   ORDER BY v.`EditorCriteria_ID`, v.`ValueMessage_ID`
   LIMIT _lim OFFSET _off;
 END //
@@ -2534,7 +2534,7 @@ END //
 CREATE PROCEDURE `gsp_EditorCriteria_ValueMessage_GetSearchTop`(IN `Auth_User_ID` INT, IN `Keyword` TEXT, IN `TopNum` INT)
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`TopNum` > 0, `TopNum`, 9223372036854775807);
-  SELECT v.* FROM `vw_EditorCriteria_ValueMessage` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`EditorCriteria_ID_Name`, v.`ValueMessage_ID_Name`) LIKE `Keyword`)
+  SELECT v.* FROM `vw_EditorCriteria_ValueMessage` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`EditorCriteria_ID`, v.`ValueMessage_ID`, v.`EditorCriteria_ID_Name`, v.`ValueMessage_ID_Name`) LIKE `Keyword`)
   ORDER BY v.`EditorCriteria_ID`, v.`ValueMessage_ID`
   LIMIT _lim;
 END //
@@ -2892,8 +2892,8 @@ CREATE PROCEDURE `gsp_EditorGroup_Content_GetSearchByForeignKey`(IN `Auth_User_I
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`PageSize` > 0, `PageSize`, 9223372036854775807);
   DECLARE _off BIGINT DEFAULT IF(`PageSize` > 0, (GREATEST(`PageNum`, 1) - 1) * `PageSize`, 0);
-  SELECT COUNT(*) INTO `NumItems` FROM `vw_EditorGroup_Content` v WHERE (`EditorGroup_ID` IS NULL OR `EditorGroup_ID` = 0 OR `EditorGroup_ID` = -1 OR v.`EditorGroup_ID` = `EditorGroup_ID`) AND (`Parent_Content_ID` IS NULL OR `Parent_Content_ID` = 0 OR `Parent_Content_ID` = -1 OR v.`Parent_Content_ID` = `Parent_Content_ID`) AND (`Content_ID` IS NULL OR `Content_ID` = 0 OR `Content_ID` = -1 OR v.`Content_ID` = `Content_ID`) AND (`ContentState_ID` IS NULL OR `ContentState_ID` = 0 OR `ContentState_ID` = -1 OR v.`ContentState_ID` = `ContentState_ID`) AND (`Filter_Content_Type_ID` IS NULL OR `Filter_Content_Type_ID` = 0 OR `Filter_Content_Type_ID` = -1 OR EXISTS (SELECT 1 FROM `Content` l WHERE l.`Content_ID` = v.`Content_ID` AND l.`ContentType_ID` = `Filter_Content_Type_ID`)) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Parent_Content_ID_Name`, v.`Content_ID_Name`, v.`ContentState_ID_Name`) LIKE `Keyword`);
-  SELECT v.* FROM `vw_EditorGroup_Content` v WHERE (`EditorGroup_ID` IS NULL OR `EditorGroup_ID` = 0 OR `EditorGroup_ID` = -1 OR v.`EditorGroup_ID` = `EditorGroup_ID`) AND (`Parent_Content_ID` IS NULL OR `Parent_Content_ID` = 0 OR `Parent_Content_ID` = -1 OR v.`Parent_Content_ID` = `Parent_Content_ID`) AND (`Content_ID` IS NULL OR `Content_ID` = 0 OR `Content_ID` = -1 OR v.`Content_ID` = `Content_ID`) AND (`ContentState_ID` IS NULL OR `ContentState_ID` = 0 OR `ContentState_ID` = -1 OR v.`ContentState_ID` = `ContentState_ID`) AND (`Filter_Content_Type_ID` IS NULL OR `Filter_Content_Type_ID` = 0 OR `Filter_Content_Type_ID` = -1 OR EXISTS (SELECT 1 FROM `Content` l WHERE l.`Content_ID` = v.`Content_ID` AND l.`ContentType_ID` = `Filter_Content_Type_ID`)) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Parent_Content_ID_Name`, v.`Content_ID_Name`, v.`ContentState_ID_Name`) LIKE `Keyword`)
+  SELECT COUNT(*) INTO `NumItems` FROM `vw_EditorGroup_Content` v WHERE (`EditorGroup_ID` IS NULL OR `EditorGroup_ID` = 0 OR `EditorGroup_ID` = -1 OR v.`EditorGroup_ID` = `EditorGroup_ID`) AND (`Parent_Content_ID` IS NULL OR `Parent_Content_ID` = 0 OR `Parent_Content_ID` = -1 OR v.`Parent_Content_ID` = `Parent_Content_ID`) AND (`Content_ID` IS NULL OR `Content_ID` = 0 OR `Content_ID` = -1 OR v.`Content_ID` = `Content_ID`) AND (`ContentState_ID` IS NULL OR `ContentState_ID` = 0 OR `ContentState_ID` = -1 OR v.`ContentState_ID` = `ContentState_ID`) AND (`Filter_Content_Type_ID` IS NULL OR `Filter_Content_Type_ID` = 0 OR `Filter_Content_Type_ID` = -1 OR EXISTS (SELECT 1 FROM `Content` l WHERE l.`Content_ID` = v.`Content_ID` AND l.`ContentType_ID` = `Filter_Content_Type_ID`)) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`EditorGroup_ID`, v.`Parent_Content_ID`, v.`Content_ID`, v.`Parent_Content_ID_Name`, v.`Content_ID_Name`, v.`ContentState_ID_Name`) LIKE `Keyword`);
+  SELECT v.* FROM `vw_EditorGroup_Content` v WHERE (`EditorGroup_ID` IS NULL OR `EditorGroup_ID` = 0 OR `EditorGroup_ID` = -1 OR v.`EditorGroup_ID` = `EditorGroup_ID`) AND (`Parent_Content_ID` IS NULL OR `Parent_Content_ID` = 0 OR `Parent_Content_ID` = -1 OR v.`Parent_Content_ID` = `Parent_Content_ID`) AND (`Content_ID` IS NULL OR `Content_ID` = 0 OR `Content_ID` = -1 OR v.`Content_ID` = `Content_ID`) AND (`ContentState_ID` IS NULL OR `ContentState_ID` = 0 OR `ContentState_ID` = -1 OR v.`ContentState_ID` = `ContentState_ID`) AND (`Filter_Content_Type_ID` IS NULL OR `Filter_Content_Type_ID` = 0 OR `Filter_Content_Type_ID` = -1 OR EXISTS (SELECT 1 FROM `Content` l WHERE l.`Content_ID` = v.`Content_ID` AND l.`ContentType_ID` = `Filter_Content_Type_ID`)) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`EditorGroup_ID`, v.`Parent_Content_ID`, v.`Content_ID`, v.`Parent_Content_ID_Name`, v.`Content_ID_Name`, v.`ContentState_ID_Name`) LIKE `Keyword`)
   ORDER BY CASE WHEN `SortColumn` & -`SortColumn` = 1 AND `SortAscending` THEN v.`EditorGroup_ID` END ASC,
     CASE WHEN `SortColumn` & -`SortColumn` = 1 AND NOT `SortAscending` THEN v.`EditorGroup_ID` END DESC,
     CASE WHEN `SortColumn` & -`SortColumn` = 2 AND `SortAscending` THEN v.`Parent_Content_ID` END ASC,
@@ -2926,8 +2926,8 @@ CREATE PROCEDURE `gsp_EditorGroup_Content_GetSearch`(IN `Auth_User_ID` INT, IN `
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`PageSize` > 0, `PageSize`, 9223372036854775807);
   DECLARE _off BIGINT DEFAULT IF(`PageSize` > 0, (GREATEST(`PageNum`, 1) - 1) * `PageSize`, 0);
-  SELECT COUNT(*) INTO `NumItems` FROM `vw_EditorGroup_Content` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Parent_Content_ID_Name`, v.`Content_ID_Name`, v.`ContentState_ID_Name`) LIKE `Keyword`);
-  SELECT v.* FROM `vw_EditorGroup_Content` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Parent_Content_ID_Name`, v.`Content_ID_Name`, v.`ContentState_ID_Name`) LIKE `Keyword`)
+  SELECT COUNT(*) INTO `NumItems` FROM `vw_EditorGroup_Content` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`EditorGroup_ID`, v.`Parent_Content_ID`, v.`Content_ID`, v.`Parent_Content_ID_Name`, v.`Content_ID_Name`, v.`ContentState_ID_Name`) LIKE `Keyword`);
+  SELECT v.* FROM `vw_EditorGroup_Content` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`EditorGroup_ID`, v.`Parent_Content_ID`, v.`Content_ID`, v.`Parent_Content_ID_Name`, v.`Content_ID_Name`, v.`ContentState_ID_Name`) LIKE `Keyword`)
   ORDER BY v.`EditorGroup_ID`, v.`Parent_Content_ID`, v.`Content_ID`
   LIMIT _lim OFFSET _off;
 END //
@@ -2935,7 +2935,7 @@ END //
 CREATE PROCEDURE `gsp_EditorGroup_Content_GetSearchTop`(IN `Auth_User_ID` INT, IN `Keyword` TEXT, IN `TopNum` INT)
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`TopNum` > 0, `TopNum`, 9223372036854775807);
-  SELECT v.* FROM `vw_EditorGroup_Content` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Parent_Content_ID_Name`, v.`Content_ID_Name`, v.`ContentState_ID_Name`) LIKE `Keyword`)
+  SELECT v.* FROM `vw_EditorGroup_Content` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`EditorGroup_ID`, v.`Parent_Content_ID`, v.`Content_ID`, v.`Parent_Content_ID_Name`, v.`Content_ID_Name`, v.`ContentState_ID_Name`) LIKE `Keyword`)
   ORDER BY v.`EditorGroup_ID`, v.`Parent_Content_ID`, v.`Content_ID`
   LIMIT _lim;
 END //
@@ -2996,8 +2996,8 @@ CREATE PROCEDURE `gsp_EditorGroup_Criteria_GetSearchByForeignKey`(IN `Auth_User_
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`PageSize` > 0, `PageSize`, 9223372036854775807);
   DECLARE _off BIGINT DEFAULT IF(`PageSize` > 0, (GREATEST(`PageNum`, 1) - 1) * `PageSize`, 0);
-  SELECT COUNT(*) INTO `NumItems` FROM `vw_EditorGroup_Criteria` v WHERE (`EditorGroup_ID` IS NULL OR `EditorGroup_ID` = 0 OR `EditorGroup_ID` = -1 OR v.`EditorGroup_ID` = `EditorGroup_ID`) AND (`EditorCriteria_ID` IS NULL OR `EditorCriteria_ID` = 0 OR `EditorCriteria_ID` = -1 OR v.`EditorCriteria_ID` = `EditorCriteria_ID`) AND (`FilterEditorForeignTypeID` IS NULL OR `FilterEditorForeignTypeID` = 0 OR `FilterEditorForeignTypeID` = -1 OR EXISTS (SELECT 1 FROM `EditorGroup_ForeignPermission` l WHERE l.`EditorGroup_ID` = v.`EditorGroup_ID` AND l.`EditorForeignType_ID` = `FilterEditorForeignTypeID`)) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`EditorCriteria_ID_Name`) LIKE `Keyword`);
-  SELECT v.* FROM `vw_EditorGroup_Criteria` v WHERE (`EditorGroup_ID` IS NULL OR `EditorGroup_ID` = 0 OR `EditorGroup_ID` = -1 OR v.`EditorGroup_ID` = `EditorGroup_ID`) AND (`EditorCriteria_ID` IS NULL OR `EditorCriteria_ID` = 0 OR `EditorCriteria_ID` = -1 OR v.`EditorCriteria_ID` = `EditorCriteria_ID`) AND (`FilterEditorForeignTypeID` IS NULL OR `FilterEditorForeignTypeID` = 0 OR `FilterEditorForeignTypeID` = -1 OR EXISTS (SELECT 1 FROM `EditorGroup_ForeignPermission` l WHERE l.`EditorGroup_ID` = v.`EditorGroup_ID` AND l.`EditorForeignType_ID` = `FilterEditorForeignTypeID`)) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`EditorCriteria_ID_Name`) LIKE `Keyword`)
+  SELECT COUNT(*) INTO `NumItems` FROM `vw_EditorGroup_Criteria` v WHERE (`EditorGroup_ID` IS NULL OR `EditorGroup_ID` = 0 OR `EditorGroup_ID` = -1 OR v.`EditorGroup_ID` = `EditorGroup_ID`) AND (`EditorCriteria_ID` IS NULL OR `EditorCriteria_ID` = 0 OR `EditorCriteria_ID` = -1 OR v.`EditorCriteria_ID` = `EditorCriteria_ID`) AND (`FilterEditorForeignTypeID` IS NULL OR `FilterEditorForeignTypeID` = 0 OR `FilterEditorForeignTypeID` = -1 OR EXISTS (SELECT 1 FROM `EditorGroup_ForeignPermission` l WHERE l.`EditorGroup_ID` = v.`EditorGroup_ID` AND l.`EditorForeignType_ID` = `FilterEditorForeignTypeID`)) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`EditorGroup_ID`, v.`EditorCriteria_ID`, v.`EditorCriteria_ID_Name`) LIKE `Keyword`);
+  SELECT v.* FROM `vw_EditorGroup_Criteria` v WHERE (`EditorGroup_ID` IS NULL OR `EditorGroup_ID` = 0 OR `EditorGroup_ID` = -1 OR v.`EditorGroup_ID` = `EditorGroup_ID`) AND (`EditorCriteria_ID` IS NULL OR `EditorCriteria_ID` = 0 OR `EditorCriteria_ID` = -1 OR v.`EditorCriteria_ID` = `EditorCriteria_ID`) AND (`FilterEditorForeignTypeID` IS NULL OR `FilterEditorForeignTypeID` = 0 OR `FilterEditorForeignTypeID` = -1 OR EXISTS (SELECT 1 FROM `EditorGroup_ForeignPermission` l WHERE l.`EditorGroup_ID` = v.`EditorGroup_ID` AND l.`EditorForeignType_ID` = `FilterEditorForeignTypeID`)) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`EditorGroup_ID`, v.`EditorCriteria_ID`, v.`EditorCriteria_ID_Name`) LIKE `Keyword`)
   ORDER BY CASE WHEN `SortColumn` & -`SortColumn` = 1 AND `SortAscending` THEN v.`EditorGroup_ID` END ASC,
     CASE WHEN `SortColumn` & -`SortColumn` = 1 AND NOT `SortAscending` THEN v.`EditorGroup_ID` END DESC,
     CASE WHEN `SortColumn` & -`SortColumn` = 2 AND `SortAscending` THEN v.`EditorCriteria_ID` END ASC,
@@ -3022,8 +3022,8 @@ CREATE PROCEDURE `gsp_EditorGroup_Criteria_GetSearch`(IN `Auth_User_ID` INT, IN 
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`PageSize` > 0, `PageSize`, 9223372036854775807);
   DECLARE _off BIGINT DEFAULT IF(`PageSize` > 0, (GREATEST(`PageNum`, 1) - 1) * `PageSize`, 0);
-  SELECT COUNT(*) INTO `NumItems` FROM `vw_EditorGroup_Criteria` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`EditorCriteria_ID_Name`) LIKE `Keyword`);
-  SELECT v.* FROM `vw_EditorGroup_Criteria` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`EditorCriteria_ID_Name`) LIKE `Keyword`)
+  SELECT COUNT(*) INTO `NumItems` FROM `vw_EditorGroup_Criteria` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`EditorGroup_ID`, v.`EditorCriteria_ID`, v.`EditorCriteria_ID_Name`) LIKE `Keyword`);
+  SELECT v.* FROM `vw_EditorGroup_Criteria` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`EditorGroup_ID`, v.`EditorCriteria_ID`, v.`EditorCriteria_ID_Name`) LIKE `Keyword`)
   ORDER BY v.`EditorGroup_ID`, v.`EditorCriteria_ID`
   LIMIT _lim OFFSET _off;
 END //
@@ -3031,7 +3031,7 @@ END //
 CREATE PROCEDURE `gsp_EditorGroup_Criteria_GetSearchTop`(IN `Auth_User_ID` INT, IN `Keyword` TEXT, IN `TopNum` INT)
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`TopNum` > 0, `TopNum`, 9223372036854775807);
-  SELECT v.* FROM `vw_EditorGroup_Criteria` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`EditorCriteria_ID_Name`) LIKE `Keyword`)
+  SELECT v.* FROM `vw_EditorGroup_Criteria` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`EditorGroup_ID`, v.`EditorCriteria_ID`, v.`EditorCriteria_ID_Name`) LIKE `Keyword`)
   ORDER BY v.`EditorGroup_ID`, v.`EditorCriteria_ID`
   LIMIT _lim;
 END //
@@ -3094,8 +3094,8 @@ CREATE PROCEDURE `gsp_EditorGroup_ForeignPermission_GetSearchByForeignKey`(IN `A
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`PageSize` > 0, `PageSize`, 9223372036854775807);
   DECLARE _off BIGINT DEFAULT IF(`PageSize` > 0, (GREATEST(`PageNum`, 1) - 1) * `PageSize`, 0);
-  SELECT COUNT(*) INTO `NumItems` FROM `vw_EditorGroup_ForeignPermission` v WHERE (`EditorGroup_ID` IS NULL OR `EditorGroup_ID` = 0 OR `EditorGroup_ID` = -1 OR v.`EditorGroup_ID` = `EditorGroup_ID`) AND (`EditorForeignType_ID` IS NULL OR `EditorForeignType_ID` = 0 OR `EditorForeignType_ID` = -1 OR v.`EditorForeignType_ID` = `EditorForeignType_ID`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`EditorGroup_ID_Name`, v.`EditorForeignType_ID_Name`) LIKE `Keyword`);
-  SELECT v.* FROM `vw_EditorGroup_ForeignPermission` v WHERE (`EditorGroup_ID` IS NULL OR `EditorGroup_ID` = 0 OR `EditorGroup_ID` = -1 OR v.`EditorGroup_ID` = `EditorGroup_ID`) AND (`EditorForeignType_ID` IS NULL OR `EditorForeignType_ID` = 0 OR `EditorForeignType_ID` = -1 OR v.`EditorForeignType_ID` = `EditorForeignType_ID`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`EditorGroup_ID_Name`, v.`EditorForeignType_ID_Name`) LIKE `Keyword`)
+  SELECT COUNT(*) INTO `NumItems` FROM `vw_EditorGroup_ForeignPermission` v WHERE (`EditorGroup_ID` IS NULL OR `EditorGroup_ID` = 0 OR `EditorGroup_ID` = -1 OR v.`EditorGroup_ID` = `EditorGroup_ID`) AND (`EditorForeignType_ID` IS NULL OR `EditorForeignType_ID` = 0 OR `EditorForeignType_ID` = -1 OR v.`EditorForeignType_ID` = `EditorForeignType_ID`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`EditorGroup_ID`, v.`EditorForeignType_ID`, v.`Entity_ID`, v.`EditorGroup_ID_Name`, v.`EditorForeignType_ID_Name`) LIKE `Keyword`);
+  SELECT v.* FROM `vw_EditorGroup_ForeignPermission` v WHERE (`EditorGroup_ID` IS NULL OR `EditorGroup_ID` = 0 OR `EditorGroup_ID` = -1 OR v.`EditorGroup_ID` = `EditorGroup_ID`) AND (`EditorForeignType_ID` IS NULL OR `EditorForeignType_ID` = 0 OR `EditorForeignType_ID` = -1 OR v.`EditorForeignType_ID` = `EditorForeignType_ID`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`EditorGroup_ID`, v.`EditorForeignType_ID`, v.`Entity_ID`, v.`EditorGroup_ID_Name`, v.`EditorForeignType_ID_Name`) LIKE `Keyword`)
   ORDER BY CASE WHEN `SortColumn` & -`SortColumn` = 1 AND `SortAscending` THEN v.`EditorGroup_ID` END ASC,
     CASE WHEN `SortColumn` & -`SortColumn` = 1 AND NOT `SortAscending` THEN v.`EditorGroup_ID` END DESC,
     CASE WHEN `SortColumn` & -`SortColumn` = 2 AND `SortAscending` THEN v.`EditorForeignType_ID` END ASC,
@@ -3122,8 +3122,8 @@ CREATE PROCEDURE `gsp_EditorGroup_ForeignPermission_GetSearch`(IN `Auth_User_ID`
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`PageSize` > 0, `PageSize`, 9223372036854775807);
   DECLARE _off BIGINT DEFAULT IF(`PageSize` > 0, (GREATEST(`PageNum`, 1) - 1) * `PageSize`, 0);
-  SELECT COUNT(*) INTO `NumItems` FROM `vw_EditorGroup_ForeignPermission` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`EditorGroup_ID_Name`, v.`EditorForeignType_ID_Name`) LIKE `Keyword`);
-  SELECT v.* FROM `vw_EditorGroup_ForeignPermission` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`EditorGroup_ID_Name`, v.`EditorForeignType_ID_Name`) LIKE `Keyword`)
+  SELECT COUNT(*) INTO `NumItems` FROM `vw_EditorGroup_ForeignPermission` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`EditorGroup_ID`, v.`EditorForeignType_ID`, v.`Entity_ID`, v.`EditorGroup_ID_Name`, v.`EditorForeignType_ID_Name`) LIKE `Keyword`);
+  SELECT v.* FROM `vw_EditorGroup_ForeignPermission` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`EditorGroup_ID`, v.`EditorForeignType_ID`, v.`Entity_ID`, v.`EditorGroup_ID_Name`, v.`EditorForeignType_ID_Name`) LIKE `Keyword`)
   ORDER BY v.`EditorGroup_ID`, v.`EditorForeignType_ID`, v.`Entity_ID`
   LIMIT _lim OFFSET _off;
 END //
@@ -3131,7 +3131,7 @@ END //
 CREATE PROCEDURE `gsp_EditorGroup_ForeignPermission_GetSearchTop`(IN `Auth_User_ID` INT, IN `Keyword` TEXT, IN `TopNum` INT)
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`TopNum` > 0, `TopNum`, 9223372036854775807);
-  SELECT v.* FROM `vw_EditorGroup_ForeignPermission` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`EditorGroup_ID_Name`, v.`EditorForeignType_ID_Name`) LIKE `Keyword`)
+  SELECT v.* FROM `vw_EditorGroup_ForeignPermission` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`EditorGroup_ID`, v.`EditorForeignType_ID`, v.`Entity_ID`, v.`EditorGroup_ID_Name`, v.`EditorForeignType_ID_Name`) LIKE `Keyword`)
   ORDER BY v.`EditorGroup_ID`, v.`EditorForeignType_ID`, v.`Entity_ID`
   LIMIT _lim;
 END //
@@ -3373,8 +3373,8 @@ CREATE PROCEDURE `gsp_EditorRationale_Platform_GetSearchByForeignKey`(IN `Auth_U
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`PageSize` > 0, `PageSize`, 9223372036854775807);
   DECLARE _off BIGINT DEFAULT IF(`PageSize` > 0, (GREATEST(`PageNum`, 1) - 1) * `PageSize`, 0);
-  SELECT COUNT(*) INTO `NumItems` FROM `vw_EditorRationale_Platform` v WHERE (`Rationale_ID` IS NULL OR `Rationale_ID` = 0 OR `Rationale_ID` = -1 OR v.`Rationale_ID` = `Rationale_ID`) AND (`Platform_ID` IS NULL OR `Platform_ID` = 0 OR `Platform_ID` = -1 OR v.`Platform_ID` = `Platform_ID`) AND (`FilterClassificationID` IS NULL OR `FilterClassificationID` = 0 OR `FilterClassificationID` = -1 OR EXISTS (SELECT 1 FROM `Classification_Platform` l WHERE l.`Platform_ID` = v.`Platform_ID` AND l.`Classification_ID` = `FilterClassificationID`)) AND (`FilterSituationID` IS NULL OR `FilterSituationID` = 0 OR `FilterSituationID` = -1 OR EXISTS (SELECT 1 FROM `EditorSituation_Rationale` l WHERE l.`Rationale_ID` = v.`Rationale_ID` AND l.`Situation_ID` = `FilterSituationID`)) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Rationale_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`);
-  SELECT v.* FROM `vw_EditorRationale_Platform` v WHERE (`Rationale_ID` IS NULL OR `Rationale_ID` = 0 OR `Rationale_ID` = -1 OR v.`Rationale_ID` = `Rationale_ID`) AND (`Platform_ID` IS NULL OR `Platform_ID` = 0 OR `Platform_ID` = -1 OR v.`Platform_ID` = `Platform_ID`) AND (`FilterClassificationID` IS NULL OR `FilterClassificationID` = 0 OR `FilterClassificationID` = -1 OR EXISTS (SELECT 1 FROM `Classification_Platform` l WHERE l.`Platform_ID` = v.`Platform_ID` AND l.`Classification_ID` = `FilterClassificationID`)) AND (`FilterSituationID` IS NULL OR `FilterSituationID` = 0 OR `FilterSituationID` = -1 OR EXISTS (SELECT 1 FROM `EditorSituation_Rationale` l WHERE l.`Rationale_ID` = v.`Rationale_ID` AND l.`Situation_ID` = `FilterSituationID`)) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Rationale_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`)
+  SELECT COUNT(*) INTO `NumItems` FROM `vw_EditorRationale_Platform` v WHERE (`Rationale_ID` IS NULL OR `Rationale_ID` = 0 OR `Rationale_ID` = -1 OR v.`Rationale_ID` = `Rationale_ID`) AND (`Platform_ID` IS NULL OR `Platform_ID` = 0 OR `Platform_ID` = -1 OR v.`Platform_ID` = `Platform_ID`) AND (`FilterClassificationID` IS NULL OR `FilterClassificationID` = 0 OR `FilterClassificationID` = -1 OR EXISTS (SELECT 1 FROM `Classification_Platform` l WHERE l.`Platform_ID` = v.`Platform_ID` AND l.`Classification_ID` = `FilterClassificationID`)) AND (`FilterSituationID` IS NULL OR `FilterSituationID` = 0 OR `FilterSituationID` = -1 OR EXISTS (SELECT 1 FROM `EditorSituation_Rationale` l WHERE l.`Rationale_ID` = v.`Rationale_ID` AND l.`Situation_ID` = `FilterSituationID`)) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Rationale_ID`, v.`Platform_ID`, v.`Rationale_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`);
+  SELECT v.* FROM `vw_EditorRationale_Platform` v WHERE (`Rationale_ID` IS NULL OR `Rationale_ID` = 0 OR `Rationale_ID` = -1 OR v.`Rationale_ID` = `Rationale_ID`) AND (`Platform_ID` IS NULL OR `Platform_ID` = 0 OR `Platform_ID` = -1 OR v.`Platform_ID` = `Platform_ID`) AND (`FilterClassificationID` IS NULL OR `FilterClassificationID` = 0 OR `FilterClassificationID` = -1 OR EXISTS (SELECT 1 FROM `Classification_Platform` l WHERE l.`Platform_ID` = v.`Platform_ID` AND l.`Classification_ID` = `FilterClassificationID`)) AND (`FilterSituationID` IS NULL OR `FilterSituationID` = 0 OR `FilterSituationID` = -1 OR EXISTS (SELECT 1 FROM `EditorSituation_Rationale` l WHERE l.`Rationale_ID` = v.`Rationale_ID` AND l.`Situation_ID` = `FilterSituationID`)) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Rationale_ID`, v.`Platform_ID`, v.`Rationale_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`)
   ORDER BY CASE WHEN `SortColumn` & -`SortColumn` = 1 AND `SortAscending` THEN v.`Rationale_ID` END ASC,
     CASE WHEN `SortColumn` & -`SortColumn` = 1 AND NOT `SortAscending` THEN v.`Rationale_ID` END DESC,
     CASE WHEN `SortColumn` & -`SortColumn` = 2 AND `SortAscending` THEN v.`Platform_ID` END ASC,
@@ -3399,8 +3399,8 @@ CREATE PROCEDURE `gsp_EditorRationale_Platform_GetSearch`(IN `Auth_User_ID` INT,
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`PageSize` > 0, `PageSize`, 9223372036854775807);
   DECLARE _off BIGINT DEFAULT IF(`PageSize` > 0, (GREATEST(`PageNum`, 1) - 1) * `PageSize`, 0);
-  SELECT COUNT(*) INTO `NumItems` FROM `vw_EditorRationale_Platform` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Rationale_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`);
-  SELECT v.* FROM `vw_EditorRationale_Platform` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Rationale_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`)
+  SELECT COUNT(*) INTO `NumItems` FROM `vw_EditorRationale_Platform` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Rationale_ID`, v.`Platform_ID`, v.`Rationale_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`);
+  SELECT v.* FROM `vw_EditorRationale_Platform` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Rationale_ID`, v.`Platform_ID`, v.`Rationale_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`)
   ORDER BY v.`Rationale_ID`, v.`Platform_ID`
   LIMIT _lim OFFSET _off;
 END //
@@ -3408,7 +3408,7 @@ END //
 CREATE PROCEDURE `gsp_EditorRationale_Platform_GetSearchTop`(IN `Auth_User_ID` INT, IN `Keyword` TEXT, IN `TopNum` INT)
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`TopNum` > 0, `TopNum`, 9223372036854775807);
-  SELECT v.* FROM `vw_EditorRationale_Platform` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Rationale_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`)
+  SELECT v.* FROM `vw_EditorRationale_Platform` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Rationale_ID`, v.`Platform_ID`, v.`Rationale_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`)
   ORDER BY v.`Rationale_ID`, v.`Platform_ID`
   LIMIT _lim;
 END //
@@ -3695,8 +3695,8 @@ CREATE PROCEDURE `gsp_EditorResourceCategory_Component_GetSearchByForeignKey`(IN
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`PageSize` > 0, `PageSize`, 9223372036854775807);
   DECLARE _off BIGINT DEFAULT IF(`PageSize` > 0, (GREATEST(`PageNum`, 1) - 1) * `PageSize`, 0);
-  SELECT COUNT(*) INTO `NumItems` FROM `vw_EditorResourceCategory_Component` v WHERE (`Category_ID` IS NULL OR `Category_ID` = 0 OR `Category_ID` = -1 OR v.`Category_ID` = `Category_ID`) AND (`Component_ID` IS NULL OR `Component_ID` = 0 OR `Component_ID` = -1 OR v.`Component_ID` = `Component_ID`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Category_ID_Name`, v.`Component_ID_Name`) LIKE `Keyword`);
-  SELECT v.* FROM `vw_EditorResourceCategory_Component` v WHERE (`Category_ID` IS NULL OR `Category_ID` = 0 OR `Category_ID` = -1 OR v.`Category_ID` = `Category_ID`) AND (`Component_ID` IS NULL OR `Component_ID` = 0 OR `Component_ID` = -1 OR v.`Component_ID` = `Component_ID`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Category_ID_Name`, v.`Component_ID_Name`) LIKE `Keyword`)
+  SELECT COUNT(*) INTO `NumItems` FROM `vw_EditorResourceCategory_Component` v WHERE (`Category_ID` IS NULL OR `Category_ID` = 0 OR `Category_ID` = -1 OR v.`Category_ID` = `Category_ID`) AND (`Component_ID` IS NULL OR `Component_ID` = 0 OR `Component_ID` = -1 OR v.`Component_ID` = `Component_ID`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Category_ID`, v.`Component_ID`, v.`Category_ID_Name`, v.`Component_ID_Name`) LIKE `Keyword`);
+  SELECT v.* FROM `vw_EditorResourceCategory_Component` v WHERE (`Category_ID` IS NULL OR `Category_ID` = 0 OR `Category_ID` = -1 OR v.`Category_ID` = `Category_ID`) AND (`Component_ID` IS NULL OR `Component_ID` = 0 OR `Component_ID` = -1 OR v.`Component_ID` = `Component_ID`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Category_ID`, v.`Component_ID`, v.`Category_ID_Name`, v.`Component_ID_Name`) LIKE `Keyword`)
   ORDER BY CASE WHEN `SortColumn` & -`SortColumn` = 1 AND `SortAscending` THEN v.`Category_ID` END ASC,
     CASE WHEN `SortColumn` & -`SortColumn` = 1 AND NOT `SortAscending` THEN v.`Category_ID` END DESC,
     CASE WHEN `SortColumn` & -`SortColumn` = 2 AND `SortAscending` THEN v.`Component_ID` END ASC,
@@ -3721,8 +3721,8 @@ CREATE PROCEDURE `gsp_EditorResourceCategory_Component_GetSearch`(IN `Auth_User_
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`PageSize` > 0, `PageSize`, 9223372036854775807);
   DECLARE _off BIGINT DEFAULT IF(`PageSize` > 0, (GREATEST(`PageNum`, 1) - 1) * `PageSize`, 0);
-  SELECT COUNT(*) INTO `NumItems` FROM `vw_EditorResourceCategory_Component` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Category_ID_Name`, v.`Component_ID_Name`) LIKE `Keyword`);
-  SELECT v.* FROM `vw_EditorResourceCategory_Component` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Category_ID_Name`, v.`Component_ID_Name`) LIKE `Keyword`)
+  SELECT COUNT(*) INTO `NumItems` FROM `vw_EditorResourceCategory_Component` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Category_ID`, v.`Component_ID`, v.`Category_ID_Name`, v.`Component_ID_Name`) LIKE `Keyword`);
+  SELECT v.* FROM `vw_EditorResourceCategory_Component` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Category_ID`, v.`Component_ID`, v.`Category_ID_Name`, v.`Component_ID_Name`) LIKE `Keyword`)
   ORDER BY v.`Category_ID`, v.`Component_ID`
   LIMIT _lim OFFSET _off;
 END //
@@ -3730,7 +3730,7 @@ END //
 CREATE PROCEDURE `gsp_EditorResourceCategory_Component_GetSearchTop`(IN `Auth_User_ID` INT, IN `Keyword` TEXT, IN `TopNum` INT)
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`TopNum` > 0, `TopNum`, 9223372036854775807);
-  SELECT v.* FROM `vw_EditorResourceCategory_Component` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Category_ID_Name`, v.`Component_ID_Name`) LIKE `Keyword`)
+  SELECT v.* FROM `vw_EditorResourceCategory_Component` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Category_ID`, v.`Component_ID`, v.`Category_ID_Name`, v.`Component_ID_Name`) LIKE `Keyword`)
   ORDER BY v.`Category_ID`, v.`Component_ID`
   LIMIT _lim;
 END //
@@ -3793,8 +3793,8 @@ CREATE PROCEDURE `gsp_EditorResourceCategory_File_GetSearchByForeignKey`(IN `Aut
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`PageSize` > 0, `PageSize`, 9223372036854775807);
   DECLARE _off BIGINT DEFAULT IF(`PageSize` > 0, (GREATEST(`PageNum`, 1) - 1) * `PageSize`, 0);
-  SELECT COUNT(*) INTO `NumItems` FROM `vw_EditorResourceCategory_File` v WHERE (`Category_ID` IS NULL OR `Category_ID` = 0 OR `Category_ID` = -1 OR v.`Category_ID` = `Category_ID`) AND (`Resource_ID` IS NULL OR `Resource_ID` = 0 OR `Resource_ID` = -1 OR v.`Resource_ID` = `Resource_ID`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Category_ID_Name`, v.`Resource_ID_Name`) LIKE `Keyword`);
-  SELECT v.* FROM `vw_EditorResourceCategory_File` v WHERE (`Category_ID` IS NULL OR `Category_ID` = 0 OR `Category_ID` = -1 OR v.`Category_ID` = `Category_ID`) AND (`Resource_ID` IS NULL OR `Resource_ID` = 0 OR `Resource_ID` = -1 OR v.`Resource_ID` = `Resource_ID`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Category_ID_Name`, v.`Resource_ID_Name`) LIKE `Keyword`)
+  SELECT COUNT(*) INTO `NumItems` FROM `vw_EditorResourceCategory_File` v WHERE (`Category_ID` IS NULL OR `Category_ID` = 0 OR `Category_ID` = -1 OR v.`Category_ID` = `Category_ID`) AND (`Resource_ID` IS NULL OR `Resource_ID` = 0 OR `Resource_ID` = -1 OR v.`Resource_ID` = `Resource_ID`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Category_ID`, v.`Resource_ID`, v.`Category_ID_Name`, v.`Resource_ID_Name`) LIKE `Keyword`);
+  SELECT v.* FROM `vw_EditorResourceCategory_File` v WHERE (`Category_ID` IS NULL OR `Category_ID` = 0 OR `Category_ID` = -1 OR v.`Category_ID` = `Category_ID`) AND (`Resource_ID` IS NULL OR `Resource_ID` = 0 OR `Resource_ID` = -1 OR v.`Resource_ID` = `Resource_ID`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Category_ID`, v.`Resource_ID`, v.`Category_ID_Name`, v.`Resource_ID_Name`) LIKE `Keyword`)
   ORDER BY CASE WHEN `SortColumn` & -`SortColumn` = 1 AND `SortAscending` THEN v.`Category_ID` END ASC,
     CASE WHEN `SortColumn` & -`SortColumn` = 1 AND NOT `SortAscending` THEN v.`Category_ID` END DESC,
     CASE WHEN `SortColumn` & -`SortColumn` = 2 AND `SortAscending` THEN v.`Resource_ID` END ASC,
@@ -3821,8 +3821,8 @@ CREATE PROCEDURE `gsp_EditorResourceCategory_File_GetSearch`(IN `Auth_User_ID` I
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`PageSize` > 0, `PageSize`, 9223372036854775807);
   DECLARE _off BIGINT DEFAULT IF(`PageSize` > 0, (GREATEST(`PageNum`, 1) - 1) * `PageSize`, 0);
-  SELECT COUNT(*) INTO `NumItems` FROM `vw_EditorResourceCategory_File` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Category_ID_Name`, v.`Resource_ID_Name`) LIKE `Keyword`);
-  SELECT v.* FROM `vw_EditorResourceCategory_File` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Category_ID_Name`, v.`Resource_ID_Name`) LIKE `Keyword`)
+  SELECT COUNT(*) INTO `NumItems` FROM `vw_EditorResourceCategory_File` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Category_ID`, v.`Resource_ID`, v.`Category_ID_Name`, v.`Resource_ID_Name`) LIKE `Keyword`);
+  SELECT v.* FROM `vw_EditorResourceCategory_File` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Category_ID`, v.`Resource_ID`, v.`Category_ID_Name`, v.`Resource_ID_Name`) LIKE `Keyword`)
   ORDER BY v.`Category_ID`, v.`Resource_ID`
   LIMIT _lim OFFSET _off;
 END //
@@ -3830,7 +3830,7 @@ END //
 CREATE PROCEDURE `gsp_EditorResourceCategory_File_GetSearchTop`(IN `Auth_User_ID` INT, IN `Keyword` TEXT, IN `TopNum` INT)
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`TopNum` > 0, `TopNum`, 9223372036854775807);
-  SELECT v.* FROM `vw_EditorResourceCategory_File` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Category_ID_Name`, v.`Resource_ID_Name`) LIKE `Keyword`)
+  SELECT v.* FROM `vw_EditorResourceCategory_File` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Category_ID`, v.`Resource_ID`, v.`Category_ID_Name`, v.`Resource_ID_Name`) LIKE `Keyword`)
   ORDER BY v.`Category_ID`, v.`Resource_ID`
   LIMIT _lim;
 END //
@@ -3891,8 +3891,8 @@ CREATE PROCEDURE `gsp_EditorResource_Platform_GetSearchByForeignKey`(IN `Auth_Us
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`PageSize` > 0, `PageSize`, 9223372036854775807);
   DECLARE _off BIGINT DEFAULT IF(`PageSize` > 0, (GREATEST(`PageNum`, 1) - 1) * `PageSize`, 0);
-  SELECT COUNT(*) INTO `NumItems` FROM `vw_EditorResource_Platform` v WHERE (`Resource_ID` IS NULL OR `Resource_ID` = 0 OR `Resource_ID` = -1 OR v.`Resource_ID` = `Resource_ID`) AND (`Platform_ID` IS NULL OR `Platform_ID` = 0 OR `Platform_ID` = -1 OR v.`Platform_ID` = `Platform_ID`) AND (`FilterCategoryID` IS NULL OR `FilterCategoryID` = 0 OR `FilterCategoryID` = -1 OR EXISTS (SELECT 1 FROM `EditorResourceCategory_File` l WHERE l.`Resource_ID` = v.`Resource_ID` AND l.`Category_ID` = `FilterCategoryID`)) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Resource_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`);
-  SELECT v.* FROM `vw_EditorResource_Platform` v WHERE (`Resource_ID` IS NULL OR `Resource_ID` = 0 OR `Resource_ID` = -1 OR v.`Resource_ID` = `Resource_ID`) AND (`Platform_ID` IS NULL OR `Platform_ID` = 0 OR `Platform_ID` = -1 OR v.`Platform_ID` = `Platform_ID`) AND (`FilterCategoryID` IS NULL OR `FilterCategoryID` = 0 OR `FilterCategoryID` = -1 OR EXISTS (SELECT 1 FROM `EditorResourceCategory_File` l WHERE l.`Resource_ID` = v.`Resource_ID` AND l.`Category_ID` = `FilterCategoryID`)) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Resource_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`)
+  SELECT COUNT(*) INTO `NumItems` FROM `vw_EditorResource_Platform` v WHERE (`Resource_ID` IS NULL OR `Resource_ID` = 0 OR `Resource_ID` = -1 OR v.`Resource_ID` = `Resource_ID`) AND (`Platform_ID` IS NULL OR `Platform_ID` = 0 OR `Platform_ID` = -1 OR v.`Platform_ID` = `Platform_ID`) AND (`FilterCategoryID` IS NULL OR `FilterCategoryID` = 0 OR `FilterCategoryID` = -1 OR EXISTS (SELECT 1 FROM `EditorResourceCategory_File` l WHERE l.`Resource_ID` = v.`Resource_ID` AND l.`Category_ID` = `FilterCategoryID`)) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Resource_ID`, v.`Platform_ID`, v.`Resource_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`);
+  SELECT v.* FROM `vw_EditorResource_Platform` v WHERE (`Resource_ID` IS NULL OR `Resource_ID` = 0 OR `Resource_ID` = -1 OR v.`Resource_ID` = `Resource_ID`) AND (`Platform_ID` IS NULL OR `Platform_ID` = 0 OR `Platform_ID` = -1 OR v.`Platform_ID` = `Platform_ID`) AND (`FilterCategoryID` IS NULL OR `FilterCategoryID` = 0 OR `FilterCategoryID` = -1 OR EXISTS (SELECT 1 FROM `EditorResourceCategory_File` l WHERE l.`Resource_ID` = v.`Resource_ID` AND l.`Category_ID` = `FilterCategoryID`)) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Resource_ID`, v.`Platform_ID`, v.`Resource_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`)
   ORDER BY CASE WHEN `SortColumn` & -`SortColumn` = 1 AND `SortAscending` THEN v.`Resource_ID` END ASC,
     CASE WHEN `SortColumn` & -`SortColumn` = 1 AND NOT `SortAscending` THEN v.`Resource_ID` END DESC,
     CASE WHEN `SortColumn` & -`SortColumn` = 2 AND `SortAscending` THEN v.`Platform_ID` END ASC,
@@ -3917,8 +3917,8 @@ CREATE PROCEDURE `gsp_EditorResource_Platform_GetSearch`(IN `Auth_User_ID` INT, 
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`PageSize` > 0, `PageSize`, 9223372036854775807);
   DECLARE _off BIGINT DEFAULT IF(`PageSize` > 0, (GREATEST(`PageNum`, 1) - 1) * `PageSize`, 0);
-  SELECT COUNT(*) INTO `NumItems` FROM `vw_EditorResource_Platform` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Resource_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`);
-  SELECT v.* FROM `vw_EditorResource_Platform` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Resource_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`)
+  SELECT COUNT(*) INTO `NumItems` FROM `vw_EditorResource_Platform` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Resource_ID`, v.`Platform_ID`, v.`Resource_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`);
+  SELECT v.* FROM `vw_EditorResource_Platform` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Resource_ID`, v.`Platform_ID`, v.`Resource_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`)
   ORDER BY v.`Resource_ID`, v.`Platform_ID`
   LIMIT _lim OFFSET _off;
 END //
@@ -3926,7 +3926,7 @@ END //
 CREATE PROCEDURE `gsp_EditorResource_Platform_GetSearchTop`(IN `Auth_User_ID` INT, IN `Keyword` TEXT, IN `TopNum` INT)
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`TopNum` > 0, `TopNum`, 9223372036854775807);
-  SELECT v.* FROM `vw_EditorResource_Platform` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Resource_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`)
+  SELECT v.* FROM `vw_EditorResource_Platform` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Resource_ID`, v.`Platform_ID`, v.`Resource_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`)
   ORDER BY v.`Resource_ID`, v.`Platform_ID`
   LIMIT _lim;
 END //
@@ -3987,8 +3987,8 @@ CREATE PROCEDURE `gsp_EditorResource_Role_GetSearchByForeignKey`(IN `Auth_User_I
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`PageSize` > 0, `PageSize`, 9223372036854775807);
   DECLARE _off BIGINT DEFAULT IF(`PageSize` > 0, (GREATEST(`PageNum`, 1) - 1) * `PageSize`, 0);
-  SELECT COUNT(*) INTO `NumItems` FROM `vw_EditorResource_Role` v WHERE (`Resource_ID` IS NULL OR `Resource_ID` = 0 OR `Resource_ID` = -1 OR v.`Resource_ID` = `Resource_ID`) AND (`Role_ID` IS NULL OR `Role_ID` = 0 OR `Role_ID` = -1 OR v.`Role_ID` = `Role_ID`) AND (`FilterCategoryID` IS NULL OR `FilterCategoryID` = 0 OR `FilterCategoryID` = -1 OR EXISTS (SELECT 1 FROM `EditorResourceCategory_File` l WHERE l.`Resource_ID` = v.`Resource_ID` AND l.`Category_ID` = `FilterCategoryID`)) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Resource_ID_Name`, v.`Role_ID_Name`) LIKE `Keyword`);
-  SELECT v.* FROM `vw_EditorResource_Role` v WHERE (`Resource_ID` IS NULL OR `Resource_ID` = 0 OR `Resource_ID` = -1 OR v.`Resource_ID` = `Resource_ID`) AND (`Role_ID` IS NULL OR `Role_ID` = 0 OR `Role_ID` = -1 OR v.`Role_ID` = `Role_ID`) AND (`FilterCategoryID` IS NULL OR `FilterCategoryID` = 0 OR `FilterCategoryID` = -1 OR EXISTS (SELECT 1 FROM `EditorResourceCategory_File` l WHERE l.`Resource_ID` = v.`Resource_ID` AND l.`Category_ID` = `FilterCategoryID`)) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Resource_ID_Name`, v.`Role_ID_Name`) LIKE `Keyword`)
+  SELECT COUNT(*) INTO `NumItems` FROM `vw_EditorResource_Role` v WHERE (`Resource_ID` IS NULL OR `Resource_ID` = 0 OR `Resource_ID` = -1 OR v.`Resource_ID` = `Resource_ID`) AND (`Role_ID` IS NULL OR `Role_ID` = 0 OR `Role_ID` = -1 OR v.`Role_ID` = `Role_ID`) AND (`FilterCategoryID` IS NULL OR `FilterCategoryID` = 0 OR `FilterCategoryID` = -1 OR EXISTS (SELECT 1 FROM `EditorResourceCategory_File` l WHERE l.`Resource_ID` = v.`Resource_ID` AND l.`Category_ID` = `FilterCategoryID`)) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Resource_ID`, v.`Role_ID`, v.`Resource_ID_Name`, v.`Role_ID_Name`) LIKE `Keyword`);
+  SELECT v.* FROM `vw_EditorResource_Role` v WHERE (`Resource_ID` IS NULL OR `Resource_ID` = 0 OR `Resource_ID` = -1 OR v.`Resource_ID` = `Resource_ID`) AND (`Role_ID` IS NULL OR `Role_ID` = 0 OR `Role_ID` = -1 OR v.`Role_ID` = `Role_ID`) AND (`FilterCategoryID` IS NULL OR `FilterCategoryID` = 0 OR `FilterCategoryID` = -1 OR EXISTS (SELECT 1 FROM `EditorResourceCategory_File` l WHERE l.`Resource_ID` = v.`Resource_ID` AND l.`Category_ID` = `FilterCategoryID`)) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Resource_ID`, v.`Role_ID`, v.`Resource_ID_Name`, v.`Role_ID_Name`) LIKE `Keyword`)
   ORDER BY CASE WHEN `SortColumn` & -`SortColumn` = 1 AND `SortAscending` THEN v.`Resource_ID` END ASC,
     CASE WHEN `SortColumn` & -`SortColumn` = 1 AND NOT `SortAscending` THEN v.`Resource_ID` END DESC,
     CASE WHEN `SortColumn` & -`SortColumn` = 2 AND `SortAscending` THEN v.`Role_ID` END ASC,
@@ -4013,8 +4013,8 @@ CREATE PROCEDURE `gsp_EditorResource_Role_GetSearch`(IN `Auth_User_ID` INT, IN `
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`PageSize` > 0, `PageSize`, 9223372036854775807);
   DECLARE _off BIGINT DEFAULT IF(`PageSize` > 0, (GREATEST(`PageNum`, 1) - 1) * `PageSize`, 0);
-  SELECT COUNT(*) INTO `NumItems` FROM `vw_EditorResource_Role` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Resource_ID_Name`, v.`Role_ID_Name`) LIKE `Keyword`);
-  SELECT v.* FROM `vw_EditorResource_Role` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Resource_ID_Name`, v.`Role_ID_Name`) LIKE `Keyword`)
+  SELECT COUNT(*) INTO `NumItems` FROM `vw_EditorResource_Role` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Resource_ID`, v.`Role_ID`, v.`Resource_ID_Name`, v.`Role_ID_Name`) LIKE `Keyword`);
+  SELECT v.* FROM `vw_EditorResource_Role` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Resource_ID`, v.`Role_ID`, v.`Resource_ID_Name`, v.`Role_ID_Name`) LIKE `Keyword`)
   ORDER BY v.`Resource_ID`, v.`Role_ID`
   LIMIT _lim OFFSET _off;
 END //
@@ -4022,7 +4022,7 @@ END //
 CREATE PROCEDURE `gsp_EditorResource_Role_GetSearchTop`(IN `Auth_User_ID` INT, IN `Keyword` TEXT, IN `TopNum` INT)
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`TopNum` > 0, `TopNum`, 9223372036854775807);
-  SELECT v.* FROM `vw_EditorResource_Role` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Resource_ID_Name`, v.`Role_ID_Name`) LIKE `Keyword`)
+  SELECT v.* FROM `vw_EditorResource_Role` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Resource_ID`, v.`Role_ID`, v.`Resource_ID_Name`, v.`Role_ID_Name`) LIKE `Keyword`)
   ORDER BY v.`Resource_ID`, v.`Role_ID`
   LIMIT _lim;
 END //
@@ -4707,8 +4707,8 @@ CREATE PROCEDURE `gsp_EditorSituation_Rationale_GetSearchByForeignKey`(IN `Auth_
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`PageSize` > 0, `PageSize`, 9223372036854775807);
   DECLARE _off BIGINT DEFAULT IF(`PageSize` > 0, (GREATEST(`PageNum`, 1) - 1) * `PageSize`, 0);
-  SELECT COUNT(*) INTO `NumItems` FROM `vw_EditorSituation_Rationale` v WHERE (`Situation_ID` IS NULL OR `Situation_ID` = 0 OR `Situation_ID` = -1 OR v.`Situation_ID` = `Situation_ID`) AND (`Rationale_ID` IS NULL OR `Rationale_ID` = 0 OR `Rationale_ID` = -1 OR v.`Rationale_ID` = `Rationale_ID`) AND (`FilterClassificationID` IS NULL OR `FilterClassificationID` = 0 OR `FilterClassificationID` = -1 OR EXISTS (SELECT 1 FROM `EditorSituation` l WHERE l.`Situation_ID` = v.`Situation_ID` AND l.`Classification_ID` = `FilterClassificationID`)) AND (`FilterScenarioGroupID` IS NULL OR `FilterScenarioGroupID` = 0 OR `FilterScenarioGroupID` = -1 OR EXISTS (SELECT 1 FROM `EditorSituation` l WHERE l.`Situation_ID` = v.`Situation_ID` AND l.`ScenarioGroup_ID` = `FilterScenarioGroupID`)) AND (`FilterPlatformID` IS NULL OR `FilterPlatformID` = 0 OR `FilterPlatformID` = -1 OR EXISTS (SELECT 1 FROM `EditorRationale_Platform` l WHERE l.`Rationale_ID` = v.`Rationale_ID` AND l.`Platform_ID` = `FilterPlatformID`)) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Situation_ID_Name`, v.`Rationale_ID_Name`) LIKE `Keyword`);
-  SELECT v.* FROM `vw_EditorSituation_Rationale` v WHERE (`Situation_ID` IS NULL OR `Situation_ID` = 0 OR `Situation_ID` = -1 OR v.`Situation_ID` = `Situation_ID`) AND (`Rationale_ID` IS NULL OR `Rationale_ID` = 0 OR `Rationale_ID` = -1 OR v.`Rationale_ID` = `Rationale_ID`) AND (`FilterClassificationID` IS NULL OR `FilterClassificationID` = 0 OR `FilterClassificationID` = -1 OR EXISTS (SELECT 1 FROM `EditorSituation` l WHERE l.`Situation_ID` = v.`Situation_ID` AND l.`Classification_ID` = `FilterClassificationID`)) AND (`FilterScenarioGroupID` IS NULL OR `FilterScenarioGroupID` = 0 OR `FilterScenarioGroupID` = -1 OR EXISTS (SELECT 1 FROM `EditorSituation` l WHERE l.`Situation_ID` = v.`Situation_ID` AND l.`ScenarioGroup_ID` = `FilterScenarioGroupID`)) AND (`FilterPlatformID` IS NULL OR `FilterPlatformID` = 0 OR `FilterPlatformID` = -1 OR EXISTS (SELECT 1 FROM `EditorRationale_Platform` l WHERE l.`Rationale_ID` = v.`Rationale_ID` AND l.`Platform_ID` = `FilterPlatformID`)) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Situation_ID_Name`, v.`Rationale_ID_Name`) LIKE `Keyword`)
+  SELECT COUNT(*) INTO `NumItems` FROM `vw_EditorSituation_Rationale` v WHERE (`Situation_ID` IS NULL OR `Situation_ID` = 0 OR `Situation_ID` = -1 OR v.`Situation_ID` = `Situation_ID`) AND (`Rationale_ID` IS NULL OR `Rationale_ID` = 0 OR `Rationale_ID` = -1 OR v.`Rationale_ID` = `Rationale_ID`) AND (`FilterClassificationID` IS NULL OR `FilterClassificationID` = 0 OR `FilterClassificationID` = -1 OR EXISTS (SELECT 1 FROM `EditorSituation` l WHERE l.`Situation_ID` = v.`Situation_ID` AND l.`Classification_ID` = `FilterClassificationID`)) AND (`FilterScenarioGroupID` IS NULL OR `FilterScenarioGroupID` = 0 OR `FilterScenarioGroupID` = -1 OR EXISTS (SELECT 1 FROM `EditorSituation` l WHERE l.`Situation_ID` = v.`Situation_ID` AND l.`ScenarioGroup_ID` = `FilterScenarioGroupID`)) AND (`FilterPlatformID` IS NULL OR `FilterPlatformID` = 0 OR `FilterPlatformID` = -1 OR EXISTS (SELECT 1 FROM `EditorRationale_Platform` l WHERE l.`Rationale_ID` = v.`Rationale_ID` AND l.`Platform_ID` = `FilterPlatformID`)) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Situation_ID`, v.`Rationale_ID`, v.`Situation_ID_Name`, v.`Rationale_ID_Name`) LIKE `Keyword`);
+  SELECT v.* FROM `vw_EditorSituation_Rationale` v WHERE (`Situation_ID` IS NULL OR `Situation_ID` = 0 OR `Situation_ID` = -1 OR v.`Situation_ID` = `Situation_ID`) AND (`Rationale_ID` IS NULL OR `Rationale_ID` = 0 OR `Rationale_ID` = -1 OR v.`Rationale_ID` = `Rationale_ID`) AND (`FilterClassificationID` IS NULL OR `FilterClassificationID` = 0 OR `FilterClassificationID` = -1 OR EXISTS (SELECT 1 FROM `EditorSituation` l WHERE l.`Situation_ID` = v.`Situation_ID` AND l.`Classification_ID` = `FilterClassificationID`)) AND (`FilterScenarioGroupID` IS NULL OR `FilterScenarioGroupID` = 0 OR `FilterScenarioGroupID` = -1 OR EXISTS (SELECT 1 FROM `EditorSituation` l WHERE l.`Situation_ID` = v.`Situation_ID` AND l.`ScenarioGroup_ID` = `FilterScenarioGroupID`)) AND (`FilterPlatformID` IS NULL OR `FilterPlatformID` = 0 OR `FilterPlatformID` = -1 OR EXISTS (SELECT 1 FROM `EditorRationale_Platform` l WHERE l.`Rationale_ID` = v.`Rationale_ID` AND l.`Platform_ID` = `FilterPlatformID`)) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Situation_ID`, v.`Rationale_ID`, v.`Situation_ID_Name`, v.`Rationale_ID_Name`) LIKE `Keyword`)
   ORDER BY CASE WHEN `SortColumn` & -`SortColumn` = 1 AND `SortAscending` THEN v.`Situation_ID` END ASC,
     CASE WHEN `SortColumn` & -`SortColumn` = 1 AND NOT `SortAscending` THEN v.`Situation_ID` END DESC,
     CASE WHEN `SortColumn` & -`SortColumn` = 2 AND `SortAscending` THEN v.`Rationale_ID` END ASC,
@@ -4735,8 +4735,8 @@ CREATE PROCEDURE `gsp_EditorSituation_Rationale_GetSearch`(IN `Auth_User_ID` INT
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`PageSize` > 0, `PageSize`, 9223372036854775807);
   DECLARE _off BIGINT DEFAULT IF(`PageSize` > 0, (GREATEST(`PageNum`, 1) - 1) * `PageSize`, 0);
-  SELECT COUNT(*) INTO `NumItems` FROM `vw_EditorSituation_Rationale` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Situation_ID_Name`, v.`Rationale_ID_Name`) LIKE `Keyword`);
-  SELECT v.* FROM `vw_EditorSituation_Rationale` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Situation_ID_Name`, v.`Rationale_ID_Name`) LIKE `Keyword`)
+  SELECT COUNT(*) INTO `NumItems` FROM `vw_EditorSituation_Rationale` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Situation_ID`, v.`Rationale_ID`, v.`Situation_ID_Name`, v.`Rationale_ID_Name`) LIKE `Keyword`);
+  SELECT v.* FROM `vw_EditorSituation_Rationale` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Situation_ID`, v.`Rationale_ID`, v.`Situation_ID_Name`, v.`Rationale_ID_Name`) LIKE `Keyword`)
   ORDER BY v.`Situation_ID`, v.`Rationale_ID`
   LIMIT _lim OFFSET _off;
 END //
@@ -4744,7 +4744,7 @@ END //
 CREATE PROCEDURE `gsp_EditorSituation_Rationale_GetSearchTop`(IN `Auth_User_ID` INT, IN `Keyword` TEXT, IN `TopNum` INT)
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`TopNum` > 0, `TopNum`, 9223372036854775807);
-  SELECT v.* FROM `vw_EditorSituation_Rationale` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Situation_ID_Name`, v.`Rationale_ID_Name`) LIKE `Keyword`)
+  SELECT v.* FROM `vw_EditorSituation_Rationale` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Situation_ID`, v.`Rationale_ID`, v.`Situation_ID_Name`, v.`Rationale_ID_Name`) LIKE `Keyword`)
   ORDER BY v.`Situation_ID`, v.`Rationale_ID`
   LIMIT _lim;
 END //
@@ -5018,8 +5018,8 @@ CREATE PROCEDURE `gsp_Event_Platform_GetSearchByForeignKey`(IN `Auth_User_ID` IN
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`PageSize` > 0, `PageSize`, 9223372036854775807);
   DECLARE _off BIGINT DEFAULT IF(`PageSize` > 0, (GREATEST(`PageNum`, 1) - 1) * `PageSize`, 0);
-  SELECT COUNT(*) INTO `NumItems` FROM `vw_Event_Platform` v WHERE (`Event_ID` IS NULL OR `Event_ID` = 0 OR `Event_ID` = -1 OR v.`Event_ID` = `Event_ID`) AND (`Platform_ID` IS NULL OR `Platform_ID` = 0 OR `Platform_ID` = -1 OR v.`Platform_ID` = `Platform_ID`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Event_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`);
-  SELECT v.* FROM `vw_Event_Platform` v WHERE (`Event_ID` IS NULL OR `Event_ID` = 0 OR `Event_ID` = -1 OR v.`Event_ID` = `Event_ID`) AND (`Platform_ID` IS NULL OR `Platform_ID` = 0 OR `Platform_ID` = -1 OR v.`Platform_ID` = `Platform_ID`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Event_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`)
+  SELECT COUNT(*) INTO `NumItems` FROM `vw_Event_Platform` v WHERE (`Event_ID` IS NULL OR `Event_ID` = 0 OR `Event_ID` = -1 OR v.`Event_ID` = `Event_ID`) AND (`Platform_ID` IS NULL OR `Platform_ID` = 0 OR `Platform_ID` = -1 OR v.`Platform_ID` = `Platform_ID`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Event_ID`, v.`Platform_ID`, v.`Event_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`);
+  SELECT v.* FROM `vw_Event_Platform` v WHERE (`Event_ID` IS NULL OR `Event_ID` = 0 OR `Event_ID` = -1 OR v.`Event_ID` = `Event_ID`) AND (`Platform_ID` IS NULL OR `Platform_ID` = 0 OR `Platform_ID` = -1 OR v.`Platform_ID` = `Platform_ID`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Event_ID`, v.`Platform_ID`, v.`Event_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`)
   ORDER BY CASE WHEN `SortColumn` & -`SortColumn` = 1 AND `SortAscending` THEN v.`Event_ID` END ASC,
     CASE WHEN `SortColumn` & -`SortColumn` = 1 AND NOT `SortAscending` THEN v.`Event_ID` END DESC,
     CASE WHEN `SortColumn` & -`SortColumn` = 2 AND `SortAscending` THEN v.`Platform_ID` END ASC,
@@ -5044,8 +5044,8 @@ CREATE PROCEDURE `gsp_Event_Platform_GetSearch`(IN `Auth_User_ID` INT, IN `Keywo
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`PageSize` > 0, `PageSize`, 9223372036854775807);
   DECLARE _off BIGINT DEFAULT IF(`PageSize` > 0, (GREATEST(`PageNum`, 1) - 1) * `PageSize`, 0);
-  SELECT COUNT(*) INTO `NumItems` FROM `vw_Event_Platform` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Event_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`);
-  SELECT v.* FROM `vw_Event_Platform` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Event_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`)
+  SELECT COUNT(*) INTO `NumItems` FROM `vw_Event_Platform` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Event_ID`, v.`Platform_ID`, v.`Event_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`);
+  SELECT v.* FROM `vw_Event_Platform` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Event_ID`, v.`Platform_ID`, v.`Event_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`)
   ORDER BY v.`Event_ID`, v.`Platform_ID`
   LIMIT _lim OFFSET _off;
 END //
@@ -5053,7 +5053,7 @@ END //
 CREATE PROCEDURE `gsp_Event_Platform_GetSearchTop`(IN `Auth_User_ID` INT, IN `Keyword` TEXT, IN `TopNum` INT)
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`TopNum` > 0, `TopNum`, 9223372036854775807);
-  SELECT v.* FROM `vw_Event_Platform` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Event_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`)
+  SELECT v.* FROM `vw_Event_Platform` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Event_ID`, v.`Platform_ID`, v.`Event_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`)
   ORDER BY v.`Event_ID`, v.`Platform_ID`
   LIMIT _lim;
 END //
@@ -5548,8 +5548,8 @@ CREATE PROCEDURE `gsp_ExternalSection_Subsection_GetSearchByForeignKey`(IN `Auth
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`PageSize` > 0, `PageSize`, 9223372036854775807);
   DECLARE _off BIGINT DEFAULT IF(`PageSize` > 0, (GREATEST(`PageNum`, 1) - 1) * `PageSize`, 0);
-  SELECT COUNT(*) INTO `NumItems` FROM `vw_ExternalSection_Subsection` v WHERE (`Section_ID` IS NULL OR `Section_ID` = 0 OR `Section_ID` = -1 OR v.`Section_ID` = `Section_ID`) AND (`Subsection_ID` IS NULL OR `Subsection_ID` = 0 OR `Subsection_ID` = -1 OR v.`Subsection_ID` = `Subsection_ID`) AND (`SubsectionType_ID` IS NULL OR `SubsectionType_ID` = 0 OR `SubsectionType_ID` = -1 OR v.`SubsectionType_ID` = `SubsectionType_ID`) AND (`PresentationVersionID` IS NULL OR `PresentationVersionID` = 0 OR `PresentationVersionID` = -1 OR EXISTS (SELECT 1 FROM `ExternalSection` l WHERE l.`Section_ID` = v.`Section_ID` AND l.`Presentation_Version_ID` = `PresentationVersionID`)) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Subsection_Content`, v.`Subsection_Display_Name`, v.`Section_ID_Name`, v.`Subsection_ID_Name`, v.`SubsectionType_ID_Name`) LIKE `Keyword`);
-  SELECT v.* FROM `vw_ExternalSection_Subsection` v WHERE (`Section_ID` IS NULL OR `Section_ID` = 0 OR `Section_ID` = -1 OR v.`Section_ID` = `Section_ID`) AND (`Subsection_ID` IS NULL OR `Subsection_ID` = 0 OR `Subsection_ID` = -1 OR v.`Subsection_ID` = `Subsection_ID`) AND (`SubsectionType_ID` IS NULL OR `SubsectionType_ID` = 0 OR `SubsectionType_ID` = -1 OR v.`SubsectionType_ID` = `SubsectionType_ID`) AND (`PresentationVersionID` IS NULL OR `PresentationVersionID` = 0 OR `PresentationVersionID` = -1 OR EXISTS (SELECT 1 FROM `ExternalSection` l WHERE l.`Section_ID` = v.`Section_ID` AND l.`Presentation_Version_ID` = `PresentationVersionID`)) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Subsection_Content`, v.`Subsection_Display_Name`, v.`Section_ID_Name`, v.`Subsection_ID_Name`, v.`SubsectionType_ID_Name`) LIKE `Keyword`)
+  SELECT COUNT(*) INTO `NumItems` FROM `vw_ExternalSection_Subsection` v WHERE (`Section_ID` IS NULL OR `Section_ID` = 0 OR `Section_ID` = -1 OR v.`Section_ID` = `Section_ID`) AND (`Subsection_ID` IS NULL OR `Subsection_ID` = 0 OR `Subsection_ID` = -1 OR v.`Subsection_ID` = `Subsection_ID`) AND (`SubsectionType_ID` IS NULL OR `SubsectionType_ID` = 0 OR `SubsectionType_ID` = -1 OR v.`SubsectionType_ID` = `SubsectionType_ID`) AND (`PresentationVersionID` IS NULL OR `PresentationVersionID` = 0 OR `PresentationVersionID` = -1 OR EXISTS (SELECT 1 FROM `ExternalSection` l WHERE l.`Section_ID` = v.`Section_ID` AND l.`Presentation_Version_ID` = `PresentationVersionID`)) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Section_ID`, v.`Subsection_ID`, v.`Subsection_Content`, v.`Subsection_Display_Name`, v.`Section_ID_Name`, v.`Subsection_ID_Name`, v.`SubsectionType_ID_Name`) LIKE `Keyword`);
+  SELECT v.* FROM `vw_ExternalSection_Subsection` v WHERE (`Section_ID` IS NULL OR `Section_ID` = 0 OR `Section_ID` = -1 OR v.`Section_ID` = `Section_ID`) AND (`Subsection_ID` IS NULL OR `Subsection_ID` = 0 OR `Subsection_ID` = -1 OR v.`Subsection_ID` = `Subsection_ID`) AND (`SubsectionType_ID` IS NULL OR `SubsectionType_ID` = 0 OR `SubsectionType_ID` = -1 OR v.`SubsectionType_ID` = `SubsectionType_ID`) AND (`PresentationVersionID` IS NULL OR `PresentationVersionID` = 0 OR `PresentationVersionID` = -1 OR EXISTS (SELECT 1 FROM `ExternalSection` l WHERE l.`Section_ID` = v.`Section_ID` AND l.`Presentation_Version_ID` = `PresentationVersionID`)) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Section_ID`, v.`Subsection_ID`, v.`Subsection_Content`, v.`Subsection_Display_Name`, v.`Section_ID_Name`, v.`Subsection_ID_Name`, v.`SubsectionType_ID_Name`) LIKE `Keyword`)
   ORDER BY CASE WHEN `SortColumn` & -`SortColumn` = 1 AND `SortAscending` THEN v.`Section_ID` END ASC,
     CASE WHEN `SortColumn` & -`SortColumn` = 1 AND NOT `SortAscending` THEN v.`Section_ID` END DESC,
     CASE WHEN `SortColumn` & -`SortColumn` = 2 AND `SortAscending` THEN v.`Subsection_ID` END ASC,
@@ -5584,8 +5584,8 @@ CREATE PROCEDURE `gsp_ExternalSection_Subsection_GetSearch`(IN `Auth_User_ID` IN
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`PageSize` > 0, `PageSize`, 9223372036854775807);
   DECLARE _off BIGINT DEFAULT IF(`PageSize` > 0, (GREATEST(`PageNum`, 1) - 1) * `PageSize`, 0);
-  SELECT COUNT(*) INTO `NumItems` FROM `vw_ExternalSection_Subsection` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Subsection_Content`, v.`Subsection_Display_Name`, v.`Section_ID_Name`, v.`Subsection_ID_Name`, v.`SubsectionType_ID_Name`) LIKE `Keyword`);
-  SELECT v.* FROM `vw_ExternalSection_Subsection` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Subsection_Content`, v.`Subsection_Display_Name`, v.`Section_ID_Name`, v.`Subsection_ID_Name`, v.`SubsectionType_ID_Name`) LIKE `Keyword`)
+  SELECT COUNT(*) INTO `NumItems` FROM `vw_ExternalSection_Subsection` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Section_ID`, v.`Subsection_ID`, v.`Subsection_Content`, v.`Subsection_Display_Name`, v.`Section_ID_Name`, v.`Subsection_ID_Name`, v.`SubsectionType_ID_Name`) LIKE `Keyword`);
+  SELECT v.* FROM `vw_ExternalSection_Subsection` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Section_ID`, v.`Subsection_ID`, v.`Subsection_Content`, v.`Subsection_Display_Name`, v.`Section_ID_Name`, v.`Subsection_ID_Name`, v.`SubsectionType_ID_Name`) LIKE `Keyword`)
   ORDER BY v.`Section_ID`, v.`Subsection_ID`
   LIMIT _lim OFFSET _off;
 END //
@@ -5593,7 +5593,7 @@ END //
 CREATE PROCEDURE `gsp_ExternalSection_Subsection_GetSearchTop`(IN `Auth_User_ID` INT, IN `Keyword` TEXT, IN `TopNum` INT)
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`TopNum` > 0, `TopNum`, 9223372036854775807);
-  SELECT v.* FROM `vw_ExternalSection_Subsection` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Subsection_Content`, v.`Subsection_Display_Name`, v.`Section_ID_Name`, v.`Subsection_ID_Name`, v.`SubsectionType_ID_Name`) LIKE `Keyword`)
+  SELECT v.* FROM `vw_ExternalSection_Subsection` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Section_ID`, v.`Subsection_ID`, v.`Subsection_Content`, v.`Subsection_Display_Name`, v.`Section_ID_Name`, v.`Subsection_ID_Name`, v.`SubsectionType_ID_Name`) LIKE `Keyword`)
   ORDER BY v.`Section_ID`, v.`Subsection_ID`
   LIMIT _lim;
 END //
@@ -6256,8 +6256,8 @@ CREATE PROCEDURE `gsp_KeyOpinionLeader_Activity_GetByForeignKey`(IN `Auth_User_I
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`PageSize` > 0, `PageSize`, 9223372036854775807);
   DECLARE _off BIGINT DEFAULT IF(`PageSize` > 0, (GREATEST(`PageNum`, 1) - 1) * `PageSize`, 0);
-  SELECT COUNT(*) INTO `NumItems` FROM `vw_KeyOpinionLeader_Activity` v WHERE (`KeyOpinionLeader_ID` IS NULL OR `KeyOpinionLeader_ID` = 0 OR `KeyOpinionLeader_ID` = -1 OR v.`KeyOpinionLeader_ID` = `KeyOpinionLeader_ID`) AND (`Activity_ID` IS NULL OR `Activity_ID` = 0 OR `Activity_ID` = -1 OR v.`Activity_ID` = `Activity_ID`) AND (`Search` IS NULL OR `Search` = '' OR CONCAT_WS(' ', v.`KeyOpinionLeader_ID_Name`, v.`Activity_ID_Name`) LIKE CONCAT('%', `Search`, '%'));
-  SELECT v.* FROM `vw_KeyOpinionLeader_Activity` v WHERE (`KeyOpinionLeader_ID` IS NULL OR `KeyOpinionLeader_ID` = 0 OR `KeyOpinionLeader_ID` = -1 OR v.`KeyOpinionLeader_ID` = `KeyOpinionLeader_ID`) AND (`Activity_ID` IS NULL OR `Activity_ID` = 0 OR `Activity_ID` = -1 OR v.`Activity_ID` = `Activity_ID`) AND (`Search` IS NULL OR `Search` = '' OR CONCAT_WS(' ', v.`KeyOpinionLeader_ID_Name`, v.`Activity_ID_Name`) LIKE CONCAT('%', `Search`, '%'))
+  SELECT COUNT(*) INTO `NumItems` FROM `vw_KeyOpinionLeader_Activity` v WHERE (`KeyOpinionLeader_ID` IS NULL OR `KeyOpinionLeader_ID` = 0 OR `KeyOpinionLeader_ID` = -1 OR v.`KeyOpinionLeader_ID` = `KeyOpinionLeader_ID`) AND (`Activity_ID` IS NULL OR `Activity_ID` = 0 OR `Activity_ID` = -1 OR v.`Activity_ID` = `Activity_ID`) AND (`Search` IS NULL OR `Search` = '' OR CONCAT_WS(' ', v.`KeyOpinionLeader_ID`, v.`Activity_ID`, v.`KeyOpinionLeader_ID_Name`, v.`Activity_ID_Name`) LIKE CONCAT('%', `Search`, '%'));
+  SELECT v.* FROM `vw_KeyOpinionLeader_Activity` v WHERE (`KeyOpinionLeader_ID` IS NULL OR `KeyOpinionLeader_ID` = 0 OR `KeyOpinionLeader_ID` = -1 OR v.`KeyOpinionLeader_ID` = `KeyOpinionLeader_ID`) AND (`Activity_ID` IS NULL OR `Activity_ID` = 0 OR `Activity_ID` = -1 OR v.`Activity_ID` = `Activity_ID`) AND (`Search` IS NULL OR `Search` = '' OR CONCAT_WS(' ', v.`KeyOpinionLeader_ID`, v.`Activity_ID`, v.`KeyOpinionLeader_ID_Name`, v.`Activity_ID_Name`) LIKE CONCAT('%', `Search`, '%'))
   ORDER BY CASE WHEN `SortColumn` & -`SortColumn` = 1 AND `SortAscending` THEN v.`KeyOpinionLeader_ID` END ASC,
     CASE WHEN `SortColumn` & -`SortColumn` = 1 AND NOT `SortAscending` THEN v.`KeyOpinionLeader_ID` END DESC,
     CASE WHEN `SortColumn` & -`SortColumn` = 2 AND `SortAscending` THEN v.`Activity_ID` END ASC,
@@ -6282,8 +6282,8 @@ CREATE PROCEDURE `gsp_KeyOpinionLeader_Activity_GetSearchByForeignKey`(IN `Auth_
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`PageSize` > 0, `PageSize`, 9223372036854775807);
   DECLARE _off BIGINT DEFAULT IF(`PageSize` > 0, (GREATEST(`PageNum`, 1) - 1) * `PageSize`, 0);
-  SELECT COUNT(*) INTO `NumItems` FROM `vw_KeyOpinionLeader_Activity` v WHERE (`KeyOpinionLeader_ID` IS NULL OR `KeyOpinionLeader_ID` = 0 OR `KeyOpinionLeader_ID` = -1 OR v.`KeyOpinionLeader_ID` = `KeyOpinionLeader_ID`) AND (`Activity_ID` IS NULL OR `Activity_ID` = 0 OR `Activity_ID` = -1 OR v.`Activity_ID` = `Activity_ID`) AND (`Search` IS NULL OR `Search` = '' OR CONCAT_WS(' ', v.`KeyOpinionLeader_ID_Name`, v.`Activity_ID_Name`) LIKE CONCAT('%', `Search`, '%')) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`KeyOpinionLeader_ID_Name`, v.`Activity_ID_Name`) LIKE `Keyword`);
-  SELECT v.* FROM `vw_KeyOpinionLeader_Activity` v WHERE (`KeyOpinionLeader_ID` IS NULL OR `KeyOpinionLeader_ID` = 0 OR `KeyOpinionLeader_ID` = -1 OR v.`KeyOpinionLeader_ID` = `KeyOpinionLeader_ID`) AND (`Activity_ID` IS NULL OR `Activity_ID` = 0 OR `Activity_ID` = -1 OR v.`Activity_ID` = `Activity_ID`) AND (`Search` IS NULL OR `Search` = '' OR CONCAT_WS(' ', v.`KeyOpinionLeader_ID_Name`, v.`Activity_ID_Name`) LIKE CONCAT('%', `Search`, '%')) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`KeyOpinionLeader_ID_Name`, v.`Activity_ID_Name`) LIKE `Keyword`)
+  SELECT COUNT(*) INTO `NumItems` FROM `vw_KeyOpinionLeader_Activity` v WHERE (`KeyOpinionLeader_ID` IS NULL OR `KeyOpinionLeader_ID` = 0 OR `KeyOpinionLeader_ID` = -1 OR v.`KeyOpinionLeader_ID` = `KeyOpinionLeader_ID`) AND (`Activity_ID` IS NULL OR `Activity_ID` = 0 OR `Activity_ID` = -1 OR v.`Activity_ID` = `Activity_ID`) AND (`Search` IS NULL OR `Search` = '' OR CONCAT_WS(' ', v.`KeyOpinionLeader_ID`, v.`Activity_ID`, v.`KeyOpinionLeader_ID_Name`, v.`Activity_ID_Name`) LIKE CONCAT('%', `Search`, '%')) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`KeyOpinionLeader_ID`, v.`Activity_ID`, v.`KeyOpinionLeader_ID_Name`, v.`Activity_ID_Name`) LIKE `Keyword`);
+  SELECT v.* FROM `vw_KeyOpinionLeader_Activity` v WHERE (`KeyOpinionLeader_ID` IS NULL OR `KeyOpinionLeader_ID` = 0 OR `KeyOpinionLeader_ID` = -1 OR v.`KeyOpinionLeader_ID` = `KeyOpinionLeader_ID`) AND (`Activity_ID` IS NULL OR `Activity_ID` = 0 OR `Activity_ID` = -1 OR v.`Activity_ID` = `Activity_ID`) AND (`Search` IS NULL OR `Search` = '' OR CONCAT_WS(' ', v.`KeyOpinionLeader_ID`, v.`Activity_ID`, v.`KeyOpinionLeader_ID_Name`, v.`Activity_ID_Name`) LIKE CONCAT('%', `Search`, '%')) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`KeyOpinionLeader_ID`, v.`Activity_ID`, v.`KeyOpinionLeader_ID_Name`, v.`Activity_ID_Name`) LIKE `Keyword`)
   ORDER BY CASE WHEN `SortColumn` & -`SortColumn` = 1 AND `SortAscending` THEN v.`KeyOpinionLeader_ID` END ASC,
     CASE WHEN `SortColumn` & -`SortColumn` = 1 AND NOT `SortAscending` THEN v.`KeyOpinionLeader_ID` END DESC,
     CASE WHEN `SortColumn` & -`SortColumn` = 2 AND `SortAscending` THEN v.`Activity_ID` END ASC,
@@ -6308,8 +6308,8 @@ CREATE PROCEDURE `gsp_KeyOpinionLeader_Activity_GetSearch`(IN `Auth_User_ID` INT
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`PageSize` > 0, `PageSize`, 9223372036854775807);
   DECLARE _off BIGINT DEFAULT IF(`PageSize` > 0, (GREATEST(`PageNum`, 1) - 1) * `PageSize`, 0);
-  SELECT COUNT(*) INTO `NumItems` FROM `vw_KeyOpinionLeader_Activity` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`KeyOpinionLeader_ID_Name`, v.`Activity_ID_Name`) LIKE `Keyword`);
-  SELECT v.* FROM `vw_KeyOpinionLeader_Activity` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`KeyOpinionLeader_ID_Name`, v.`Activity_ID_Name`) LIKE `Keyword`)
+  SELECT COUNT(*) INTO `NumItems` FROM `vw_KeyOpinionLeader_Activity` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`KeyOpinionLeader_ID`, v.`Activity_ID`, v.`KeyOpinionLeader_ID_Name`, v.`Activity_ID_Name`) LIKE `Keyword`);
+  SELECT v.* FROM `vw_KeyOpinionLeader_Activity` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`KeyOpinionLeader_ID`, v.`Activity_ID`, v.`KeyOpinionLeader_ID_Name`, v.`Activity_ID_Name`) LIKE `Keyword`)
   ORDER BY v.`KeyOpinionLeader_ID`, v.`Activity_ID`
   LIMIT _lim OFFSET _off;
 END //
@@ -6317,7 +6317,7 @@ END //
 CREATE PROCEDURE `gsp_KeyOpinionLeader_Activity_GetSearchTop`(IN `Auth_User_ID` INT, IN `Keyword` TEXT, IN `TopNum` INT)
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`TopNum` > 0, `TopNum`, 9223372036854775807);
-  SELECT v.* FROM `vw_KeyOpinionLeader_Activity` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`KeyOpinionLeader_ID_Name`, v.`Activity_ID_Name`) LIKE `Keyword`)
+  SELECT v.* FROM `vw_KeyOpinionLeader_Activity` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`KeyOpinionLeader_ID`, v.`Activity_ID`, v.`KeyOpinionLeader_ID_Name`, v.`Activity_ID_Name`) LIKE `Keyword`)
   ORDER BY v.`KeyOpinionLeader_ID`, v.`Activity_ID`
   LIMIT _lim;
 END //
@@ -6461,8 +6461,8 @@ CREATE PROCEDURE `gsp_KeyOpinionLeader_Event_GetByForeignKey`(IN `Auth_User_ID` 
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`PageSize` > 0, `PageSize`, 9223372036854775807);
   DECLARE _off BIGINT DEFAULT IF(`PageSize` > 0, (GREATEST(`PageNum`, 1) - 1) * `PageSize`, 0);
-  SELECT COUNT(*) INTO `NumItems` FROM `vw_KeyOpinionLeader_Event` v WHERE (`KeyOpinionLeader_ID` IS NULL OR `KeyOpinionLeader_ID` = 0 OR `KeyOpinionLeader_ID` = -1 OR v.`KeyOpinionLeader_ID` = `KeyOpinionLeader_ID`) AND (`Event_ID` IS NULL OR `Event_ID` = 0 OR `Event_ID` = -1 OR v.`Event_ID` = `Event_ID`) AND (`Search` IS NULL OR `Search` = '' OR CONCAT_WS(' ', v.`KeyOpinionLeader_ID_Name`, v.`Event_ID_Name`) LIKE CONCAT('%', `Search`, '%'));
-  SELECT v.* FROM `vw_KeyOpinionLeader_Event` v WHERE (`KeyOpinionLeader_ID` IS NULL OR `KeyOpinionLeader_ID` = 0 OR `KeyOpinionLeader_ID` = -1 OR v.`KeyOpinionLeader_ID` = `KeyOpinionLeader_ID`) AND (`Event_ID` IS NULL OR `Event_ID` = 0 OR `Event_ID` = -1 OR v.`Event_ID` = `Event_ID`) AND (`Search` IS NULL OR `Search` = '' OR CONCAT_WS(' ', v.`KeyOpinionLeader_ID_Name`, v.`Event_ID_Name`) LIKE CONCAT('%', `Search`, '%'))
+  SELECT COUNT(*) INTO `NumItems` FROM `vw_KeyOpinionLeader_Event` v WHERE (`KeyOpinionLeader_ID` IS NULL OR `KeyOpinionLeader_ID` = 0 OR `KeyOpinionLeader_ID` = -1 OR v.`KeyOpinionLeader_ID` = `KeyOpinionLeader_ID`) AND (`Event_ID` IS NULL OR `Event_ID` = 0 OR `Event_ID` = -1 OR v.`Event_ID` = `Event_ID`) AND (`Search` IS NULL OR `Search` = '' OR CONCAT_WS(' ', v.`KeyOpinionLeader_ID`, v.`Event_ID`, v.`KeyOpinionLeader_ID_Name`, v.`Event_ID_Name`) LIKE CONCAT('%', `Search`, '%'));
+  SELECT v.* FROM `vw_KeyOpinionLeader_Event` v WHERE (`KeyOpinionLeader_ID` IS NULL OR `KeyOpinionLeader_ID` = 0 OR `KeyOpinionLeader_ID` = -1 OR v.`KeyOpinionLeader_ID` = `KeyOpinionLeader_ID`) AND (`Event_ID` IS NULL OR `Event_ID` = 0 OR `Event_ID` = -1 OR v.`Event_ID` = `Event_ID`) AND (`Search` IS NULL OR `Search` = '' OR CONCAT_WS(' ', v.`KeyOpinionLeader_ID`, v.`Event_ID`, v.`KeyOpinionLeader_ID_Name`, v.`Event_ID_Name`) LIKE CONCAT('%', `Search`, '%'))
   ORDER BY CASE WHEN `SortColumn` & -`SortColumn` = 1 AND `SortAscending` THEN v.`KeyOpinionLeader_ID` END ASC,
     CASE WHEN `SortColumn` & -`SortColumn` = 1 AND NOT `SortAscending` THEN v.`KeyOpinionLeader_ID` END DESC,
     CASE WHEN `SortColumn` & -`SortColumn` = 2 AND `SortAscending` THEN v.`Event_ID` END ASC,
@@ -6487,8 +6487,8 @@ CREATE PROCEDURE `gsp_KeyOpinionLeader_Event_GetSearchByForeignKey`(IN `Auth_Use
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`PageSize` > 0, `PageSize`, 9223372036854775807);
   DECLARE _off BIGINT DEFAULT IF(`PageSize` > 0, (GREATEST(`PageNum`, 1) - 1) * `PageSize`, 0);
-  SELECT COUNT(*) INTO `NumItems` FROM `vw_KeyOpinionLeader_Event` v WHERE (`KeyOpinionLeader_ID` IS NULL OR `KeyOpinionLeader_ID` = 0 OR `KeyOpinionLeader_ID` = -1 OR v.`KeyOpinionLeader_ID` = `KeyOpinionLeader_ID`) AND (`Event_ID` IS NULL OR `Event_ID` = 0 OR `Event_ID` = -1 OR v.`Event_ID` = `Event_ID`) AND (`Search` IS NULL OR `Search` = '' OR CONCAT_WS(' ', v.`KeyOpinionLeader_ID_Name`, v.`Event_ID_Name`) LIKE CONCAT('%', `Search`, '%')) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`KeyOpinionLeader_ID_Name`, v.`Event_ID_Name`) LIKE `Keyword`);
-  SELECT v.* FROM `vw_KeyOpinionLeader_Event` v WHERE (`KeyOpinionLeader_ID` IS NULL OR `KeyOpinionLeader_ID` = 0 OR `KeyOpinionLeader_ID` = -1 OR v.`KeyOpinionLeader_ID` = `KeyOpinionLeader_ID`) AND (`Event_ID` IS NULL OR `Event_ID` = 0 OR `Event_ID` = -1 OR v.`Event_ID` = `Event_ID`) AND (`Search` IS NULL OR `Search` = '' OR CONCAT_WS(' ', v.`KeyOpinionLeader_ID_Name`, v.`Event_ID_Name`) LIKE CONCAT('%', `Search`, '%')) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`KeyOpinionLeader_ID_Name`, v.`Event_ID_Name`) LIKE `Keyword`)
+  SELECT COUNT(*) INTO `NumItems` FROM `vw_KeyOpinionLeader_Event` v WHERE (`KeyOpinionLeader_ID` IS NULL OR `KeyOpinionLeader_ID` = 0 OR `KeyOpinionLeader_ID` = -1 OR v.`KeyOpinionLeader_ID` = `KeyOpinionLeader_ID`) AND (`Event_ID` IS NULL OR `Event_ID` = 0 OR `Event_ID` = -1 OR v.`Event_ID` = `Event_ID`) AND (`Search` IS NULL OR `Search` = '' OR CONCAT_WS(' ', v.`KeyOpinionLeader_ID`, v.`Event_ID`, v.`KeyOpinionLeader_ID_Name`, v.`Event_ID_Name`) LIKE CONCAT('%', `Search`, '%')) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`KeyOpinionLeader_ID`, v.`Event_ID`, v.`KeyOpinionLeader_ID_Name`, v.`Event_ID_Name`) LIKE `Keyword`);
+  SELECT v.* FROM `vw_KeyOpinionLeader_Event` v WHERE (`KeyOpinionLeader_ID` IS NULL OR `KeyOpinionLeader_ID` = 0 OR `KeyOpinionLeader_ID` = -1 OR v.`KeyOpinionLeader_ID` = `KeyOpinionLeader_ID`) AND (`Event_ID` IS NULL OR `Event_ID` = 0 OR `Event_ID` = -1 OR v.`Event_ID` = `Event_ID`) AND (`Search` IS NULL OR `Search` = '' OR CONCAT_WS(' ', v.`KeyOpinionLeader_ID`, v.`Event_ID`, v.`KeyOpinionLeader_ID_Name`, v.`Event_ID_Name`) LIKE CONCAT('%', `Search`, '%')) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`KeyOpinionLeader_ID`, v.`Event_ID`, v.`KeyOpinionLeader_ID_Name`, v.`Event_ID_Name`) LIKE `Keyword`)
   ORDER BY CASE WHEN `SortColumn` & -`SortColumn` = 1 AND `SortAscending` THEN v.`KeyOpinionLeader_ID` END ASC,
     CASE WHEN `SortColumn` & -`SortColumn` = 1 AND NOT `SortAscending` THEN v.`KeyOpinionLeader_ID` END DESC,
     CASE WHEN `SortColumn` & -`SortColumn` = 2 AND `SortAscending` THEN v.`Event_ID` END ASC,
@@ -6513,8 +6513,8 @@ CREATE PROCEDURE `gsp_KeyOpinionLeader_Event_GetSearch`(IN `Auth_User_ID` INT, I
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`PageSize` > 0, `PageSize`, 9223372036854775807);
   DECLARE _off BIGINT DEFAULT IF(`PageSize` > 0, (GREATEST(`PageNum`, 1) - 1) * `PageSize`, 0);
-  SELECT COUNT(*) INTO `NumItems` FROM `vw_KeyOpinionLeader_Event` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`KeyOpinionLeader_ID_Name`, v.`Event_ID_Name`) LIKE `Keyword`);
-  SELECT v.* FROM `vw_KeyOpinionLeader_Event` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`KeyOpinionLeader_ID_Name`, v.`Event_ID_Name`) LIKE `Keyword`)
+  SELECT COUNT(*) INTO `NumItems` FROM `vw_KeyOpinionLeader_Event` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`KeyOpinionLeader_ID`, v.`Event_ID`, v.`KeyOpinionLeader_ID_Name`, v.`Event_ID_Name`) LIKE `Keyword`);
+  SELECT v.* FROM `vw_KeyOpinionLeader_Event` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`KeyOpinionLeader_ID`, v.`Event_ID`, v.`KeyOpinionLeader_ID_Name`, v.`Event_ID_Name`) LIKE `Keyword`)
   ORDER BY v.`KeyOpinionLeader_ID`, v.`Event_ID`
   LIMIT _lim OFFSET _off;
 END //
@@ -6522,7 +6522,7 @@ END //
 CREATE PROCEDURE `gsp_KeyOpinionLeader_Event_GetSearchTop`(IN `Auth_User_ID` INT, IN `Keyword` TEXT, IN `TopNum` INT)
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`TopNum` > 0, `TopNum`, 9223372036854775807);
-  SELECT v.* FROM `vw_KeyOpinionLeader_Event` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`KeyOpinionLeader_ID_Name`, v.`Event_ID_Name`) LIKE `Keyword`)
+  SELECT v.* FROM `vw_KeyOpinionLeader_Event` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`KeyOpinionLeader_ID`, v.`Event_ID`, v.`KeyOpinionLeader_ID_Name`, v.`Event_ID_Name`) LIKE `Keyword`)
   ORDER BY v.`KeyOpinionLeader_ID`, v.`Event_ID`
   LIMIT _lim;
 END //
@@ -6583,8 +6583,8 @@ CREATE PROCEDURE `gsp_KeyOpinionLeader_Platform_GetSearchByForeignKey`(IN `Auth_
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`PageSize` > 0, `PageSize`, 9223372036854775807);
   DECLARE _off BIGINT DEFAULT IF(`PageSize` > 0, (GREATEST(`PageNum`, 1) - 1) * `PageSize`, 0);
-  SELECT COUNT(*) INTO `NumItems` FROM `vw_KeyOpinionLeader_Platform` v WHERE (`KeyOpinionLeader_ID` IS NULL OR `KeyOpinionLeader_ID` = 0 OR `KeyOpinionLeader_ID` = -1 OR v.`KeyOpinionLeader_ID` = `KeyOpinionLeader_ID`) AND (`Platform_ID` IS NULL OR `Platform_ID` = 0 OR `Platform_ID` = -1 OR v.`Platform_ID` = `Platform_ID`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`KeyOpinionLeader_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`);
-  SELECT v.* FROM `vw_KeyOpinionLeader_Platform` v WHERE (`KeyOpinionLeader_ID` IS NULL OR `KeyOpinionLeader_ID` = 0 OR `KeyOpinionLeader_ID` = -1 OR v.`KeyOpinionLeader_ID` = `KeyOpinionLeader_ID`) AND (`Platform_ID` IS NULL OR `Platform_ID` = 0 OR `Platform_ID` = -1 OR v.`Platform_ID` = `Platform_ID`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`KeyOpinionLeader_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`)
+  SELECT COUNT(*) INTO `NumItems` FROM `vw_KeyOpinionLeader_Platform` v WHERE (`KeyOpinionLeader_ID` IS NULL OR `KeyOpinionLeader_ID` = 0 OR `KeyOpinionLeader_ID` = -1 OR v.`KeyOpinionLeader_ID` = `KeyOpinionLeader_ID`) AND (`Platform_ID` IS NULL OR `Platform_ID` = 0 OR `Platform_ID` = -1 OR v.`Platform_ID` = `Platform_ID`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`KeyOpinionLeader_ID`, v.`Platform_ID`, v.`KeyOpinionLeader_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`);
+  SELECT v.* FROM `vw_KeyOpinionLeader_Platform` v WHERE (`KeyOpinionLeader_ID` IS NULL OR `KeyOpinionLeader_ID` = 0 OR `KeyOpinionLeader_ID` = -1 OR v.`KeyOpinionLeader_ID` = `KeyOpinionLeader_ID`) AND (`Platform_ID` IS NULL OR `Platform_ID` = 0 OR `Platform_ID` = -1 OR v.`Platform_ID` = `Platform_ID`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`KeyOpinionLeader_ID`, v.`Platform_ID`, v.`KeyOpinionLeader_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`)
   ORDER BY CASE WHEN `SortColumn` & -`SortColumn` = 1 AND `SortAscending` THEN v.`KeyOpinionLeader_ID` END ASC,
     CASE WHEN `SortColumn` & -`SortColumn` = 1 AND NOT `SortAscending` THEN v.`KeyOpinionLeader_ID` END DESC,
     CASE WHEN `SortColumn` & -`SortColumn` = 2 AND `SortAscending` THEN v.`Platform_ID` END ASC,
@@ -6609,8 +6609,8 @@ CREATE PROCEDURE `gsp_KeyOpinionLeader_Platform_GetSearch`(IN `Auth_User_ID` INT
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`PageSize` > 0, `PageSize`, 9223372036854775807);
   DECLARE _off BIGINT DEFAULT IF(`PageSize` > 0, (GREATEST(`PageNum`, 1) - 1) * `PageSize`, 0);
-  SELECT COUNT(*) INTO `NumItems` FROM `vw_KeyOpinionLeader_Platform` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`KeyOpinionLeader_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`);
-  SELECT v.* FROM `vw_KeyOpinionLeader_Platform` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`KeyOpinionLeader_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`)
+  SELECT COUNT(*) INTO `NumItems` FROM `vw_KeyOpinionLeader_Platform` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`KeyOpinionLeader_ID`, v.`Platform_ID`, v.`KeyOpinionLeader_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`);
+  SELECT v.* FROM `vw_KeyOpinionLeader_Platform` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`KeyOpinionLeader_ID`, v.`Platform_ID`, v.`KeyOpinionLeader_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`)
   ORDER BY v.`KeyOpinionLeader_ID`, v.`Platform_ID`
   LIMIT _lim OFFSET _off;
 END //
@@ -6618,7 +6618,7 @@ END //
 CREATE PROCEDURE `gsp_KeyOpinionLeader_Platform_GetSearchTop`(IN `Auth_User_ID` INT, IN `Keyword` TEXT, IN `TopNum` INT)
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`TopNum` > 0, `TopNum`, 9223372036854775807);
-  SELECT v.* FROM `vw_KeyOpinionLeader_Platform` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`KeyOpinionLeader_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`)
+  SELECT v.* FROM `vw_KeyOpinionLeader_Platform` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`KeyOpinionLeader_ID`, v.`Platform_ID`, v.`KeyOpinionLeader_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`)
   ORDER BY v.`KeyOpinionLeader_ID`, v.`Platform_ID`
   LIMIT _lim;
 END //
@@ -6679,8 +6679,8 @@ CREATE PROCEDURE `gsp_KeyOpinionLeader_Study_GetSearchByForeignKey`(IN `Auth_Use
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`PageSize` > 0, `PageSize`, 9223372036854775807);
   DECLARE _off BIGINT DEFAULT IF(`PageSize` > 0, (GREATEST(`PageNum`, 1) - 1) * `PageSize`, 0);
-  SELECT COUNT(*) INTO `NumItems` FROM `vw_KeyOpinionLeader_Study` v WHERE (`KeyOpinionLeader_ID` IS NULL OR `KeyOpinionLeader_ID` = 0 OR `KeyOpinionLeader_ID` = -1 OR v.`KeyOpinionLeader_ID` = `KeyOpinionLeader_ID`) AND (`Study_ID` IS NULL OR `Study_ID` = 0 OR `Study_ID` = -1 OR v.`Study_ID` = `Study_ID`) AND (`FilterID` IS NULL OR `FilterID` = '' OR EXISTS (SELECT 1 FROM `EditorTempUserFilterValue` f WHERE f.`Filter_ID` = `FilterID` AND f.`Item_ID` = v.`Study_ID`)) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`KeyOpinionLeader_ID_Name`, v.`Study_ID_Name`) LIKE `Keyword`);
-  SELECT v.* FROM `vw_KeyOpinionLeader_Study` v WHERE (`KeyOpinionLeader_ID` IS NULL OR `KeyOpinionLeader_ID` = 0 OR `KeyOpinionLeader_ID` = -1 OR v.`KeyOpinionLeader_ID` = `KeyOpinionLeader_ID`) AND (`Study_ID` IS NULL OR `Study_ID` = 0 OR `Study_ID` = -1 OR v.`Study_ID` = `Study_ID`) AND (`FilterID` IS NULL OR `FilterID` = '' OR EXISTS (SELECT 1 FROM `EditorTempUserFilterValue` f WHERE f.`Filter_ID` = `FilterID` AND f.`Item_ID` = v.`Study_ID`)) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`KeyOpinionLeader_ID_Name`, v.`Study_ID_Name`) LIKE `Keyword`)
+  SELECT COUNT(*) INTO `NumItems` FROM `vw_KeyOpinionLeader_Study` v WHERE (`KeyOpinionLeader_ID` IS NULL OR `KeyOpinionLeader_ID` = 0 OR `KeyOpinionLeader_ID` = -1 OR v.`KeyOpinionLeader_ID` = `KeyOpinionLeader_ID`) AND (`Study_ID` IS NULL OR `Study_ID` = 0 OR `Study_ID` = -1 OR v.`Study_ID` = `Study_ID`) AND (`FilterID` IS NULL OR `FilterID` = '' OR EXISTS (SELECT 1 FROM `EditorTempUserFilterValue` f WHERE f.`Filter_ID` = `FilterID` AND f.`Item_ID` = v.`Study_ID`)) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`KeyOpinionLeader_ID`, v.`Study_ID`, v.`KeyOpinionLeader_ID_Name`, v.`Study_ID_Name`) LIKE `Keyword`);
+  SELECT v.* FROM `vw_KeyOpinionLeader_Study` v WHERE (`KeyOpinionLeader_ID` IS NULL OR `KeyOpinionLeader_ID` = 0 OR `KeyOpinionLeader_ID` = -1 OR v.`KeyOpinionLeader_ID` = `KeyOpinionLeader_ID`) AND (`Study_ID` IS NULL OR `Study_ID` = 0 OR `Study_ID` = -1 OR v.`Study_ID` = `Study_ID`) AND (`FilterID` IS NULL OR `FilterID` = '' OR EXISTS (SELECT 1 FROM `EditorTempUserFilterValue` f WHERE f.`Filter_ID` = `FilterID` AND f.`Item_ID` = v.`Study_ID`)) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`KeyOpinionLeader_ID`, v.`Study_ID`, v.`KeyOpinionLeader_ID_Name`, v.`Study_ID_Name`) LIKE `Keyword`)
   ORDER BY CASE WHEN `SortColumn` & -`SortColumn` = 1 AND `SortAscending` THEN v.`KeyOpinionLeader_ID` END ASC,
     CASE WHEN `SortColumn` & -`SortColumn` = 1 AND NOT `SortAscending` THEN v.`KeyOpinionLeader_ID` END DESC,
     CASE WHEN `SortColumn` & -`SortColumn` = 2 AND `SortAscending` THEN v.`Study_ID` END ASC,
@@ -6705,8 +6705,8 @@ CREATE PROCEDURE `gsp_KeyOpinionLeader_Study_GetSearch`(IN `Auth_User_ID` INT, I
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`PageSize` > 0, `PageSize`, 9223372036854775807);
   DECLARE _off BIGINT DEFAULT IF(`PageSize` > 0, (GREATEST(`PageNum`, 1) - 1) * `PageSize`, 0);
-  SELECT COUNT(*) INTO `NumItems` FROM `vw_KeyOpinionLeader_Study` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`KeyOpinionLeader_ID_Name`, v.`Study_ID_Name`) LIKE `Keyword`);
-  SELECT v.* FROM `vw_KeyOpinionLeader_Study` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`KeyOpinionLeader_ID_Name`, v.`Study_ID_Name`) LIKE `Keyword`)
+  SELECT COUNT(*) INTO `NumItems` FROM `vw_KeyOpinionLeader_Study` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`KeyOpinionLeader_ID`, v.`Study_ID`, v.`KeyOpinionLeader_ID_Name`, v.`Study_ID_Name`) LIKE `Keyword`);
+  SELECT v.* FROM `vw_KeyOpinionLeader_Study` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`KeyOpinionLeader_ID`, v.`Study_ID`, v.`KeyOpinionLeader_ID_Name`, v.`Study_ID_Name`) LIKE `Keyword`)
   ORDER BY v.`KeyOpinionLeader_ID`, v.`Study_ID`
   LIMIT _lim OFFSET _off;
 END //
@@ -6714,7 +6714,7 @@ END //
 CREATE PROCEDURE `gsp_KeyOpinionLeader_Study_GetSearchTop`(IN `Auth_User_ID` INT, IN `Keyword` TEXT, IN `TopNum` INT)
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`TopNum` > 0, `TopNum`, 9223372036854775807);
-  SELECT v.* FROM `vw_KeyOpinionLeader_Study` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`KeyOpinionLeader_ID_Name`, v.`Study_ID_Name`) LIKE `Keyword`)
+  SELECT v.* FROM `vw_KeyOpinionLeader_Study` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`KeyOpinionLeader_ID`, v.`Study_ID`, v.`KeyOpinionLeader_ID_Name`, v.`Study_ID_Name`) LIKE `Keyword`)
   ORDER BY v.`KeyOpinionLeader_ID`, v.`Study_ID`
   LIMIT _lim;
 END //
@@ -7835,8 +7835,8 @@ CREATE PROCEDURE `gsp_OfflineSyncToken_GetSearchByForeignKey`(IN `Auth_User_ID` 
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`PageSize` > 0, `PageSize`, 9223372036854775807);
   DECLARE _off BIGINT DEFAULT IF(`PageSize` > 0, (GREATEST(`PageNum`, 1) - 1) * `PageSize`, 0);
-  SELECT COUNT(*) INTO `NumItems` FROM `vw_OfflineSyncToken` v WHERE (`User_ID` IS NULL OR `User_ID` = 0 OR `User_ID` = -1 OR v.`User_ID` = `User_ID`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Token_ID`, v.`User_ID`, v.`Num_Selection`, v.`Num_Available`, v.`Transaction_ID`, v.`Date_Added`, v.`Date_Modified`, v.`Updated_By`) LIKE `Keyword`);
-  SELECT v.* FROM `vw_OfflineSyncToken` v WHERE (`User_ID` IS NULL OR `User_ID` = 0 OR `User_ID` = -1 OR v.`User_ID` = `User_ID`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Token_ID`, v.`User_ID`, v.`Num_Selection`, v.`Num_Available`, v.`Transaction_ID`, v.`Date_Added`, v.`Date_Modified`, v.`Updated_By`) LIKE `Keyword`)
+  SELECT COUNT(*) INTO `NumItems` FROM `vw_OfflineSyncToken` v WHERE (`User_ID` IS NULL OR `User_ID` = 0 OR `User_ID` = -1 OR v.`User_ID` = `User_ID`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Token_ID`) LIKE `Keyword`);
+  SELECT v.* FROM `vw_OfflineSyncToken` v WHERE (`User_ID` IS NULL OR `User_ID` = 0 OR `User_ID` = -1 OR v.`User_ID` = `User_ID`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Token_ID`) LIKE `Keyword`)
   ORDER BY CASE WHEN `SortColumn` & -`SortColumn` = 1 AND `SortAscending` THEN v.`Token_ID` END ASC,
     CASE WHEN `SortColumn` & -`SortColumn` = 1 AND NOT `SortAscending` THEN v.`Token_ID` END DESC,
     CASE WHEN `SortColumn` & -`SortColumn` = 2 AND `SortAscending` THEN v.`User_ID` END ASC,
@@ -7861,8 +7861,8 @@ CREATE PROCEDURE `gsp_OfflineSyncToken_GetSearch`(IN `Auth_User_ID` INT, IN `Key
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`PageSize` > 0, `PageSize`, 9223372036854775807);
   DECLARE _off BIGINT DEFAULT IF(`PageSize` > 0, (GREATEST(`PageNum`, 1) - 1) * `PageSize`, 0);
-  SELECT COUNT(*) INTO `NumItems` FROM `vw_OfflineSyncToken` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Token_ID`, v.`User_ID`, v.`Num_Selection`, v.`Num_Available`, v.`Transaction_ID`, v.`Date_Added`, v.`Date_Modified`, v.`Updated_By`) LIKE `Keyword`);
-  SELECT v.* FROM `vw_OfflineSyncToken` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Token_ID`, v.`User_ID`, v.`Num_Selection`, v.`Num_Available`, v.`Transaction_ID`, v.`Date_Added`, v.`Date_Modified`, v.`Updated_By`) LIKE `Keyword`)
+  SELECT COUNT(*) INTO `NumItems` FROM `vw_OfflineSyncToken` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Token_ID`) LIKE `Keyword`);
+  SELECT v.* FROM `vw_OfflineSyncToken` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Token_ID`) LIKE `Keyword`)
   ORDER BY v.`Token_ID`
   LIMIT _lim OFFSET _off;
 END //
@@ -7870,7 +7870,7 @@ END //
 CREATE PROCEDURE `gsp_OfflineSyncToken_GetSearchTop`(IN `Auth_User_ID` INT, IN `Keyword` TEXT, IN `TopNum` INT)
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`TopNum` > 0, `TopNum`, 9223372036854775807);
-  SELECT v.* FROM `vw_OfflineSyncToken` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Token_ID`, v.`User_ID`, v.`Num_Selection`, v.`Num_Available`, v.`Transaction_ID`, v.`Date_Added`, v.`Date_Modified`, v.`Updated_By`) LIKE `Keyword`)
+  SELECT v.* FROM `vw_OfflineSyncToken` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Token_ID`) LIKE `Keyword`)
   ORDER BY v.`Token_ID`
   LIMIT _lim;
 END //
@@ -8042,8 +8042,8 @@ CREATE PROCEDURE `gsp_Platform_DefaultRequestRole_GetSearchByForeignKey`(IN `Aut
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`PageSize` > 0, `PageSize`, 9223372036854775807);
   DECLARE _off BIGINT DEFAULT IF(`PageSize` > 0, (GREATEST(`PageNum`, 1) - 1) * `PageSize`, 0);
-  SELECT COUNT(*) INTO `NumItems` FROM `vw_Platform_DefaultRequestRole` v WHERE (`Platform_ID` IS NULL OR `Platform_ID` = 0 OR `Platform_ID` = -1 OR v.`Platform_ID` = `Platform_ID`) AND (`Role_ID` IS NULL OR `Role_ID` = 0 OR `Role_ID` = -1 OR v.`Role_ID` = `Role_ID`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Platform_Display_Name`, v.`Platform_ID_Name`, v.`Role_ID_Name`) LIKE `Keyword`);
-  SELECT v.* FROM `vw_Platform_DefaultRequestRole` v WHERE (`Platform_ID` IS NULL OR `Platform_ID` = 0 OR `Platform_ID` = -1 OR v.`Platform_ID` = `Platform_ID`) AND (`Role_ID` IS NULL OR `Role_ID` = 0 OR `Role_ID` = -1 OR v.`Role_ID` = `Role_ID`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Platform_Display_Name`, v.`Platform_ID_Name`, v.`Role_ID_Name`) LIKE `Keyword`)
+  SELECT COUNT(*) INTO `NumItems` FROM `vw_Platform_DefaultRequestRole` v WHERE (`Platform_ID` IS NULL OR `Platform_ID` = 0 OR `Platform_ID` = -1 OR v.`Platform_ID` = `Platform_ID`) AND (`Role_ID` IS NULL OR `Role_ID` = 0 OR `Role_ID` = -1 OR v.`Role_ID` = `Role_ID`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Platform_ID`, v.`Role_ID`, v.`Platform_Display_Name`, v.`Platform_ID_Name`, v.`Role_ID_Name`) LIKE `Keyword`);
+  SELECT v.* FROM `vw_Platform_DefaultRequestRole` v WHERE (`Platform_ID` IS NULL OR `Platform_ID` = 0 OR `Platform_ID` = -1 OR v.`Platform_ID` = `Platform_ID`) AND (`Role_ID` IS NULL OR `Role_ID` = 0 OR `Role_ID` = -1 OR v.`Role_ID` = `Role_ID`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Platform_ID`, v.`Role_ID`, v.`Platform_Display_Name`, v.`Platform_ID_Name`, v.`Role_ID_Name`) LIKE `Keyword`)
   ORDER BY CASE WHEN `SortColumn` & -`SortColumn` = 1 AND `SortAscending` THEN v.`Platform_ID` END ASC,
     CASE WHEN `SortColumn` & -`SortColumn` = 1 AND NOT `SortAscending` THEN v.`Platform_ID` END DESC,
     CASE WHEN `SortColumn` & -`SortColumn` = 2 AND `SortAscending` THEN v.`Role_ID` END ASC,
@@ -8070,8 +8070,8 @@ CREATE PROCEDURE `gsp_Platform_DefaultRequestRole_GetSearch`(IN `Auth_User_ID` I
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`PageSize` > 0, `PageSize`, 9223372036854775807);
   DECLARE _off BIGINT DEFAULT IF(`PageSize` > 0, (GREATEST(`PageNum`, 1) - 1) * `PageSize`, 0);
-  SELECT COUNT(*) INTO `NumItems` FROM `vw_Platform_DefaultRequestRole` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Platform_Display_Name`, v.`Platform_ID_Name`, v.`Role_ID_Name`) LIKE `Keyword`);
-  SELECT v.* FROM `vw_Platform_DefaultRequestRole` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Platform_Display_Name`, v.`Platform_ID_Name`, v.`Role_ID_Name`) LIKE `Keyword`)
+  SELECT COUNT(*) INTO `NumItems` FROM `vw_Platform_DefaultRequestRole` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Platform_ID`, v.`Role_ID`, v.`Platform_Display_Name`, v.`Platform_ID_Name`, v.`Role_ID_Name`) LIKE `Keyword`);
+  SELECT v.* FROM `vw_Platform_DefaultRequestRole` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Platform_ID`, v.`Role_ID`, v.`Platform_Display_Name`, v.`Platform_ID_Name`, v.`Role_ID_Name`) LIKE `Keyword`)
   ORDER BY v.`Platform_ID`, v.`Role_ID`
   LIMIT _lim OFFSET _off;
 END //
@@ -8079,7 +8079,7 @@ END //
 CREATE PROCEDURE `gsp_Platform_DefaultRequestRole_GetSearchTop`(IN `Auth_User_ID` INT, IN `Keyword` TEXT, IN `TopNum` INT)
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`TopNum` > 0, `TopNum`, 9223372036854775807);
-  SELECT v.* FROM `vw_Platform_DefaultRequestRole` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Platform_Display_Name`, v.`Platform_ID_Name`, v.`Role_ID_Name`) LIKE `Keyword`)
+  SELECT v.* FROM `vw_Platform_DefaultRequestRole` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Platform_ID`, v.`Role_ID`, v.`Platform_Display_Name`, v.`Platform_ID_Name`, v.`Role_ID_Name`) LIKE `Keyword`)
   ORDER BY v.`Platform_ID`, v.`Role_ID`
   LIMIT _lim;
 END //
@@ -8362,8 +8362,8 @@ CREATE PROCEDURE `gsp_RepositoryCategory_Field_GetSearchByForeignKey`(IN `Auth_U
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`PageSize` > 0, `PageSize`, 9223372036854775807);
   DECLARE _off BIGINT DEFAULT IF(`PageSize` > 0, (GREATEST(`PageNum`, 1) - 1) * `PageSize`, 0);
-  SELECT COUNT(*) INTO `NumItems` FROM `vw_RepositoryCategory_Field` v WHERE (`Category_ID` IS NULL OR `Category_ID` = 0 OR `Category_ID` = -1 OR v.`Category_ID` = `Category_ID`) AND (`Field_ID` IS NULL OR `Field_ID` = 0 OR `Field_ID` = -1 OR v.`Field_ID` = `Field_ID`) AND (`IsVisbleUserField` IS NULL OR `IsVisbleUserField` = -1 OR v.`Is_Visble_UserField` = `IsVisbleUserField`) AND (`IsDefaultUserField` IS NULL OR `IsDefaultUserField` = -1 OR v.`Is_Default_UserField` = `IsDefaultUserField`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Category_ID_Name`, v.`Field_ID_Name`) LIKE `Keyword`);
-  SELECT v.* FROM `vw_RepositoryCategory_Field` v WHERE (`Category_ID` IS NULL OR `Category_ID` = 0 OR `Category_ID` = -1 OR v.`Category_ID` = `Category_ID`) AND (`Field_ID` IS NULL OR `Field_ID` = 0 OR `Field_ID` = -1 OR v.`Field_ID` = `Field_ID`) AND (`IsVisbleUserField` IS NULL OR `IsVisbleUserField` = -1 OR v.`Is_Visble_UserField` = `IsVisbleUserField`) AND (`IsDefaultUserField` IS NULL OR `IsDefaultUserField` = -1 OR v.`Is_Default_UserField` = `IsDefaultUserField`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Category_ID_Name`, v.`Field_ID_Name`) LIKE `Keyword`)
+  SELECT COUNT(*) INTO `NumItems` FROM `vw_RepositoryCategory_Field` v WHERE (`Category_ID` IS NULL OR `Category_ID` = 0 OR `Category_ID` = -1 OR v.`Category_ID` = `Category_ID`) AND (`Field_ID` IS NULL OR `Field_ID` = 0 OR `Field_ID` = -1 OR v.`Field_ID` = `Field_ID`) AND (`IsVisbleUserField` IS NULL OR `IsVisbleUserField` = -1 OR v.`Is_Visble_UserField` = `IsVisbleUserField`) AND (`IsDefaultUserField` IS NULL OR `IsDefaultUserField` = -1 OR v.`Is_Default_UserField` = `IsDefaultUserField`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Category_ID`, v.`Field_ID`, v.`Category_ID_Name`, v.`Field_ID_Name`) LIKE `Keyword`);
+  SELECT v.* FROM `vw_RepositoryCategory_Field` v WHERE (`Category_ID` IS NULL OR `Category_ID` = 0 OR `Category_ID` = -1 OR v.`Category_ID` = `Category_ID`) AND (`Field_ID` IS NULL OR `Field_ID` = 0 OR `Field_ID` = -1 OR v.`Field_ID` = `Field_ID`) AND (`IsVisbleUserField` IS NULL OR `IsVisbleUserField` = -1 OR v.`Is_Visble_UserField` = `IsVisbleUserField`) AND (`IsDefaultUserField` IS NULL OR `IsDefaultUserField` = -1 OR v.`Is_Default_UserField` = `IsDefaultUserField`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Category_ID`, v.`Field_ID`, v.`Category_ID_Name`, v.`Field_ID_Name`) LIKE `Keyword`)
   ORDER BY CASE WHEN `SortColumn` & -`SortColumn` = 1 AND `SortAscending` THEN v.`Category_ID` END ASC,
     CASE WHEN `SortColumn` & -`SortColumn` = 1 AND NOT `SortAscending` THEN v.`Category_ID` END DESC,
     CASE WHEN `SortColumn` & -`SortColumn` = 2 AND `SortAscending` THEN v.`Field_ID` END ASC,
@@ -8402,8 +8402,8 @@ CREATE PROCEDURE `gsp_RepositoryCategory_Field_GetSearch`(IN `Auth_User_ID` INT,
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`PageSize` > 0, `PageSize`, 9223372036854775807);
   DECLARE _off BIGINT DEFAULT IF(`PageSize` > 0, (GREATEST(`PageNum`, 1) - 1) * `PageSize`, 0);
-  SELECT COUNT(*) INTO `NumItems` FROM `vw_RepositoryCategory_Field` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Category_ID_Name`, v.`Field_ID_Name`) LIKE `Keyword`);
-  SELECT v.* FROM `vw_RepositoryCategory_Field` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Category_ID_Name`, v.`Field_ID_Name`) LIKE `Keyword`)
+  SELECT COUNT(*) INTO `NumItems` FROM `vw_RepositoryCategory_Field` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Category_ID`, v.`Field_ID`, v.`Category_ID_Name`, v.`Field_ID_Name`) LIKE `Keyword`);
+  SELECT v.* FROM `vw_RepositoryCategory_Field` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Category_ID`, v.`Field_ID`, v.`Category_ID_Name`, v.`Field_ID_Name`) LIKE `Keyword`)
   ORDER BY v.`Category_ID`, v.`Field_ID`
   LIMIT _lim OFFSET _off;
 END //
@@ -8411,7 +8411,7 @@ END //
 CREATE PROCEDURE `gsp_RepositoryCategory_Field_GetSearchTop`(IN `Auth_User_ID` INT, IN `Keyword` TEXT, IN `TopNum` INT)
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`TopNum` > 0, `TopNum`, 9223372036854775807);
-  SELECT v.* FROM `vw_RepositoryCategory_Field` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Category_ID_Name`, v.`Field_ID_Name`) LIKE `Keyword`)
+  SELECT v.* FROM `vw_RepositoryCategory_Field` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Category_ID`, v.`Field_ID`, v.`Category_ID_Name`, v.`Field_ID_Name`) LIKE `Keyword`)
   ORDER BY v.`Category_ID`, v.`Field_ID`
   LIMIT _lim;
 END //
@@ -8570,8 +8570,8 @@ CREATE PROCEDURE `gsp_RepositoryDocumentType_Component_GetSearchByForeignKey`(IN
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`PageSize` > 0, `PageSize`, 9223372036854775807);
   DECLARE _off BIGINT DEFAULT IF(`PageSize` > 0, (GREATEST(`PageNum`, 1) - 1) * `PageSize`, 0);
-  SELECT COUNT(*) INTO `NumItems` FROM `vw_RepositoryDocumentType_Component` v WHERE (`DocumentType_ID` IS NULL OR `DocumentType_ID` = 0 OR `DocumentType_ID` = -1 OR v.`DocumentType_ID` = `DocumentType_ID`) AND (`Component_ID` IS NULL OR `Component_ID` = 0 OR `Component_ID` = -1 OR v.`Component_ID` = `Component_ID`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`DocumentType_ID_Name`, v.`Component_ID_Name`) LIKE `Keyword`);
-  SELECT v.* FROM `vw_RepositoryDocumentType_Component` v WHERE (`DocumentType_ID` IS NULL OR `DocumentType_ID` = 0 OR `DocumentType_ID` = -1 OR v.`DocumentType_ID` = `DocumentType_ID`) AND (`Component_ID` IS NULL OR `Component_ID` = 0 OR `Component_ID` = -1 OR v.`Component_ID` = `Component_ID`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`DocumentType_ID_Name`, v.`Component_ID_Name`) LIKE `Keyword`)
+  SELECT COUNT(*) INTO `NumItems` FROM `vw_RepositoryDocumentType_Component` v WHERE (`DocumentType_ID` IS NULL OR `DocumentType_ID` = 0 OR `DocumentType_ID` = -1 OR v.`DocumentType_ID` = `DocumentType_ID`) AND (`Component_ID` IS NULL OR `Component_ID` = 0 OR `Component_ID` = -1 OR v.`Component_ID` = `Component_ID`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`DocumentType_ID`, v.`Component_ID`, v.`DocumentType_ID_Name`, v.`Component_ID_Name`) LIKE `Keyword`);
+  SELECT v.* FROM `vw_RepositoryDocumentType_Component` v WHERE (`DocumentType_ID` IS NULL OR `DocumentType_ID` = 0 OR `DocumentType_ID` = -1 OR v.`DocumentType_ID` = `DocumentType_ID`) AND (`Component_ID` IS NULL OR `Component_ID` = 0 OR `Component_ID` = -1 OR v.`Component_ID` = `Component_ID`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`DocumentType_ID`, v.`Component_ID`, v.`DocumentType_ID_Name`, v.`Component_ID_Name`) LIKE `Keyword`)
   ORDER BY CASE WHEN `SortColumn` & -`SortColumn` = 1 AND `SortAscending` THEN v.`DocumentType_ID` END ASC,
     CASE WHEN `SortColumn` & -`SortColumn` = 1 AND NOT `SortAscending` THEN v.`DocumentType_ID` END DESC,
     CASE WHEN `SortColumn` & -`SortColumn` = 2 AND `SortAscending` THEN v.`Component_ID` END ASC,
@@ -8598,8 +8598,8 @@ CREATE PROCEDURE `gsp_RepositoryDocumentType_Component_GetSearch`(IN `Auth_User_
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`PageSize` > 0, `PageSize`, 9223372036854775807);
   DECLARE _off BIGINT DEFAULT IF(`PageSize` > 0, (GREATEST(`PageNum`, 1) - 1) * `PageSize`, 0);
-  SELECT COUNT(*) INTO `NumItems` FROM `vw_RepositoryDocumentType_Component` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`DocumentType_ID_Name`, v.`Component_ID_Name`) LIKE `Keyword`);
-  SELECT v.* FROM `vw_RepositoryDocumentType_Component` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`DocumentType_ID_Name`, v.`Component_ID_Name`) LIKE `Keyword`)
+  SELECT COUNT(*) INTO `NumItems` FROM `vw_RepositoryDocumentType_Component` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`DocumentType_ID`, v.`Component_ID`, v.`DocumentType_ID_Name`, v.`Component_ID_Name`) LIKE `Keyword`);
+  SELECT v.* FROM `vw_RepositoryDocumentType_Component` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`DocumentType_ID`, v.`Component_ID`, v.`DocumentType_ID_Name`, v.`Component_ID_Name`) LIKE `Keyword`)
   ORDER BY v.`DocumentType_ID`, v.`Component_ID`
   LIMIT _lim OFFSET _off;
 END //
@@ -8607,7 +8607,7 @@ END //
 CREATE PROCEDURE `gsp_RepositoryDocumentType_Component_GetSearchTop`(IN `Auth_User_ID` INT, IN `Keyword` TEXT, IN `TopNum` INT)
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`TopNum` > 0, `TopNum`, 9223372036854775807);
-  SELECT v.* FROM `vw_RepositoryDocumentType_Component` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`DocumentType_ID_Name`, v.`Component_ID_Name`) LIKE `Keyword`)
+  SELECT v.* FROM `vw_RepositoryDocumentType_Component` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`DocumentType_ID`, v.`Component_ID`, v.`DocumentType_ID_Name`, v.`Component_ID_Name`) LIKE `Keyword`)
   ORDER BY v.`DocumentType_ID`, v.`Component_ID`
   LIMIT _lim;
 END //
@@ -8899,8 +8899,8 @@ CREATE PROCEDURE `gsp_RepositoryResource_Activity_GetByForeignKey`(IN `Auth_User
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`PageSize` > 0, `PageSize`, 9223372036854775807);
   DECLARE _off BIGINT DEFAULT IF(`PageSize` > 0, (GREATEST(`PageNum`, 1) - 1) * `PageSize`, 0);
-  SELECT COUNT(*) INTO `NumItems` FROM `vw_RepositoryResource_Activity` v WHERE (`Resource_ID` IS NULL OR `Resource_ID` = 0 OR `Resource_ID` = -1 OR v.`Resource_ID` = `Resource_ID`) AND (`Activity_ID` IS NULL OR `Activity_ID` = 0 OR `Activity_ID` = -1 OR v.`Activity_ID` = `Activity_ID`) AND (`DocumentType_ID` IS NULL OR `DocumentType_ID` = 0 OR `DocumentType_ID` = -1 OR EXISTS (SELECT 1 FROM `RepositoryResource` l WHERE l.`Resource_ID` = v.`Resource_ID` AND l.`DocumentType_ID` = `DocumentType_ID`)) AND (`Search` IS NULL OR `Search` = '' OR CONCAT_WS(' ', v.`RepositoryResource_File_DisplayName`, v.`RepositoryResource_File_Extension`, v.`Resource_ID_Name`, v.`Activity_ID_Name`) LIKE CONCAT('%', `Search`, '%'));
-  SELECT v.* FROM `vw_RepositoryResource_Activity` v WHERE (`Resource_ID` IS NULL OR `Resource_ID` = 0 OR `Resource_ID` = -1 OR v.`Resource_ID` = `Resource_ID`) AND (`Activity_ID` IS NULL OR `Activity_ID` = 0 OR `Activity_ID` = -1 OR v.`Activity_ID` = `Activity_ID`) AND (`DocumentType_ID` IS NULL OR `DocumentType_ID` = 0 OR `DocumentType_ID` = -1 OR EXISTS (SELECT 1 FROM `RepositoryResource` l WHERE l.`Resource_ID` = v.`Resource_ID` AND l.`DocumentType_ID` = `DocumentType_ID`)) AND (`Search` IS NULL OR `Search` = '' OR CONCAT_WS(' ', v.`RepositoryResource_File_DisplayName`, v.`RepositoryResource_File_Extension`, v.`Resource_ID_Name`, v.`Activity_ID_Name`) LIKE CONCAT('%', `Search`, '%'))
+  SELECT COUNT(*) INTO `NumItems` FROM `vw_RepositoryResource_Activity` v WHERE (`Resource_ID` IS NULL OR `Resource_ID` = 0 OR `Resource_ID` = -1 OR v.`Resource_ID` = `Resource_ID`) AND (`Activity_ID` IS NULL OR `Activity_ID` = 0 OR `Activity_ID` = -1 OR v.`Activity_ID` = `Activity_ID`) AND (`DocumentType_ID` IS NULL OR `DocumentType_ID` = 0 OR `DocumentType_ID` = -1 OR EXISTS (SELECT 1 FROM `RepositoryResource` l WHERE l.`Resource_ID` = v.`Resource_ID` AND l.`DocumentType_ID` = `DocumentType_ID`)) AND (`Search` IS NULL OR `Search` = '' OR CONCAT_WS(' ', v.`Resource_ID`, v.`Activity_ID`, v.`RepositoryResource_File_DisplayName`, v.`RepositoryResource_File_Extension`, v.`Resource_ID_Name`, v.`Activity_ID_Name`) LIKE CONCAT('%', `Search`, '%'));
+  SELECT v.* FROM `vw_RepositoryResource_Activity` v WHERE (`Resource_ID` IS NULL OR `Resource_ID` = 0 OR `Resource_ID` = -1 OR v.`Resource_ID` = `Resource_ID`) AND (`Activity_ID` IS NULL OR `Activity_ID` = 0 OR `Activity_ID` = -1 OR v.`Activity_ID` = `Activity_ID`) AND (`DocumentType_ID` IS NULL OR `DocumentType_ID` = 0 OR `DocumentType_ID` = -1 OR EXISTS (SELECT 1 FROM `RepositoryResource` l WHERE l.`Resource_ID` = v.`Resource_ID` AND l.`DocumentType_ID` = `DocumentType_ID`)) AND (`Search` IS NULL OR `Search` = '' OR CONCAT_WS(' ', v.`Resource_ID`, v.`Activity_ID`, v.`RepositoryResource_File_DisplayName`, v.`RepositoryResource_File_Extension`, v.`Resource_ID_Name`, v.`Activity_ID_Name`) LIKE CONCAT('%', `Search`, '%'))
   ORDER BY CASE WHEN `SortColumn` & -`SortColumn` = 1 AND `SortAscending` THEN v.`Resource_ID` END ASC,
     CASE WHEN `SortColumn` & -`SortColumn` = 1 AND NOT `SortAscending` THEN v.`Resource_ID` END DESC,
     CASE WHEN `SortColumn` & -`SortColumn` = 2 AND `SortAscending` THEN v.`Activity_ID` END ASC,
@@ -8933,8 +8933,8 @@ CREATE PROCEDURE `gsp_RepositoryResource_Activity_GetSearchByForeignKey`(IN `Aut
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`PageSize` > 0, `PageSize`, 9223372036854775807);
   DECLARE _off BIGINT DEFAULT IF(`PageSize` > 0, (GREATEST(`PageNum`, 1) - 1) * `PageSize`, 0);
-  SELECT COUNT(*) INTO `NumItems` FROM `vw_RepositoryResource_Activity` v WHERE (`Resource_ID` IS NULL OR `Resource_ID` = 0 OR `Resource_ID` = -1 OR v.`Resource_ID` = `Resource_ID`) AND (`Activity_ID` IS NULL OR `Activity_ID` = 0 OR `Activity_ID` = -1 OR v.`Activity_ID` = `Activity_ID`) AND (`DocumentType_ID` IS NULL OR `DocumentType_ID` = 0 OR `DocumentType_ID` = -1 OR EXISTS (SELECT 1 FROM `RepositoryResource` l WHERE l.`Resource_ID` = v.`Resource_ID` AND l.`DocumentType_ID` = `DocumentType_ID`)) AND (`Search` IS NULL OR `Search` = '' OR CONCAT_WS(' ', v.`RepositoryResource_File_DisplayName`, v.`RepositoryResource_File_Extension`, v.`Resource_ID_Name`, v.`Activity_ID_Name`) LIKE CONCAT('%', `Search`, '%')) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`RepositoryResource_File_DisplayName`, v.`RepositoryResource_File_Extension`, v.`Resource_ID_Name`, v.`Activity_ID_Name`) LIKE `Keyword`);
-  SELECT v.* FROM `vw_RepositoryResource_Activity` v WHERE (`Resource_ID` IS NULL OR `Resource_ID` = 0 OR `Resource_ID` = -1 OR v.`Resource_ID` = `Resource_ID`) AND (`Activity_ID` IS NULL OR `Activity_ID` = 0 OR `Activity_ID` = -1 OR v.`Activity_ID` = `Activity_ID`) AND (`DocumentType_ID` IS NULL OR `DocumentType_ID` = 0 OR `DocumentType_ID` = -1 OR EXISTS (SELECT 1 FROM `RepositoryResource` l WHERE l.`Resource_ID` = v.`Resource_ID` AND l.`DocumentType_ID` = `DocumentType_ID`)) AND (`Search` IS NULL OR `Search` = '' OR CONCAT_WS(' ', v.`RepositoryResource_File_DisplayName`, v.`RepositoryResource_File_Extension`, v.`Resource_ID_Name`, v.`Activity_ID_Name`) LIKE CONCAT('%', `Search`, '%')) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`RepositoryResource_File_DisplayName`, v.`RepositoryResource_File_Extension`, v.`Resource_ID_Name`, v.`Activity_ID_Name`) LIKE `Keyword`)
+  SELECT COUNT(*) INTO `NumItems` FROM `vw_RepositoryResource_Activity` v WHERE (`Resource_ID` IS NULL OR `Resource_ID` = 0 OR `Resource_ID` = -1 OR v.`Resource_ID` = `Resource_ID`) AND (`Activity_ID` IS NULL OR `Activity_ID` = 0 OR `Activity_ID` = -1 OR v.`Activity_ID` = `Activity_ID`) AND (`DocumentType_ID` IS NULL OR `DocumentType_ID` = 0 OR `DocumentType_ID` = -1 OR EXISTS (SELECT 1 FROM `RepositoryResource` l WHERE l.`Resource_ID` = v.`Resource_ID` AND l.`DocumentType_ID` = `DocumentType_ID`)) AND (`Search` IS NULL OR `Search` = '' OR CONCAT_WS(' ', v.`Resource_ID`, v.`Activity_ID`, v.`RepositoryResource_File_DisplayName`, v.`RepositoryResource_File_Extension`, v.`Resource_ID_Name`, v.`Activity_ID_Name`) LIKE CONCAT('%', `Search`, '%')) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Resource_ID`, v.`Activity_ID`, v.`RepositoryResource_File_DisplayName`, v.`RepositoryResource_File_Extension`, v.`Resource_ID_Name`, v.`Activity_ID_Name`) LIKE `Keyword`);
+  SELECT v.* FROM `vw_RepositoryResource_Activity` v WHERE (`Resource_ID` IS NULL OR `Resource_ID` = 0 OR `Resource_ID` = -1 OR v.`Resource_ID` = `Resource_ID`) AND (`Activity_ID` IS NULL OR `Activity_ID` = 0 OR `Activity_ID` = -1 OR v.`Activity_ID` = `Activity_ID`) AND (`DocumentType_ID` IS NULL OR `DocumentType_ID` = 0 OR `DocumentType_ID` = -1 OR EXISTS (SELECT 1 FROM `RepositoryResource` l WHERE l.`Resource_ID` = v.`Resource_ID` AND l.`DocumentType_ID` = `DocumentType_ID`)) AND (`Search` IS NULL OR `Search` = '' OR CONCAT_WS(' ', v.`Resource_ID`, v.`Activity_ID`, v.`RepositoryResource_File_DisplayName`, v.`RepositoryResource_File_Extension`, v.`Resource_ID_Name`, v.`Activity_ID_Name`) LIKE CONCAT('%', `Search`, '%')) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Resource_ID`, v.`Activity_ID`, v.`RepositoryResource_File_DisplayName`, v.`RepositoryResource_File_Extension`, v.`Resource_ID_Name`, v.`Activity_ID_Name`) LIKE `Keyword`)
   ORDER BY CASE WHEN `SortColumn` & -`SortColumn` = 1 AND `SortAscending` THEN v.`Resource_ID` END ASC,
     CASE WHEN `SortColumn` & -`SortColumn` = 1 AND NOT `SortAscending` THEN v.`Resource_ID` END DESC,
     CASE WHEN `SortColumn` & -`SortColumn` = 2 AND `SortAscending` THEN v.`Activity_ID` END ASC,
@@ -8967,8 +8967,8 @@ CREATE PROCEDURE `gsp_RepositoryResource_Activity_GetSearch`(IN `Auth_User_ID` I
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`PageSize` > 0, `PageSize`, 9223372036854775807);
   DECLARE _off BIGINT DEFAULT IF(`PageSize` > 0, (GREATEST(`PageNum`, 1) - 1) * `PageSize`, 0);
-  SELECT COUNT(*) INTO `NumItems` FROM `vw_RepositoryResource_Activity` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`RepositoryResource_File_DisplayName`, v.`RepositoryResource_File_Extension`, v.`Resource_ID_Name`, v.`Activity_ID_Name`) LIKE `Keyword`);
-  SELECT v.* FROM `vw_RepositoryResource_Activity` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`RepositoryResource_File_DisplayName`, v.`RepositoryResource_File_Extension`, v.`Resource_ID_Name`, v.`Activity_ID_Name`) LIKE `Keyword`)
+  SELECT COUNT(*) INTO `NumItems` FROM `vw_RepositoryResource_Activity` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Resource_ID`, v.`Activity_ID`, v.`RepositoryResource_File_DisplayName`, v.`RepositoryResource_File_Extension`, v.`Resource_ID_Name`, v.`Activity_ID_Name`) LIKE `Keyword`);
+  SELECT v.* FROM `vw_RepositoryResource_Activity` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Resource_ID`, v.`Activity_ID`, v.`RepositoryResource_File_DisplayName`, v.`RepositoryResource_File_Extension`, v.`Resource_ID_Name`, v.`Activity_ID_Name`) LIKE `Keyword`)
   ORDER BY v.`Resource_ID`, v.`Activity_ID`
   LIMIT _lim OFFSET _off;
 END //
@@ -8976,7 +8976,7 @@ END //
 CREATE PROCEDURE `gsp_RepositoryResource_Activity_GetSearchTop`(IN `Auth_User_ID` INT, IN `Keyword` TEXT, IN `TopNum` INT)
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`TopNum` > 0, `TopNum`, 9223372036854775807);
-  SELECT v.* FROM `vw_RepositoryResource_Activity` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`RepositoryResource_File_DisplayName`, v.`RepositoryResource_File_Extension`, v.`Resource_ID_Name`, v.`Activity_ID_Name`) LIKE `Keyword`)
+  SELECT v.* FROM `vw_RepositoryResource_Activity` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Resource_ID`, v.`Activity_ID`, v.`RepositoryResource_File_DisplayName`, v.`RepositoryResource_File_Extension`, v.`Resource_ID_Name`, v.`Activity_ID_Name`) LIKE `Keyword`)
   ORDER BY v.`Resource_ID`, v.`Activity_ID`
   LIMIT _lim;
 END //
@@ -9011,8 +9011,8 @@ CREATE PROCEDURE `gsp_RepositoryResource_Event_GetByForeignKey`(IN `Auth_User_ID
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`PageSize` > 0, `PageSize`, 9223372036854775807);
   DECLARE _off BIGINT DEFAULT IF(`PageSize` > 0, (GREATEST(`PageNum`, 1) - 1) * `PageSize`, 0);
-  SELECT COUNT(*) INTO `NumItems` FROM `vw_RepositoryResource_Event` v WHERE (`Resource_ID` IS NULL OR `Resource_ID` = 0 OR `Resource_ID` = -1 OR v.`Resource_ID` = `Resource_ID`) AND (`Event_ID` IS NULL OR `Event_ID` = 0 OR `Event_ID` = -1 OR v.`Event_ID` = `Event_ID`) AND (`DocumentType_ID` IS NULL OR `DocumentType_ID` = 0 OR `DocumentType_ID` = -1 OR EXISTS (SELECT 1 FROM `RepositoryResource` l WHERE l.`Resource_ID` = v.`Resource_ID` AND l.`DocumentType_ID` = `DocumentType_ID`)) AND (`Search` IS NULL OR `Search` = '' OR CONCAT_WS(' ', v.`RepositoryResource_File_DisplayName`, v.`RepositoryResource_File_Extension`, v.`Resource_ID_Name`, v.`Event_ID_Name`) LIKE CONCAT('%', `Search`, '%'));
-  SELECT v.* FROM `vw_RepositoryResource_Event` v WHERE (`Resource_ID` IS NULL OR `Resource_ID` = 0 OR `Resource_ID` = -1 OR v.`Resource_ID` = `Resource_ID`) AND (`Event_ID` IS NULL OR `Event_ID` = 0 OR `Event_ID` = -1 OR v.`Event_ID` = `Event_ID`) AND (`DocumentType_ID` IS NULL OR `DocumentType_ID` = 0 OR `DocumentType_ID` = -1 OR EXISTS (SELECT 1 FROM `RepositoryResource` l WHERE l.`Resource_ID` = v.`Resource_ID` AND l.`DocumentType_ID` = `DocumentType_ID`)) AND (`Search` IS NULL OR `Search` = '' OR CONCAT_WS(' ', v.`RepositoryResource_File_DisplayName`, v.`RepositoryResource_File_Extension`, v.`Resource_ID_Name`, v.`Event_ID_Name`) LIKE CONCAT('%', `Search`, '%'))
+  SELECT COUNT(*) INTO `NumItems` FROM `vw_RepositoryResource_Event` v WHERE (`Resource_ID` IS NULL OR `Resource_ID` = 0 OR `Resource_ID` = -1 OR v.`Resource_ID` = `Resource_ID`) AND (`Event_ID` IS NULL OR `Event_ID` = 0 OR `Event_ID` = -1 OR v.`Event_ID` = `Event_ID`) AND (`DocumentType_ID` IS NULL OR `DocumentType_ID` = 0 OR `DocumentType_ID` = -1 OR EXISTS (SELECT 1 FROM `RepositoryResource` l WHERE l.`Resource_ID` = v.`Resource_ID` AND l.`DocumentType_ID` = `DocumentType_ID`)) AND (`Search` IS NULL OR `Search` = '' OR CONCAT_WS(' ', v.`Resource_ID`, v.`Event_ID`, v.`RepositoryResource_File_DisplayName`, v.`RepositoryResource_File_Extension`, v.`Resource_ID_Name`, v.`Event_ID_Name`) LIKE CONCAT('%', `Search`, '%'));
+  SELECT v.* FROM `vw_RepositoryResource_Event` v WHERE (`Resource_ID` IS NULL OR `Resource_ID` = 0 OR `Resource_ID` = -1 OR v.`Resource_ID` = `Resource_ID`) AND (`Event_ID` IS NULL OR `Event_ID` = 0 OR `Event_ID` = -1 OR v.`Event_ID` = `Event_ID`) AND (`DocumentType_ID` IS NULL OR `DocumentType_ID` = 0 OR `DocumentType_ID` = -1 OR EXISTS (SELECT 1 FROM `RepositoryResource` l WHERE l.`Resource_ID` = v.`Resource_ID` AND l.`DocumentType_ID` = `DocumentType_ID`)) AND (`Search` IS NULL OR `Search` = '' OR CONCAT_WS(' ', v.`Resource_ID`, v.`Event_ID`, v.`RepositoryResource_File_DisplayName`, v.`RepositoryResource_File_Extension`, v.`Resource_ID_Name`, v.`Event_ID_Name`) LIKE CONCAT('%', `Search`, '%'))
   ORDER BY CASE WHEN `SortColumn` & -`SortColumn` = 1 AND `SortAscending` THEN v.`Resource_ID` END ASC,
     CASE WHEN `SortColumn` & -`SortColumn` = 1 AND NOT `SortAscending` THEN v.`Resource_ID` END DESC,
     CASE WHEN `SortColumn` & -`SortColumn` = 2 AND `SortAscending` THEN v.`Event_ID` END ASC,
@@ -9045,8 +9045,8 @@ CREATE PROCEDURE `gsp_RepositoryResource_Event_GetSearchByForeignKey`(IN `Auth_U
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`PageSize` > 0, `PageSize`, 9223372036854775807);
   DECLARE _off BIGINT DEFAULT IF(`PageSize` > 0, (GREATEST(`PageNum`, 1) - 1) * `PageSize`, 0);
-  SELECT COUNT(*) INTO `NumItems` FROM `vw_RepositoryResource_Event` v WHERE (`Resource_ID` IS NULL OR `Resource_ID` = 0 OR `Resource_ID` = -1 OR v.`Resource_ID` = `Resource_ID`) AND (`Event_ID` IS NULL OR `Event_ID` = 0 OR `Event_ID` = -1 OR v.`Event_ID` = `Event_ID`) AND (`DocumentType_ID` IS NULL OR `DocumentType_ID` = 0 OR `DocumentType_ID` = -1 OR EXISTS (SELECT 1 FROM `RepositoryResource` l WHERE l.`Resource_ID` = v.`Resource_ID` AND l.`DocumentType_ID` = `DocumentType_ID`)) AND (`Search` IS NULL OR `Search` = '' OR CONCAT_WS(' ', v.`RepositoryResource_File_DisplayName`, v.`RepositoryResource_File_Extension`, v.`Resource_ID_Name`, v.`Event_ID_Name`) LIKE CONCAT('%', `Search`, '%')) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`RepositoryResource_File_DisplayName`, v.`RepositoryResource_File_Extension`, v.`Resource_ID_Name`, v.`Event_ID_Name`) LIKE `Keyword`);
-  SELECT v.* FROM `vw_RepositoryResource_Event` v WHERE (`Resource_ID` IS NULL OR `Resource_ID` = 0 OR `Resource_ID` = -1 OR v.`Resource_ID` = `Resource_ID`) AND (`Event_ID` IS NULL OR `Event_ID` = 0 OR `Event_ID` = -1 OR v.`Event_ID` = `Event_ID`) AND (`DocumentType_ID` IS NULL OR `DocumentType_ID` = 0 OR `DocumentType_ID` = -1 OR EXISTS (SELECT 1 FROM `RepositoryResource` l WHERE l.`Resource_ID` = v.`Resource_ID` AND l.`DocumentType_ID` = `DocumentType_ID`)) AND (`Search` IS NULL OR `Search` = '' OR CONCAT_WS(' ', v.`RepositoryResource_File_DisplayName`, v.`RepositoryResource_File_Extension`, v.`Resource_ID_Name`, v.`Event_ID_Name`) LIKE CONCAT('%', `Search`, '%')) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`RepositoryResource_File_DisplayName`, v.`RepositoryResource_File_Extension`, v.`Resource_ID_Name`, v.`Event_ID_Name`) LIKE `Keyword`)
+  SELECT COUNT(*) INTO `NumItems` FROM `vw_RepositoryResource_Event` v WHERE (`Resource_ID` IS NULL OR `Resource_ID` = 0 OR `Resource_ID` = -1 OR v.`Resource_ID` = `Resource_ID`) AND (`Event_ID` IS NULL OR `Event_ID` = 0 OR `Event_ID` = -1 OR v.`Event_ID` = `Event_ID`) AND (`DocumentType_ID` IS NULL OR `DocumentType_ID` = 0 OR `DocumentType_ID` = -1 OR EXISTS (SELECT 1 FROM `RepositoryResource` l WHERE l.`Resource_ID` = v.`Resource_ID` AND l.`DocumentType_ID` = `DocumentType_ID`)) AND (`Search` IS NULL OR `Search` = '' OR CONCAT_WS(' ', v.`Resource_ID`, v.`Event_ID`, v.`RepositoryResource_File_DisplayName`, v.`RepositoryResource_File_Extension`, v.`Resource_ID_Name`, v.`Event_ID_Name`) LIKE CONCAT('%', `Search`, '%')) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Resource_ID`, v.`Event_ID`, v.`RepositoryResource_File_DisplayName`, v.`RepositoryResource_File_Extension`, v.`Resource_ID_Name`, v.`Event_ID_Name`) LIKE `Keyword`);
+  SELECT v.* FROM `vw_RepositoryResource_Event` v WHERE (`Resource_ID` IS NULL OR `Resource_ID` = 0 OR `Resource_ID` = -1 OR v.`Resource_ID` = `Resource_ID`) AND (`Event_ID` IS NULL OR `Event_ID` = 0 OR `Event_ID` = -1 OR v.`Event_ID` = `Event_ID`) AND (`DocumentType_ID` IS NULL OR `DocumentType_ID` = 0 OR `DocumentType_ID` = -1 OR EXISTS (SELECT 1 FROM `RepositoryResource` l WHERE l.`Resource_ID` = v.`Resource_ID` AND l.`DocumentType_ID` = `DocumentType_ID`)) AND (`Search` IS NULL OR `Search` = '' OR CONCAT_WS(' ', v.`Resource_ID`, v.`Event_ID`, v.`RepositoryResource_File_DisplayName`, v.`RepositoryResource_File_Extension`, v.`Resource_ID_Name`, v.`Event_ID_Name`) LIKE CONCAT('%', `Search`, '%')) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Resource_ID`, v.`Event_ID`, v.`RepositoryResource_File_DisplayName`, v.`RepositoryResource_File_Extension`, v.`Resource_ID_Name`, v.`Event_ID_Name`) LIKE `Keyword`)
   ORDER BY CASE WHEN `SortColumn` & -`SortColumn` = 1 AND `SortAscending` THEN v.`Resource_ID` END ASC,
     CASE WHEN `SortColumn` & -`SortColumn` = 1 AND NOT `SortAscending` THEN v.`Resource_ID` END DESC,
     CASE WHEN `SortColumn` & -`SortColumn` = 2 AND `SortAscending` THEN v.`Event_ID` END ASC,
@@ -9079,8 +9079,8 @@ CREATE PROCEDURE `gsp_RepositoryResource_Event_GetSearch`(IN `Auth_User_ID` INT,
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`PageSize` > 0, `PageSize`, 9223372036854775807);
   DECLARE _off BIGINT DEFAULT IF(`PageSize` > 0, (GREATEST(`PageNum`, 1) - 1) * `PageSize`, 0);
-  SELECT COUNT(*) INTO `NumItems` FROM `vw_RepositoryResource_Event` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`RepositoryResource_File_DisplayName`, v.`RepositoryResource_File_Extension`, v.`Resource_ID_Name`, v.`Event_ID_Name`) LIKE `Keyword`);
-  SELECT v.* FROM `vw_RepositoryResource_Event` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`RepositoryResource_File_DisplayName`, v.`RepositoryResource_File_Extension`, v.`Resource_ID_Name`, v.`Event_ID_Name`) LIKE `Keyword`)
+  SELECT COUNT(*) INTO `NumItems` FROM `vw_RepositoryResource_Event` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Resource_ID`, v.`Event_ID`, v.`RepositoryResource_File_DisplayName`, v.`RepositoryResource_File_Extension`, v.`Resource_ID_Name`, v.`Event_ID_Name`) LIKE `Keyword`);
+  SELECT v.* FROM `vw_RepositoryResource_Event` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Resource_ID`, v.`Event_ID`, v.`RepositoryResource_File_DisplayName`, v.`RepositoryResource_File_Extension`, v.`Resource_ID_Name`, v.`Event_ID_Name`) LIKE `Keyword`)
   ORDER BY v.`Resource_ID`, v.`Event_ID`
   LIMIT _lim OFFSET _off;
 END //
@@ -9088,7 +9088,7 @@ END //
 CREATE PROCEDURE `gsp_RepositoryResource_Event_GetSearchTop`(IN `Auth_User_ID` INT, IN `Keyword` TEXT, IN `TopNum` INT)
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`TopNum` > 0, `TopNum`, 9223372036854775807);
-  SELECT v.* FROM `vw_RepositoryResource_Event` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`RepositoryResource_File_DisplayName`, v.`RepositoryResource_File_Extension`, v.`Resource_ID_Name`, v.`Event_ID_Name`) LIKE `Keyword`)
+  SELECT v.* FROM `vw_RepositoryResource_Event` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Resource_ID`, v.`Event_ID`, v.`RepositoryResource_File_DisplayName`, v.`RepositoryResource_File_Extension`, v.`Resource_ID_Name`, v.`Event_ID_Name`) LIKE `Keyword`)
   ORDER BY v.`Resource_ID`, v.`Event_ID`
   LIMIT _lim;
 END //
@@ -9123,8 +9123,8 @@ CREATE PROCEDURE `gsp_RepositoryResource_KeyOpinionLeader_GetByForeignKey`(IN `A
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`PageSize` > 0, `PageSize`, 9223372036854775807);
   DECLARE _off BIGINT DEFAULT IF(`PageSize` > 0, (GREATEST(`PageNum`, 1) - 1) * `PageSize`, 0);
-  SELECT COUNT(*) INTO `NumItems` FROM `vw_RepositoryResource_KeyOpinionLeader` v WHERE (`Resource_ID` IS NULL OR `Resource_ID` = 0 OR `Resource_ID` = -1 OR v.`Resource_ID` = `Resource_ID`) AND (`KeyOpinionLeader_ID` IS NULL OR `KeyOpinionLeader_ID` = 0 OR `KeyOpinionLeader_ID` = -1 OR v.`KeyOpinionLeader_ID` = `KeyOpinionLeader_ID`) AND (`DocumentType_ID` IS NULL OR `DocumentType_ID` = 0 OR `DocumentType_ID` = -1 OR EXISTS (SELECT 1 FROM `RepositoryResource` l WHERE l.`Resource_ID` = v.`Resource_ID` AND l.`DocumentType_ID` = `DocumentType_ID`)) AND (`Search` IS NULL OR `Search` = '' OR CONCAT_WS(' ', v.`RepositoryResource_File_DisplayName`, v.`RepositoryResource_File_Extension`, v.`Resource_ID_Name`, v.`KeyOpinionLeader_ID_Name`) LIKE CONCAT('%', `Search`, '%'));
-  SELECT v.* FROM `vw_RepositoryResource_KeyOpinionLeader` v WHERE (`Resource_ID` IS NULL OR `Resource_ID` = 0 OR `Resource_ID` = -1 OR v.`Resource_ID` = `Resource_ID`) AND (`KeyOpinionLeader_ID` IS NULL OR `KeyOpinionLeader_ID` = 0 OR `KeyOpinionLeader_ID` = -1 OR v.`KeyOpinionLeader_ID` = `KeyOpinionLeader_ID`) AND (`DocumentType_ID` IS NULL OR `DocumentType_ID` = 0 OR `DocumentType_ID` = -1 OR EXISTS (SELECT 1 FROM `RepositoryResource` l WHERE l.`Resource_ID` = v.`Resource_ID` AND l.`DocumentType_ID` = `DocumentType_ID`)) AND (`Search` IS NULL OR `Search` = '' OR CONCAT_WS(' ', v.`RepositoryResource_File_DisplayName`, v.`RepositoryResource_File_Extension`, v.`Resource_ID_Name`, v.`KeyOpinionLeader_ID_Name`) LIKE CONCAT('%', `Search`, '%'))
+  SELECT COUNT(*) INTO `NumItems` FROM `vw_RepositoryResource_KeyOpinionLeader` v WHERE (`Resource_ID` IS NULL OR `Resource_ID` = 0 OR `Resource_ID` = -1 OR v.`Resource_ID` = `Resource_ID`) AND (`KeyOpinionLeader_ID` IS NULL OR `KeyOpinionLeader_ID` = 0 OR `KeyOpinionLeader_ID` = -1 OR v.`KeyOpinionLeader_ID` = `KeyOpinionLeader_ID`) AND (`DocumentType_ID` IS NULL OR `DocumentType_ID` = 0 OR `DocumentType_ID` = -1 OR EXISTS (SELECT 1 FROM `RepositoryResource` l WHERE l.`Resource_ID` = v.`Resource_ID` AND l.`DocumentType_ID` = `DocumentType_ID`)) AND (`Search` IS NULL OR `Search` = '' OR CONCAT_WS(' ', v.`Resource_ID`, v.`KeyOpinionLeader_ID`, v.`RepositoryResource_File_DisplayName`, v.`RepositoryResource_File_Extension`, v.`Resource_ID_Name`, v.`KeyOpinionLeader_ID_Name`) LIKE CONCAT('%', `Search`, '%'));
+  SELECT v.* FROM `vw_RepositoryResource_KeyOpinionLeader` v WHERE (`Resource_ID` IS NULL OR `Resource_ID` = 0 OR `Resource_ID` = -1 OR v.`Resource_ID` = `Resource_ID`) AND (`KeyOpinionLeader_ID` IS NULL OR `KeyOpinionLeader_ID` = 0 OR `KeyOpinionLeader_ID` = -1 OR v.`KeyOpinionLeader_ID` = `KeyOpinionLeader_ID`) AND (`DocumentType_ID` IS NULL OR `DocumentType_ID` = 0 OR `DocumentType_ID` = -1 OR EXISTS (SELECT 1 FROM `RepositoryResource` l WHERE l.`Resource_ID` = v.`Resource_ID` AND l.`DocumentType_ID` = `DocumentType_ID`)) AND (`Search` IS NULL OR `Search` = '' OR CONCAT_WS(' ', v.`Resource_ID`, v.`KeyOpinionLeader_ID`, v.`RepositoryResource_File_DisplayName`, v.`RepositoryResource_File_Extension`, v.`Resource_ID_Name`, v.`KeyOpinionLeader_ID_Name`) LIKE CONCAT('%', `Search`, '%'))
   ORDER BY CASE WHEN `SortColumn` & -`SortColumn` = 1 AND `SortAscending` THEN v.`Resource_ID` END ASC,
     CASE WHEN `SortColumn` & -`SortColumn` = 1 AND NOT `SortAscending` THEN v.`Resource_ID` END DESC,
     CASE WHEN `SortColumn` & -`SortColumn` = 2 AND `SortAscending` THEN v.`KeyOpinionLeader_ID` END ASC,
@@ -9157,8 +9157,8 @@ CREATE PROCEDURE `gsp_RepositoryResource_KeyOpinionLeader_GetSearchByForeignKey`
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`PageSize` > 0, `PageSize`, 9223372036854775807);
   DECLARE _off BIGINT DEFAULT IF(`PageSize` > 0, (GREATEST(`PageNum`, 1) - 1) * `PageSize`, 0);
-  SELECT COUNT(*) INTO `NumItems` FROM `vw_RepositoryResource_KeyOpinionLeader` v WHERE (`Resource_ID` IS NULL OR `Resource_ID` = 0 OR `Resource_ID` = -1 OR v.`Resource_ID` = `Resource_ID`) AND (`KeyOpinionLeader_ID` IS NULL OR `KeyOpinionLeader_ID` = 0 OR `KeyOpinionLeader_ID` = -1 OR v.`KeyOpinionLeader_ID` = `KeyOpinionLeader_ID`) AND (`DocumentType_ID` IS NULL OR `DocumentType_ID` = 0 OR `DocumentType_ID` = -1 OR EXISTS (SELECT 1 FROM `RepositoryResource` l WHERE l.`Resource_ID` = v.`Resource_ID` AND l.`DocumentType_ID` = `DocumentType_ID`)) AND (`Search` IS NULL OR `Search` = '' OR CONCAT_WS(' ', v.`RepositoryResource_File_DisplayName`, v.`RepositoryResource_File_Extension`, v.`Resource_ID_Name`, v.`KeyOpinionLeader_ID_Name`) LIKE CONCAT('%', `Search`, '%')) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`RepositoryResource_File_DisplayName`, v.`RepositoryResource_File_Extension`, v.`Resource_ID_Name`, v.`KeyOpinionLeader_ID_Name`) LIKE `Keyword`);
-  SELECT v.* FROM `vw_RepositoryResource_KeyOpinionLeader` v WHERE (`Resource_ID` IS NULL OR `Resource_ID` = 0 OR `Resource_ID` = -1 OR v.`Resource_ID` = `Resource_ID`) AND (`KeyOpinionLeader_ID` IS NULL OR `KeyOpinionLeader_ID` = 0 OR `KeyOpinionLeader_ID` = -1 OR v.`KeyOpinionLeader_ID` = `KeyOpinionLeader_ID`) AND (`DocumentType_ID` IS NULL OR `DocumentType_ID` = 0 OR `DocumentType_ID` = -1 OR EXISTS (SELECT 1 FROM `RepositoryResource` l WHERE l.`Resource_ID` = v.`Resource_ID` AND l.`DocumentType_ID` = `DocumentType_ID`)) AND (`Search` IS NULL OR `Search` = '' OR CONCAT_WS(' ', v.`RepositoryResource_File_DisplayName`, v.`RepositoryResource_File_Extension`, v.`Resource_ID_Name`, v.`KeyOpinionLeader_ID_Name`) LIKE CONCAT('%', `Search`, '%')) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`RepositoryResource_File_DisplayName`, v.`RepositoryResource_File_Extension`, v.`Resource_ID_Name`, v.`KeyOpinionLeader_ID_Name`) LIKE `Keyword`)
+  SELECT COUNT(*) INTO `NumItems` FROM `vw_RepositoryResource_KeyOpinionLeader` v WHERE (`Resource_ID` IS NULL OR `Resource_ID` = 0 OR `Resource_ID` = -1 OR v.`Resource_ID` = `Resource_ID`) AND (`KeyOpinionLeader_ID` IS NULL OR `KeyOpinionLeader_ID` = 0 OR `KeyOpinionLeader_ID` = -1 OR v.`KeyOpinionLeader_ID` = `KeyOpinionLeader_ID`) AND (`DocumentType_ID` IS NULL OR `DocumentType_ID` = 0 OR `DocumentType_ID` = -1 OR EXISTS (SELECT 1 FROM `RepositoryResource` l WHERE l.`Resource_ID` = v.`Resource_ID` AND l.`DocumentType_ID` = `DocumentType_ID`)) AND (`Search` IS NULL OR `Search` = '' OR CONCAT_WS(' ', v.`Resource_ID`, v.`KeyOpinionLeader_ID`, v.`RepositoryResource_File_DisplayName`, v.`RepositoryResource_File_Extension`, v.`Resource_ID_Name`, v.`KeyOpinionLeader_ID_Name`) LIKE CONCAT('%', `Search`, '%')) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Resource_ID`, v.`KeyOpinionLeader_ID`, v.`RepositoryResource_File_DisplayName`, v.`RepositoryResource_File_Extension`, v.`Resource_ID_Name`, v.`KeyOpinionLeader_ID_Name`) LIKE `Keyword`);
+  SELECT v.* FROM `vw_RepositoryResource_KeyOpinionLeader` v WHERE (`Resource_ID` IS NULL OR `Resource_ID` = 0 OR `Resource_ID` = -1 OR v.`Resource_ID` = `Resource_ID`) AND (`KeyOpinionLeader_ID` IS NULL OR `KeyOpinionLeader_ID` = 0 OR `KeyOpinionLeader_ID` = -1 OR v.`KeyOpinionLeader_ID` = `KeyOpinionLeader_ID`) AND (`DocumentType_ID` IS NULL OR `DocumentType_ID` = 0 OR `DocumentType_ID` = -1 OR EXISTS (SELECT 1 FROM `RepositoryResource` l WHERE l.`Resource_ID` = v.`Resource_ID` AND l.`DocumentType_ID` = `DocumentType_ID`)) AND (`Search` IS NULL OR `Search` = '' OR CONCAT_WS(' ', v.`Resource_ID`, v.`KeyOpinionLeader_ID`, v.`RepositoryResource_File_DisplayName`, v.`RepositoryResource_File_Extension`, v.`Resource_ID_Name`, v.`KeyOpinionLeader_ID_Name`) LIKE CONCAT('%', `Search`, '%')) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Resource_ID`, v.`KeyOpinionLeader_ID`, v.`RepositoryResource_File_DisplayName`, v.`RepositoryResource_File_Extension`, v.`Resource_ID_Name`, v.`KeyOpinionLeader_ID_Name`) LIKE `Keyword`)
   ORDER BY CASE WHEN `SortColumn` & -`SortColumn` = 1 AND `SortAscending` THEN v.`Resource_ID` END ASC,
     CASE WHEN `SortColumn` & -`SortColumn` = 1 AND NOT `SortAscending` THEN v.`Resource_ID` END DESC,
     CASE WHEN `SortColumn` & -`SortColumn` = 2 AND `SortAscending` THEN v.`KeyOpinionLeader_ID` END ASC,
@@ -9191,8 +9191,8 @@ CREATE PROCEDURE `gsp_RepositoryResource_KeyOpinionLeader_GetSearch`(IN `Auth_Us
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`PageSize` > 0, `PageSize`, 9223372036854775807);
   DECLARE _off BIGINT DEFAULT IF(`PageSize` > 0, (GREATEST(`PageNum`, 1) - 1) * `PageSize`, 0);
-  SELECT COUNT(*) INTO `NumItems` FROM `vw_RepositoryResource_KeyOpinionLeader` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`RepositoryResource_File_DisplayName`, v.`RepositoryResource_File_Extension`, v.`Resource_ID_Name`, v.`KeyOpinionLeader_ID_Name`) LIKE `Keyword`);
-  SELECT v.* FROM `vw_RepositoryResource_KeyOpinionLeader` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`RepositoryResource_File_DisplayName`, v.`RepositoryResource_File_Extension`, v.`Resource_ID_Name`, v.`KeyOpinionLeader_ID_Name`) LIKE `Keyword`)
+  SELECT COUNT(*) INTO `NumItems` FROM `vw_RepositoryResource_KeyOpinionLeader` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Resource_ID`, v.`KeyOpinionLeader_ID`, v.`RepositoryResource_File_DisplayName`, v.`RepositoryResource_File_Extension`, v.`Resource_ID_Name`, v.`KeyOpinionLeader_ID_Name`) LIKE `Keyword`);
+  SELECT v.* FROM `vw_RepositoryResource_KeyOpinionLeader` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Resource_ID`, v.`KeyOpinionLeader_ID`, v.`RepositoryResource_File_DisplayName`, v.`RepositoryResource_File_Extension`, v.`Resource_ID_Name`, v.`KeyOpinionLeader_ID_Name`) LIKE `Keyword`)
   ORDER BY v.`Resource_ID`, v.`KeyOpinionLeader_ID`
   LIMIT _lim OFFSET _off;
 END //
@@ -9200,7 +9200,7 @@ END //
 CREATE PROCEDURE `gsp_RepositoryResource_KeyOpinionLeader_GetSearchTop`(IN `Auth_User_ID` INT, IN `Keyword` TEXT, IN `TopNum` INT)
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`TopNum` > 0, `TopNum`, 9223372036854775807);
-  SELECT v.* FROM `vw_RepositoryResource_KeyOpinionLeader` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`RepositoryResource_File_DisplayName`, v.`RepositoryResource_File_Extension`, v.`Resource_ID_Name`, v.`KeyOpinionLeader_ID_Name`) LIKE `Keyword`)
+  SELECT v.* FROM `vw_RepositoryResource_KeyOpinionLeader` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Resource_ID`, v.`KeyOpinionLeader_ID`, v.`RepositoryResource_File_DisplayName`, v.`RepositoryResource_File_Extension`, v.`Resource_ID_Name`, v.`KeyOpinionLeader_ID_Name`) LIKE `Keyword`)
   ORDER BY v.`Resource_ID`, v.`KeyOpinionLeader_ID`
   LIMIT _lim;
 END //
@@ -9261,8 +9261,8 @@ CREATE PROCEDURE `gsp_RepositoryResource_Platform_GetSearchByForeignKey`(IN `Aut
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`PageSize` > 0, `PageSize`, 9223372036854775807);
   DECLARE _off BIGINT DEFAULT IF(`PageSize` > 0, (GREATEST(`PageNum`, 1) - 1) * `PageSize`, 0);
-  SELECT COUNT(*) INTO `NumItems` FROM `vw_RepositoryResource_Platform` v WHERE (`Resource_ID` IS NULL OR `Resource_ID` = 0 OR `Resource_ID` = -1 OR v.`Resource_ID` = `Resource_ID`) AND (`Platform_ID` IS NULL OR `Platform_ID` = 0 OR `Platform_ID` = -1 OR v.`Platform_ID` = `Platform_ID`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Resource_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`);
-  SELECT v.* FROM `vw_RepositoryResource_Platform` v WHERE (`Resource_ID` IS NULL OR `Resource_ID` = 0 OR `Resource_ID` = -1 OR v.`Resource_ID` = `Resource_ID`) AND (`Platform_ID` IS NULL OR `Platform_ID` = 0 OR `Platform_ID` = -1 OR v.`Platform_ID` = `Platform_ID`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Resource_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`)
+  SELECT COUNT(*) INTO `NumItems` FROM `vw_RepositoryResource_Platform` v WHERE (`Resource_ID` IS NULL OR `Resource_ID` = 0 OR `Resource_ID` = -1 OR v.`Resource_ID` = `Resource_ID`) AND (`Platform_ID` IS NULL OR `Platform_ID` = 0 OR `Platform_ID` = -1 OR v.`Platform_ID` = `Platform_ID`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Resource_ID`, v.`Platform_ID`, v.`Resource_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`);
+  SELECT v.* FROM `vw_RepositoryResource_Platform` v WHERE (`Resource_ID` IS NULL OR `Resource_ID` = 0 OR `Resource_ID` = -1 OR v.`Resource_ID` = `Resource_ID`) AND (`Platform_ID` IS NULL OR `Platform_ID` = 0 OR `Platform_ID` = -1 OR v.`Platform_ID` = `Platform_ID`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Resource_ID`, v.`Platform_ID`, v.`Resource_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`)
   ORDER BY CASE WHEN `SortColumn` & -`SortColumn` = 1 AND `SortAscending` THEN v.`Resource_ID` END ASC,
     CASE WHEN `SortColumn` & -`SortColumn` = 1 AND NOT `SortAscending` THEN v.`Resource_ID` END DESC,
     CASE WHEN `SortColumn` & -`SortColumn` = 2 AND `SortAscending` THEN v.`Platform_ID` END ASC,
@@ -9287,8 +9287,8 @@ CREATE PROCEDURE `gsp_RepositoryResource_Platform_GetSearch`(IN `Auth_User_ID` I
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`PageSize` > 0, `PageSize`, 9223372036854775807);
   DECLARE _off BIGINT DEFAULT IF(`PageSize` > 0, (GREATEST(`PageNum`, 1) - 1) * `PageSize`, 0);
-  SELECT COUNT(*) INTO `NumItems` FROM `vw_RepositoryResource_Platform` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Resource_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`);
-  SELECT v.* FROM `vw_RepositoryResource_Platform` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Resource_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`)
+  SELECT COUNT(*) INTO `NumItems` FROM `vw_RepositoryResource_Platform` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Resource_ID`, v.`Platform_ID`, v.`Resource_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`);
+  SELECT v.* FROM `vw_RepositoryResource_Platform` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Resource_ID`, v.`Platform_ID`, v.`Resource_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`)
   ORDER BY v.`Resource_ID`, v.`Platform_ID`
   LIMIT _lim OFFSET _off;
 END //
@@ -9296,7 +9296,7 @@ END //
 CREATE PROCEDURE `gsp_RepositoryResource_Platform_GetSearchTop`(IN `Auth_User_ID` INT, IN `Keyword` TEXT, IN `TopNum` INT)
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`TopNum` > 0, `TopNum`, 9223372036854775807);
-  SELECT v.* FROM `vw_RepositoryResource_Platform` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Resource_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`)
+  SELECT v.* FROM `vw_RepositoryResource_Platform` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Resource_ID`, v.`Platform_ID`, v.`Resource_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`)
   ORDER BY v.`Resource_ID`, v.`Platform_ID`
   LIMIT _lim;
 END //
@@ -9471,8 +9471,8 @@ CREATE PROCEDURE `gsp_RepositoryResource_Study_GetSearchByForeignKey`(IN `Auth_U
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`PageSize` > 0, `PageSize`, 9223372036854775807);
   DECLARE _off BIGINT DEFAULT IF(`PageSize` > 0, (GREATEST(`PageNum`, 1) - 1) * `PageSize`, 0);
-  SELECT COUNT(*) INTO `NumItems` FROM `vw_RepositoryResource_Study` v WHERE (`Resource_ID` IS NULL OR `Resource_ID` = 0 OR `Resource_ID` = -1 OR v.`Resource_ID` = `Resource_ID`) AND (`Study_ID` IS NULL OR `Study_ID` = 0 OR `Study_ID` = -1 OR v.`Study_ID` = `Study_ID`) AND (`FilterID` IS NULL OR `FilterID` = '' OR EXISTS (SELECT 1 FROM `EditorTempUserFilterValue` f WHERE f.`Filter_ID` = `FilterID` AND f.`Item_ID` = v.`Study_ID`)) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`RepositoryResource_File_DisplayName`, v.`RepositoryResource_File_Extension`, v.`Resource_ID_Name`, v.`Study_ID_Name`) LIKE `Keyword`);
-  SELECT v.* FROM `vw_RepositoryResource_Study` v WHERE (`Resource_ID` IS NULL OR `Resource_ID` = 0 OR `Resource_ID` = -1 OR v.`Resource_ID` = `Resource_ID`) AND (`Study_ID` IS NULL OR `Study_ID` = 0 OR `Study_ID` = -1 OR v.`Study_ID` = `Study_ID`) AND (`FilterID` IS NULL OR `FilterID` = '' OR EXISTS (SELECT 1 FROM `EditorTempUserFilterValue` f WHERE f.`Filter_ID` = `FilterID` AND f.`Item_ID` = v.`Study_ID`)) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`RepositoryResource_File_DisplayName`, v.`RepositoryResource_File_Extension`, v.`Resource_ID_Name`, v.`Study_ID_Name`) LIKE `Keyword`)
+  SELECT COUNT(*) INTO `NumItems` FROM `vw_RepositoryResource_Study` v WHERE (`Resource_ID` IS NULL OR `Resource_ID` = 0 OR `Resource_ID` = -1 OR v.`Resource_ID` = `Resource_ID`) AND (`Study_ID` IS NULL OR `Study_ID` = 0 OR `Study_ID` = -1 OR v.`Study_ID` = `Study_ID`) AND (`FilterID` IS NULL OR `FilterID` = '' OR EXISTS (SELECT 1 FROM `EditorTempUserFilterValue` f WHERE f.`Filter_ID` = `FilterID` AND f.`Item_ID` = v.`Study_ID`)) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Study_ID`, v.`RepositoryResource_File_DisplayName`, v.`RepositoryResource_File_Extension`, v.`Resource_ID_Name`, v.`Study_ID_Name`) LIKE `Keyword`);
+  SELECT v.* FROM `vw_RepositoryResource_Study` v WHERE (`Resource_ID` IS NULL OR `Resource_ID` = 0 OR `Resource_ID` = -1 OR v.`Resource_ID` = `Resource_ID`) AND (`Study_ID` IS NULL OR `Study_ID` = 0 OR `Study_ID` = -1 OR v.`Study_ID` = `Study_ID`) AND (`FilterID` IS NULL OR `FilterID` = '' OR EXISTS (SELECT 1 FROM `EditorTempUserFilterValue` f WHERE f.`Filter_ID` = `FilterID` AND f.`Item_ID` = v.`Study_ID`)) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Study_ID`, v.`RepositoryResource_File_DisplayName`, v.`RepositoryResource_File_Extension`, v.`Resource_ID_Name`, v.`Study_ID_Name`) LIKE `Keyword`)
   ORDER BY CASE WHEN `SortColumn` & -`SortColumn` = 1 AND `SortAscending` THEN v.`Study_ID` END ASC,
     CASE WHEN `SortColumn` & -`SortColumn` = 1 AND NOT `SortAscending` THEN v.`Study_ID` END DESC,
     CASE WHEN `SortColumn` & -`SortColumn` = 2 AND `SortAscending` THEN v.`Resource_ID` END ASC,
@@ -9503,8 +9503,8 @@ CREATE PROCEDURE `gsp_RepositoryResource_Study_GetSearch`(IN `Auth_User_ID` INT,
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`PageSize` > 0, `PageSize`, 9223372036854775807);
   DECLARE _off BIGINT DEFAULT IF(`PageSize` > 0, (GREATEST(`PageNum`, 1) - 1) * `PageSize`, 0);
-  SELECT COUNT(*) INTO `NumItems` FROM `vw_RepositoryResource_Study` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`RepositoryResource_File_DisplayName`, v.`RepositoryResource_File_Extension`, v.`Resource_ID_Name`, v.`Study_ID_Name`) LIKE `Keyword`);
-  SELECT v.* FROM `vw_RepositoryResource_Study` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`RepositoryResource_File_DisplayName`, v.`RepositoryResource_File_Extension`, v.`Resource_ID_Name`, v.`Study_ID_Name`) LIKE `Keyword`)
+  SELECT COUNT(*) INTO `NumItems` FROM `vw_RepositoryResource_Study` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Study_ID`, v.`RepositoryResource_File_DisplayName`, v.`RepositoryResource_File_Extension`, v.`Resource_ID_Name`, v.`Study_ID_Name`) LIKE `Keyword`);
+  SELECT v.* FROM `vw_RepositoryResource_Study` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Study_ID`, v.`RepositoryResource_File_DisplayName`, v.`RepositoryResource_File_Extension`, v.`Resource_ID_Name`, v.`Study_ID_Name`) LIKE `Keyword`)
   ORDER BY v.`Study_ID`
   LIMIT _lim OFFSET _off;
 END //
@@ -9512,7 +9512,7 @@ END //
 CREATE PROCEDURE `gsp_RepositoryResource_Study_GetSearchTop`(IN `Auth_User_ID` INT, IN `Keyword` TEXT, IN `TopNum` INT)
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`TopNum` > 0, `TopNum`, 9223372036854775807);
-  SELECT v.* FROM `vw_RepositoryResource_Study` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`RepositoryResource_File_DisplayName`, v.`RepositoryResource_File_Extension`, v.`Resource_ID_Name`, v.`Study_ID_Name`) LIKE `Keyword`)
+  SELECT v.* FROM `vw_RepositoryResource_Study` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Study_ID`, v.`RepositoryResource_File_DisplayName`, v.`RepositoryResource_File_Extension`, v.`Resource_ID_Name`, v.`Study_ID_Name`) LIKE `Keyword`)
   ORDER BY v.`Study_ID`
   LIMIT _lim;
 END //
@@ -9571,8 +9571,8 @@ CREATE PROCEDURE `gsp_RepositoryResource_UserFavorite_GetSearchByForeignKey`(IN 
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`PageSize` > 0, `PageSize`, 9223372036854775807);
   DECLARE _off BIGINT DEFAULT IF(`PageSize` > 0, (GREATEST(`PageNum`, 1) - 1) * `PageSize`, 0);
-  SELECT COUNT(*) INTO `NumItems` FROM `vw_RepositoryResource_UserFavorite` v WHERE (`Resource_ID` IS NULL OR `Resource_ID` = 0 OR `Resource_ID` = -1 OR v.`Resource_ID` = `Resource_ID`) AND (`User_ID` IS NULL OR `User_ID` = 0 OR `User_ID` = -1 OR v.`User_ID` = `User_ID`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Resource_ID_Name`) LIKE `Keyword`);
-  SELECT v.* FROM `vw_RepositoryResource_UserFavorite` v WHERE (`Resource_ID` IS NULL OR `Resource_ID` = 0 OR `Resource_ID` = -1 OR v.`Resource_ID` = `Resource_ID`) AND (`User_ID` IS NULL OR `User_ID` = 0 OR `User_ID` = -1 OR v.`User_ID` = `User_ID`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Resource_ID_Name`) LIKE `Keyword`)
+  SELECT COUNT(*) INTO `NumItems` FROM `vw_RepositoryResource_UserFavorite` v WHERE (`Resource_ID` IS NULL OR `Resource_ID` = 0 OR `Resource_ID` = -1 OR v.`Resource_ID` = `Resource_ID`) AND (`User_ID` IS NULL OR `User_ID` = 0 OR `User_ID` = -1 OR v.`User_ID` = `User_ID`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Resource_ID`, v.`User_ID`, v.`Resource_ID_Name`) LIKE `Keyword`);
+  SELECT v.* FROM `vw_RepositoryResource_UserFavorite` v WHERE (`Resource_ID` IS NULL OR `Resource_ID` = 0 OR `Resource_ID` = -1 OR v.`Resource_ID` = `Resource_ID`) AND (`User_ID` IS NULL OR `User_ID` = 0 OR `User_ID` = -1 OR v.`User_ID` = `User_ID`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Resource_ID`, v.`User_ID`, v.`Resource_ID_Name`) LIKE `Keyword`)
   ORDER BY CASE WHEN `SortColumn` & -`SortColumn` = 1 AND `SortAscending` THEN v.`Resource_ID` END ASC,
     CASE WHEN `SortColumn` & -`SortColumn` = 1 AND NOT `SortAscending` THEN v.`Resource_ID` END DESC,
     CASE WHEN `SortColumn` & -`SortColumn` = 2 AND `SortAscending` THEN v.`User_ID` END ASC,
@@ -9595,8 +9595,8 @@ CREATE PROCEDURE `gsp_RepositoryResource_UserFavorite_GetSearch`(IN `Auth_User_I
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`PageSize` > 0, `PageSize`, 9223372036854775807);
   DECLARE _off BIGINT DEFAULT IF(`PageSize` > 0, (GREATEST(`PageNum`, 1) - 1) * `PageSize`, 0);
-  SELECT COUNT(*) INTO `NumItems` FROM `vw_RepositoryResource_UserFavorite` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Resource_ID_Name`) LIKE `Keyword`);
-  SELECT v.* FROM `vw_RepositoryResource_UserFavorite` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Resource_ID_Name`) LIKE `Keyword`)
+  SELECT COUNT(*) INTO `NumItems` FROM `vw_RepositoryResource_UserFavorite` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Resource_ID`, v.`User_ID`, v.`Resource_ID_Name`) LIKE `Keyword`);
+  SELECT v.* FROM `vw_RepositoryResource_UserFavorite` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Resource_ID`, v.`User_ID`, v.`Resource_ID_Name`) LIKE `Keyword`)
   ORDER BY v.`Resource_ID`, v.`User_ID`
   LIMIT _lim OFFSET _off;
 END //
@@ -9604,7 +9604,7 @@ END //
 CREATE PROCEDURE `gsp_RepositoryResource_UserFavorite_GetSearchTop`(IN `Auth_User_ID` INT, IN `Keyword` TEXT, IN `TopNum` INT)
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`TopNum` > 0, `TopNum`, 9223372036854775807);
-  SELECT v.* FROM `vw_RepositoryResource_UserFavorite` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Resource_ID_Name`) LIKE `Keyword`)
+  SELECT v.* FROM `vw_RepositoryResource_UserFavorite` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Resource_ID`, v.`User_ID`, v.`Resource_ID_Name`) LIKE `Keyword`)
   ORDER BY v.`Resource_ID`, v.`User_ID`
   LIMIT _lim;
 END //
@@ -9667,8 +9667,8 @@ CREATE PROCEDURE `gsp_RepositoryUserView_Field_GetSearchByForeignKey`(IN `Auth_U
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`PageSize` > 0, `PageSize`, 9223372036854775807);
   DECLARE _off BIGINT DEFAULT IF(`PageSize` > 0, (GREATEST(`PageNum`, 1) - 1) * `PageSize`, 0);
-  SELECT COUNT(*) INTO `NumItems` FROM `vw_RepositoryUserView_Field` v WHERE (`View_ID` IS NULL OR `View_ID` = 0 OR `View_ID` = -1 OR v.`View_ID` = `View_ID`) AND (`Field_ID` IS NULL OR `Field_ID` = 0 OR `Field_ID` = -1 OR v.`Field_ID` = `Field_ID`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`View_ID_Name`, v.`Field_ID_Name`) LIKE `Keyword`);
-  SELECT v.* FROM `vw_RepositoryUserView_Field` v WHERE (`View_ID` IS NULL OR `View_ID` = 0 OR `View_ID` = -1 OR v.`View_ID` = `View_ID`) AND (`Field_ID` IS NULL OR `Field_ID` = 0 OR `Field_ID` = -1 OR v.`Field_ID` = `Field_ID`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`View_ID_Name`, v.`Field_ID_Name`) LIKE `Keyword`)
+  SELECT COUNT(*) INTO `NumItems` FROM `vw_RepositoryUserView_Field` v WHERE (`View_ID` IS NULL OR `View_ID` = 0 OR `View_ID` = -1 OR v.`View_ID` = `View_ID`) AND (`Field_ID` IS NULL OR `Field_ID` = 0 OR `Field_ID` = -1 OR v.`Field_ID` = `Field_ID`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`View_ID`, v.`Field_ID`, v.`View_ID_Name`, v.`Field_ID_Name`) LIKE `Keyword`);
+  SELECT v.* FROM `vw_RepositoryUserView_Field` v WHERE (`View_ID` IS NULL OR `View_ID` = 0 OR `View_ID` = -1 OR v.`View_ID` = `View_ID`) AND (`Field_ID` IS NULL OR `Field_ID` = 0 OR `Field_ID` = -1 OR v.`Field_ID` = `Field_ID`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`View_ID`, v.`Field_ID`, v.`View_ID_Name`, v.`Field_ID_Name`) LIKE `Keyword`)
   ORDER BY CASE WHEN `SortColumn` & -`SortColumn` = 1 AND `SortAscending` THEN v.`View_ID` END ASC,
     CASE WHEN `SortColumn` & -`SortColumn` = 1 AND NOT `SortAscending` THEN v.`View_ID` END DESC,
     CASE WHEN `SortColumn` & -`SortColumn` = 2 AND `SortAscending` THEN v.`Field_ID` END ASC,
@@ -9695,8 +9695,8 @@ CREATE PROCEDURE `gsp_RepositoryUserView_Field_GetSearch`(IN `Auth_User_ID` INT,
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`PageSize` > 0, `PageSize`, 9223372036854775807);
   DECLARE _off BIGINT DEFAULT IF(`PageSize` > 0, (GREATEST(`PageNum`, 1) - 1) * `PageSize`, 0);
-  SELECT COUNT(*) INTO `NumItems` FROM `vw_RepositoryUserView_Field` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`View_ID_Name`, v.`Field_ID_Name`) LIKE `Keyword`);
-  SELECT v.* FROM `vw_RepositoryUserView_Field` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`View_ID_Name`, v.`Field_ID_Name`) LIKE `Keyword`)
+  SELECT COUNT(*) INTO `NumItems` FROM `vw_RepositoryUserView_Field` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`View_ID`, v.`Field_ID`, v.`View_ID_Name`, v.`Field_ID_Name`) LIKE `Keyword`);
+  SELECT v.* FROM `vw_RepositoryUserView_Field` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`View_ID`, v.`Field_ID`, v.`View_ID_Name`, v.`Field_ID_Name`) LIKE `Keyword`)
   ORDER BY v.`View_ID`, v.`Field_ID`
   LIMIT _lim OFFSET _off;
 END //
@@ -9704,7 +9704,7 @@ END //
 CREATE PROCEDURE `gsp_RepositoryUserView_Field_GetSearchTop`(IN `Auth_User_ID` INT, IN `Keyword` TEXT, IN `TopNum` INT)
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`TopNum` > 0, `TopNum`, 9223372036854775807);
-  SELECT v.* FROM `vw_RepositoryUserView_Field` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`View_ID_Name`, v.`Field_ID_Name`) LIKE `Keyword`)
+  SELECT v.* FROM `vw_RepositoryUserView_Field` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`View_ID`, v.`Field_ID`, v.`View_ID_Name`, v.`Field_ID_Name`) LIKE `Keyword`)
   ORDER BY v.`View_ID`, v.`Field_ID`
   LIMIT _lim;
 END //
@@ -9948,8 +9948,8 @@ CREATE PROCEDURE `gsp_Role_Ranking_GetSearchByForeignKey`(IN `Auth_User_ID` INT,
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`PageSize` > 0, `PageSize`, 9223372036854775807);
   DECLARE _off BIGINT DEFAULT IF(`PageSize` > 0, (GREATEST(`PageNum`, 1) - 1) * `PageSize`, 0);
-  SELECT COUNT(*) INTO `NumItems` FROM `vw_Role_Ranking` v WHERE (`Role_ID` IS NULL OR `Role_ID` = 0 OR `Role_ID` = -1 OR v.`Role_ID` = `Role_ID`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Role_ID_Name`) LIKE `Keyword`);
-  SELECT v.* FROM `vw_Role_Ranking` v WHERE (`Role_ID` IS NULL OR `Role_ID` = 0 OR `Role_ID` = -1 OR v.`Role_ID` = `Role_ID`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Role_ID_Name`) LIKE `Keyword`)
+  SELECT COUNT(*) INTO `NumItems` FROM `vw_Role_Ranking` v WHERE (`Role_ID` IS NULL OR `Role_ID` = 0 OR `Role_ID` = -1 OR v.`Role_ID` = `Role_ID`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Role_ID`, v.`Role_ID_Name`) LIKE `Keyword`);
+  SELECT v.* FROM `vw_Role_Ranking` v WHERE (`Role_ID` IS NULL OR `Role_ID` = 0 OR `Role_ID` = -1 OR v.`Role_ID` = `Role_ID`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Role_ID`, v.`Role_ID_Name`) LIKE `Keyword`)
   ORDER BY CASE WHEN `SortColumn` & -`SortColumn` = 1 AND `SortAscending` THEN v.`Role_ID` END ASC,
     CASE WHEN `SortColumn` & -`SortColumn` = 1 AND NOT `SortAscending` THEN v.`Role_ID` END DESC,
     CASE WHEN `SortColumn` & -`SortColumn` = 2 AND `SortAscending` THEN v.`Rank_Level` END ASC,
@@ -9972,8 +9972,8 @@ CREATE PROCEDURE `gsp_Role_Ranking_GetSearch`(IN `Auth_User_ID` INT, IN `Keyword
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`PageSize` > 0, `PageSize`, 9223372036854775807);
   DECLARE _off BIGINT DEFAULT IF(`PageSize` > 0, (GREATEST(`PageNum`, 1) - 1) * `PageSize`, 0);
-  SELECT COUNT(*) INTO `NumItems` FROM `vw_Role_Ranking` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Role_ID_Name`) LIKE `Keyword`);
-  SELECT v.* FROM `vw_Role_Ranking` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Role_ID_Name`) LIKE `Keyword`)
+  SELECT COUNT(*) INTO `NumItems` FROM `vw_Role_Ranking` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Role_ID`, v.`Role_ID_Name`) LIKE `Keyword`);
+  SELECT v.* FROM `vw_Role_Ranking` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Role_ID`, v.`Role_ID_Name`) LIKE `Keyword`)
   ORDER BY v.`Role_ID`
   LIMIT _lim OFFSET _off;
 END //
@@ -9981,7 +9981,7 @@ END //
 CREATE PROCEDURE `gsp_Role_Ranking_GetSearchTop`(IN `Auth_User_ID` INT, IN `Keyword` TEXT, IN `TopNum` INT)
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`TopNum` > 0, `TopNum`, 9223372036854775807);
-  SELECT v.* FROM `vw_Role_Ranking` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Role_ID_Name`) LIKE `Keyword`)
+  SELECT v.* FROM `vw_Role_Ranking` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Role_ID`, v.`Role_ID_Name`) LIKE `Keyword`)
   ORDER BY v.`Role_ID`
   LIMIT _lim;
 END //
@@ -10209,8 +10209,8 @@ CREATE PROCEDURE `gsp_Statement_Content_GetSearchByForeignKey`(IN `Auth_User_ID`
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`PageSize` > 0, `PageSize`, 9223372036854775807);
   DECLARE _off BIGINT DEFAULT IF(`PageSize` > 0, (GREATEST(`PageNum`, 1) - 1) * `PageSize`, 0);
-  SELECT COUNT(*) INTO `NumItems` FROM `vw_Statement_Content` v WHERE (`Statement_ID` IS NULL OR `Statement_ID` = 0 OR `Statement_ID` = -1 OR v.`Statement_ID` = `Statement_ID`) AND (`Content_ID` IS NULL OR `Content_ID` = 0 OR `Content_ID` = -1 OR v.`Content_ID` = `Content_ID`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Statement_ID_Name`, v.`Content_ID_Name`) LIKE `Keyword`);
-  SELECT v.* FROM `vw_Statement_Content` v WHERE (`Statement_ID` IS NULL OR `Statement_ID` = 0 OR `Statement_ID` = -1 OR v.`Statement_ID` = `Statement_ID`) AND (`Content_ID` IS NULL OR `Content_ID` = 0 OR `Content_ID` = -1 OR v.`Content_ID` = `Content_ID`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Statement_ID_Name`, v.`Content_ID_Name`) LIKE `Keyword`)
+  SELECT COUNT(*) INTO `NumItems` FROM `vw_Statement_Content` v WHERE (`Statement_ID` IS NULL OR `Statement_ID` = 0 OR `Statement_ID` = -1 OR v.`Statement_ID` = `Statement_ID`) AND (`Content_ID` IS NULL OR `Content_ID` = 0 OR `Content_ID` = -1 OR v.`Content_ID` = `Content_ID`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Statement_ID`, v.`Content_ID`, v.`Statement_ID_Name`, v.`Content_ID_Name`) LIKE `Keyword`);
+  SELECT v.* FROM `vw_Statement_Content` v WHERE (`Statement_ID` IS NULL OR `Statement_ID` = 0 OR `Statement_ID` = -1 OR v.`Statement_ID` = `Statement_ID`) AND (`Content_ID` IS NULL OR `Content_ID` = 0 OR `Content_ID` = -1 OR v.`Content_ID` = `Content_ID`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Statement_ID`, v.`Content_ID`, v.`Statement_ID_Name`, v.`Content_ID_Name`) LIKE `Keyword`)
   ORDER BY CASE WHEN `SortColumn` & -`SortColumn` = 1 AND `SortAscending` THEN v.`Statement_ID` END ASC,
     CASE WHEN `SortColumn` & -`SortColumn` = 1 AND NOT `SortAscending` THEN v.`Statement_ID` END DESC,
     CASE WHEN `SortColumn` & -`SortColumn` = 2 AND `SortAscending` THEN v.`Content_ID` END ASC,
@@ -10237,8 +10237,8 @@ CREATE PROCEDURE `gsp_Statement_Content_GetSearch`(IN `Auth_User_ID` INT, IN `Ke
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`PageSize` > 0, `PageSize`, 9223372036854775807);
   DECLARE _off BIGINT DEFAULT IF(`PageSize` > 0, (GREATEST(`PageNum`, 1) - 1) * `PageSize`, 0);
-  SELECT COUNT(*) INTO `NumItems` FROM `vw_Statement_Content` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Statement_ID_Name`, v.`Content_ID_Name`) LIKE `Keyword`);
-  SELECT v.* FROM `vw_Statement_Content` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Statement_ID_Name`, v.`Content_ID_Name`) LIKE `Keyword`)
+  SELECT COUNT(*) INTO `NumItems` FROM `vw_Statement_Content` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Statement_ID`, v.`Content_ID`, v.`Statement_ID_Name`, v.`Content_ID_Name`) LIKE `Keyword`);
+  SELECT v.* FROM `vw_Statement_Content` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Statement_ID`, v.`Content_ID`, v.`Statement_ID_Name`, v.`Content_ID_Name`) LIKE `Keyword`)
   ORDER BY v.`Statement_ID`, v.`Content_ID`
   LIMIT _lim OFFSET _off;
 END //
@@ -10246,7 +10246,7 @@ END //
 CREATE PROCEDURE `gsp_Statement_Content_GetSearchTop`(IN `Auth_User_ID` INT, IN `Keyword` TEXT, IN `TopNum` INT)
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`TopNum` > 0, `TopNum`, 9223372036854775807);
-  SELECT v.* FROM `vw_Statement_Content` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Statement_ID_Name`, v.`Content_ID_Name`) LIKE `Keyword`)
+  SELECT v.* FROM `vw_Statement_Content` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Statement_ID`, v.`Content_ID`, v.`Statement_ID_Name`, v.`Content_ID_Name`) LIKE `Keyword`)
   ORDER BY v.`Statement_ID`, v.`Content_ID`
   LIMIT _lim;
 END //
@@ -10628,8 +10628,8 @@ CREATE PROCEDURE `gsp_Study_Platform_GetSearchByForeignKey`(IN `Auth_User_ID` IN
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`PageSize` > 0, `PageSize`, 9223372036854775807);
   DECLARE _off BIGINT DEFAULT IF(`PageSize` > 0, (GREATEST(`PageNum`, 1) - 1) * `PageSize`, 0);
-  SELECT COUNT(*) INTO `NumItems` FROM `vw_Study_Platform` v WHERE (`Study_ID` IS NULL OR `Study_ID` = 0 OR `Study_ID` = -1 OR v.`Study_ID` = `Study_ID`) AND (`Platform_ID` IS NULL OR `Platform_ID` = 0 OR `Platform_ID` = -1 OR v.`Platform_ID` = `Platform_ID`) AND (`FilterID` IS NULL OR `FilterID` = '' OR EXISTS (SELECT 1 FROM `EditorTempUserFilterValue` f WHERE f.`Filter_ID` = `FilterID` AND f.`Item_ID` = v.`Study_ID`)) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Platform_Label_Name`, v.`Study_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`);
-  SELECT v.* FROM `vw_Study_Platform` v WHERE (`Study_ID` IS NULL OR `Study_ID` = 0 OR `Study_ID` = -1 OR v.`Study_ID` = `Study_ID`) AND (`Platform_ID` IS NULL OR `Platform_ID` = 0 OR `Platform_ID` = -1 OR v.`Platform_ID` = `Platform_ID`) AND (`FilterID` IS NULL OR `FilterID` = '' OR EXISTS (SELECT 1 FROM `EditorTempUserFilterValue` f WHERE f.`Filter_ID` = `FilterID` AND f.`Item_ID` = v.`Study_ID`)) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Platform_Label_Name`, v.`Study_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`)
+  SELECT COUNT(*) INTO `NumItems` FROM `vw_Study_Platform` v WHERE (`Study_ID` IS NULL OR `Study_ID` = 0 OR `Study_ID` = -1 OR v.`Study_ID` = `Study_ID`) AND (`Platform_ID` IS NULL OR `Platform_ID` = 0 OR `Platform_ID` = -1 OR v.`Platform_ID` = `Platform_ID`) AND (`FilterID` IS NULL OR `FilterID` = '' OR EXISTS (SELECT 1 FROM `EditorTempUserFilterValue` f WHERE f.`Filter_ID` = `FilterID` AND f.`Item_ID` = v.`Study_ID`)) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Study_ID`, v.`Platform_ID`, v.`Platform_Label_Name`, v.`Study_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`);
+  SELECT v.* FROM `vw_Study_Platform` v WHERE (`Study_ID` IS NULL OR `Study_ID` = 0 OR `Study_ID` = -1 OR v.`Study_ID` = `Study_ID`) AND (`Platform_ID` IS NULL OR `Platform_ID` = 0 OR `Platform_ID` = -1 OR v.`Platform_ID` = `Platform_ID`) AND (`FilterID` IS NULL OR `FilterID` = '' OR EXISTS (SELECT 1 FROM `EditorTempUserFilterValue` f WHERE f.`Filter_ID` = `FilterID` AND f.`Item_ID` = v.`Study_ID`)) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Study_ID`, v.`Platform_ID`, v.`Platform_Label_Name`, v.`Study_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`)
   ORDER BY CASE WHEN `SortColumn` & -`SortColumn` = 1 AND `SortAscending` THEN v.`Study_ID` END ASC,
     CASE WHEN `SortColumn` & -`SortColumn` = 1 AND NOT `SortAscending` THEN v.`Study_ID` END DESC,
     CASE WHEN `SortColumn` & -`SortColumn` = 2 AND `SortAscending` THEN v.`Platform_ID` END ASC,
@@ -10658,8 +10658,8 @@ CREATE PROCEDURE `gsp_Study_Platform_GetSearch`(IN `Auth_User_ID` INT, IN `Keywo
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`PageSize` > 0, `PageSize`, 9223372036854775807);
   DECLARE _off BIGINT DEFAULT IF(`PageSize` > 0, (GREATEST(`PageNum`, 1) - 1) * `PageSize`, 0);
-  SELECT COUNT(*) INTO `NumItems` FROM `vw_Study_Platform` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Platform_Label_Name`, v.`Study_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`);
-  SELECT v.* FROM `vw_Study_Platform` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Platform_Label_Name`, v.`Study_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`)
+  SELECT COUNT(*) INTO `NumItems` FROM `vw_Study_Platform` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Study_ID`, v.`Platform_ID`, v.`Platform_Label_Name`, v.`Study_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`);
+  SELECT v.* FROM `vw_Study_Platform` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Study_ID`, v.`Platform_ID`, v.`Platform_Label_Name`, v.`Study_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`)
   ORDER BY v.`Study_ID`, v.`Platform_ID`
   LIMIT _lim OFFSET _off;
 END //
@@ -10667,7 +10667,7 @@ END //
 CREATE PROCEDURE `gsp_Study_Platform_GetSearchTop`(IN `Auth_User_ID` INT, IN `Keyword` TEXT, IN `TopNum` INT)
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`TopNum` > 0, `TopNum`, 9223372036854775807);
-  SELECT v.* FROM `vw_Study_Platform` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Platform_Label_Name`, v.`Study_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`)
+  SELECT v.* FROM `vw_Study_Platform` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Study_ID`, v.`Platform_ID`, v.`Platform_Label_Name`, v.`Study_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`)
   ORDER BY v.`Study_ID`, v.`Platform_ID`
   LIMIT _lim;
 END //
@@ -10732,8 +10732,8 @@ CREATE PROCEDURE `gsp_Study_User_GetSearchByForeignKey`(IN `Auth_User_ID` INT, I
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`PageSize` > 0, `PageSize`, 9223372036854775807);
   DECLARE _off BIGINT DEFAULT IF(`PageSize` > 0, (GREATEST(`PageNum`, 1) - 1) * `PageSize`, 0);
-  SELECT COUNT(*) INTO `NumItems` FROM `vw_Study_User` v WHERE (`Study_ID` IS NULL OR `Study_ID` = 0 OR `Study_ID` = -1 OR v.`Study_ID` = `Study_ID`) AND (`User_ID` IS NULL OR `User_ID` = 0 OR `User_ID` = -1 OR v.`User_ID` = `User_ID`) AND (`FilterID` IS NULL OR `FilterID` = '' OR EXISTS (SELECT 1 FROM `EditorTempUserFilterValue` f WHERE f.`Filter_ID` = `FilterID` AND f.`Item_ID` = v.`Study_ID`)) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`User_DisplayName`, v.`User_Username`, v.`Study_ID_Name`) LIKE `Keyword`);
-  SELECT v.* FROM `vw_Study_User` v WHERE (`Study_ID` IS NULL OR `Study_ID` = 0 OR `Study_ID` = -1 OR v.`Study_ID` = `Study_ID`) AND (`User_ID` IS NULL OR `User_ID` = 0 OR `User_ID` = -1 OR v.`User_ID` = `User_ID`) AND (`FilterID` IS NULL OR `FilterID` = '' OR EXISTS (SELECT 1 FROM `EditorTempUserFilterValue` f WHERE f.`Filter_ID` = `FilterID` AND f.`Item_ID` = v.`Study_ID`)) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`User_DisplayName`, v.`User_Username`, v.`Study_ID_Name`) LIKE `Keyword`)
+  SELECT COUNT(*) INTO `NumItems` FROM `vw_Study_User` v WHERE (`Study_ID` IS NULL OR `Study_ID` = 0 OR `Study_ID` = -1 OR v.`Study_ID` = `Study_ID`) AND (`User_ID` IS NULL OR `User_ID` = 0 OR `User_ID` = -1 OR v.`User_ID` = `User_ID`) AND (`FilterID` IS NULL OR `FilterID` = '' OR EXISTS (SELECT 1 FROM `EditorTempUserFilterValue` f WHERE f.`Filter_ID` = `FilterID` AND f.`Item_ID` = v.`Study_ID`)) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Study_ID`, v.`User_ID`, v.`User_DisplayName`, v.`User_Username`, v.`Study_ID_Name`) LIKE `Keyword`);
+  SELECT v.* FROM `vw_Study_User` v WHERE (`Study_ID` IS NULL OR `Study_ID` = 0 OR `Study_ID` = -1 OR v.`Study_ID` = `Study_ID`) AND (`User_ID` IS NULL OR `User_ID` = 0 OR `User_ID` = -1 OR v.`User_ID` = `User_ID`) AND (`FilterID` IS NULL OR `FilterID` = '' OR EXISTS (SELECT 1 FROM `EditorTempUserFilterValue` f WHERE f.`Filter_ID` = `FilterID` AND f.`Item_ID` = v.`Study_ID`)) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Study_ID`, v.`User_ID`, v.`User_DisplayName`, v.`User_Username`, v.`Study_ID_Name`) LIKE `Keyword`)
   ORDER BY CASE WHEN `SortColumn` & -`SortColumn` = 1 AND `SortAscending` THEN v.`Study_ID` END ASC,
     CASE WHEN `SortColumn` & -`SortColumn` = 1 AND NOT `SortAscending` THEN v.`Study_ID` END DESC,
     CASE WHEN `SortColumn` & -`SortColumn` = 2 AND `SortAscending` THEN v.`User_ID` END ASC,
@@ -10762,8 +10762,8 @@ CREATE PROCEDURE `gsp_Study_User_GetSearch`(IN `Auth_User_ID` INT, IN `Keyword` 
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`PageSize` > 0, `PageSize`, 9223372036854775807);
   DECLARE _off BIGINT DEFAULT IF(`PageSize` > 0, (GREATEST(`PageNum`, 1) - 1) * `PageSize`, 0);
-  SELECT COUNT(*) INTO `NumItems` FROM `vw_Study_User` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`User_DisplayName`, v.`User_Username`, v.`Study_ID_Name`) LIKE `Keyword`);
-  SELECT v.* FROM `vw_Study_User` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`User_DisplayName`, v.`User_Username`, v.`Study_ID_Name`) LIKE `Keyword`)
+  SELECT COUNT(*) INTO `NumItems` FROM `vw_Study_User` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Study_ID`, v.`User_ID`, v.`User_DisplayName`, v.`User_Username`, v.`Study_ID_Name`) LIKE `Keyword`);
+  SELECT v.* FROM `vw_Study_User` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Study_ID`, v.`User_ID`, v.`User_DisplayName`, v.`User_Username`, v.`Study_ID_Name`) LIKE `Keyword`)
   ORDER BY v.`Study_ID`, v.`User_ID`
   LIMIT _lim OFFSET _off;
 END //
@@ -10771,7 +10771,7 @@ END //
 CREATE PROCEDURE `gsp_Study_User_GetSearchTop`(IN `Auth_User_ID` INT, IN `Keyword` TEXT, IN `TopNum` INT)
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`TopNum` > 0, `TopNum`, 9223372036854775807);
-  SELECT v.* FROM `vw_Study_User` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`User_DisplayName`, v.`User_Username`, v.`Study_ID_Name`) LIKE `Keyword`)
+  SELECT v.* FROM `vw_Study_User` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Study_ID`, v.`User_ID`, v.`User_DisplayName`, v.`User_Username`, v.`Study_ID_Name`) LIKE `Keyword`)
   ORDER BY v.`Study_ID`, v.`User_ID`
   LIMIT _lim;
 END //
@@ -10959,8 +10959,8 @@ CREATE PROCEDURE `gsp_User_AccountHistory_GetSearchByForeignKey`(IN `Auth_User_I
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`PageSize` > 0, `PageSize`, 9223372036854775807);
   DECLARE _off BIGINT DEFAULT IF(`PageSize` > 0, (GREATEST(`PageNum`, 1) - 1) * `PageSize`, 0);
-  SELECT COUNT(*) INTO `NumItems` FROM `vw_User_AccountHistory` v WHERE (`User_ID` IS NULL OR `User_ID` = 0 OR `User_ID` = -1 OR v.`User_ID` = `User_ID`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`User_ID`, v.`Num_Failed_Login`, v.`Is_Account_Locked`, v.`Locked_On`, v.`Last_Password_Reset`, v.`Transaction_ID`, v.`Date_Added`, v.`Date_Modified`, v.`Updated_By`) LIKE `Keyword`);
-  SELECT v.* FROM `vw_User_AccountHistory` v WHERE (`User_ID` IS NULL OR `User_ID` = 0 OR `User_ID` = -1 OR v.`User_ID` = `User_ID`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`User_ID`, v.`Num_Failed_Login`, v.`Is_Account_Locked`, v.`Locked_On`, v.`Last_Password_Reset`, v.`Transaction_ID`, v.`Date_Added`, v.`Date_Modified`, v.`Updated_By`) LIKE `Keyword`)
+  SELECT COUNT(*) INTO `NumItems` FROM `vw_User_AccountHistory` v WHERE (`User_ID` IS NULL OR `User_ID` = 0 OR `User_ID` = -1 OR v.`User_ID` = `User_ID`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`User_ID`) LIKE `Keyword`);
+  SELECT v.* FROM `vw_User_AccountHistory` v WHERE (`User_ID` IS NULL OR `User_ID` = 0 OR `User_ID` = -1 OR v.`User_ID` = `User_ID`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`User_ID`) LIKE `Keyword`)
   ORDER BY CASE WHEN `SortColumn` & -`SortColumn` = 1 AND `SortAscending` THEN v.`User_ID` END ASC,
     CASE WHEN `SortColumn` & -`SortColumn` = 1 AND NOT `SortAscending` THEN v.`User_ID` END DESC,
     CASE WHEN `SortColumn` & -`SortColumn` = 2 AND `SortAscending` THEN v.`Num_Failed_Login` END ASC,
@@ -10987,8 +10987,8 @@ CREATE PROCEDURE `gsp_User_AccountHistory_GetSearch`(IN `Auth_User_ID` INT, IN `
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`PageSize` > 0, `PageSize`, 9223372036854775807);
   DECLARE _off BIGINT DEFAULT IF(`PageSize` > 0, (GREATEST(`PageNum`, 1) - 1) * `PageSize`, 0);
-  SELECT COUNT(*) INTO `NumItems` FROM `vw_User_AccountHistory` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`User_ID`, v.`Num_Failed_Login`, v.`Is_Account_Locked`, v.`Locked_On`, v.`Last_Password_Reset`, v.`Transaction_ID`, v.`Date_Added`, v.`Date_Modified`, v.`Updated_By`) LIKE `Keyword`);
-  SELECT v.* FROM `vw_User_AccountHistory` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`User_ID`, v.`Num_Failed_Login`, v.`Is_Account_Locked`, v.`Locked_On`, v.`Last_Password_Reset`, v.`Transaction_ID`, v.`Date_Added`, v.`Date_Modified`, v.`Updated_By`) LIKE `Keyword`)
+  SELECT COUNT(*) INTO `NumItems` FROM `vw_User_AccountHistory` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`User_ID`) LIKE `Keyword`);
+  SELECT v.* FROM `vw_User_AccountHistory` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`User_ID`) LIKE `Keyword`)
   ORDER BY v.`User_ID`
   LIMIT _lim OFFSET _off;
 END //
@@ -10996,7 +10996,7 @@ END //
 CREATE PROCEDURE `gsp_User_AccountHistory_GetSearchTop`(IN `Auth_User_ID` INT, IN `Keyword` TEXT, IN `TopNum` INT)
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`TopNum` > 0, `TopNum`, 9223372036854775807);
-  SELECT v.* FROM `vw_User_AccountHistory` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`User_ID`, v.`Num_Failed_Login`, v.`Is_Account_Locked`, v.`Locked_On`, v.`Last_Password_Reset`, v.`Transaction_ID`, v.`Date_Added`, v.`Date_Modified`, v.`Updated_By`) LIKE `Keyword`)
+  SELECT v.* FROM `vw_User_AccountHistory` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`User_ID`) LIKE `Keyword`)
   ORDER BY v.`User_ID`
   LIMIT _lim;
 END //
@@ -11351,8 +11351,8 @@ CREATE PROCEDURE `gsp_User_ClassificationPlatformRole_GetSearchByForeignKey`(IN 
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`PageSize` > 0, `PageSize`, 9223372036854775807);
   DECLARE _off BIGINT DEFAULT IF(`PageSize` > 0, (GREATEST(`PageNum`, 1) - 1) * `PageSize`, 0);
-  SELECT COUNT(*) INTO `NumItems` FROM `vw_User_ClassificationPlatformRole` v WHERE (`User_ID` IS NULL OR `User_ID` = 0 OR `User_ID` = -1 OR v.`User_ID` = `User_ID`) AND (`Role_ID` IS NULL OR `Role_ID` = 0 OR `Role_ID` = -1 OR v.`Role_ID` = `Role_ID`) AND (`Classification_ID` IS NULL OR `Classification_ID` = 0 OR `Classification_ID` = -1 OR EXISTS (SELECT 1 FROM `User_ClassificationComponentSetting` l WHERE l.`User_ID` = v.`User_ID` AND l.`Classification_ID` = `Classification_ID`)) AND (`Platform_ID` IS NULL OR `Platform_ID` = 0 OR `Platform_ID` = -1 OR EXISTS (SELECT 1 FROM `Platform_DefaultRequestRole` l WHERE l.`Role_ID` = v.`Role_ID` AND l.`Platform_ID` = `Platform_ID`)) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Role_ID_Name`) LIKE `Keyword`);
-  SELECT v.* FROM `vw_User_ClassificationPlatformRole` v WHERE (`User_ID` IS NULL OR `User_ID` = 0 OR `User_ID` = -1 OR v.`User_ID` = `User_ID`) AND (`Role_ID` IS NULL OR `Role_ID` = 0 OR `Role_ID` = -1 OR v.`Role_ID` = `Role_ID`) AND (`Classification_ID` IS NULL OR `Classification_ID` = 0 OR `Classification_ID` = -1 OR EXISTS (SELECT 1 FROM `User_ClassificationComponentSetting` l WHERE l.`User_ID` = v.`User_ID` AND l.`Classification_ID` = `Classification_ID`)) AND (`Platform_ID` IS NULL OR `Platform_ID` = 0 OR `Platform_ID` = -1 OR EXISTS (SELECT 1 FROM `Platform_DefaultRequestRole` l WHERE l.`Role_ID` = v.`Role_ID` AND l.`Platform_ID` = `Platform_ID`)) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Role_ID_Name`) LIKE `Keyword`)
+  SELECT COUNT(*) INTO `NumItems` FROM `vw_User_ClassificationPlatformRole` v WHERE (`User_ID` IS NULL OR `User_ID` = 0 OR `User_ID` = -1 OR v.`User_ID` = `User_ID`) AND (`Role_ID` IS NULL OR `Role_ID` = 0 OR `Role_ID` = -1 OR v.`Role_ID` = `Role_ID`) AND (`Classification_ID` IS NULL OR `Classification_ID` = 0 OR `Classification_ID` = -1 OR EXISTS (SELECT 1 FROM `User_ClassificationComponentSetting` l WHERE l.`User_ID` = v.`User_ID` AND l.`Classification_ID` = `Classification_ID`)) AND (`Platform_ID` IS NULL OR `Platform_ID` = 0 OR `Platform_ID` = -1 OR EXISTS (SELECT 1 FROM `Platform_DefaultRequestRole` l WHERE l.`Role_ID` = v.`Role_ID` AND l.`Platform_ID` = `Platform_ID`)) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`User_ID`, v.`Role_ID`, v.`Role_ID_Name`) LIKE `Keyword`);
+  SELECT v.* FROM `vw_User_ClassificationPlatformRole` v WHERE (`User_ID` IS NULL OR `User_ID` = 0 OR `User_ID` = -1 OR v.`User_ID` = `User_ID`) AND (`Role_ID` IS NULL OR `Role_ID` = 0 OR `Role_ID` = -1 OR v.`Role_ID` = `Role_ID`) AND (`Classification_ID` IS NULL OR `Classification_ID` = 0 OR `Classification_ID` = -1 OR EXISTS (SELECT 1 FROM `User_ClassificationComponentSetting` l WHERE l.`User_ID` = v.`User_ID` AND l.`Classification_ID` = `Classification_ID`)) AND (`Platform_ID` IS NULL OR `Platform_ID` = 0 OR `Platform_ID` = -1 OR EXISTS (SELECT 1 FROM `Platform_DefaultRequestRole` l WHERE l.`Role_ID` = v.`Role_ID` AND l.`Platform_ID` = `Platform_ID`)) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`User_ID`, v.`Role_ID`, v.`Role_ID_Name`) LIKE `Keyword`)
   ORDER BY CASE WHEN `SortColumn` & -`SortColumn` = 1 AND `SortAscending` THEN v.`User_ID` END ASC,
     CASE WHEN `SortColumn` & -`SortColumn` = 1 AND NOT `SortAscending` THEN v.`User_ID` END DESC,
     CASE WHEN `SortColumn` & -`SortColumn` = 2 AND `SortAscending` THEN v.`Role_ID` END ASC,
@@ -11379,8 +11379,8 @@ CREATE PROCEDURE `gsp_User_ClassificationPlatformRole_GetSearch`(IN `Auth_User_I
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`PageSize` > 0, `PageSize`, 9223372036854775807);
   DECLARE _off BIGINT DEFAULT IF(`PageSize` > 0, (GREATEST(`PageNum`, 1) - 1) * `PageSize`, 0);
-  SELECT COUNT(*) INTO `NumItems` FROM `vw_User_ClassificationPlatformRole` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Role_ID_Name`) LIKE `Keyword`);
-  SELECT v.* FROM `vw_User_ClassificationPlatformRole` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Role_ID_Name`) LIKE `Keyword`)
+  SELECT COUNT(*) INTO `NumItems` FROM `vw_User_ClassificationPlatformRole` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`User_ID`, v.`Role_ID`, v.`Role_ID_Name`) LIKE `Keyword`);
+  SELECT v.* FROM `vw_User_ClassificationPlatformRole` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`User_ID`, v.`Role_ID`, v.`Role_ID_Name`) LIKE `Keyword`)
   ORDER BY v.`User_ID`, v.`Role_ID`
   LIMIT _lim OFFSET _off;
 END //
@@ -11388,7 +11388,7 @@ END //
 CREATE PROCEDURE `gsp_User_ClassificationPlatformRole_GetSearchTop`(IN `Auth_User_ID` INT, IN `Keyword` TEXT, IN `TopNum` INT)
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`TopNum` > 0, `TopNum`, 9223372036854775807);
-  SELECT v.* FROM `vw_User_ClassificationPlatformRole` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Role_ID_Name`) LIKE `Keyword`)
+  SELECT v.* FROM `vw_User_ClassificationPlatformRole` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`User_ID`, v.`Role_ID`, v.`Role_ID_Name`) LIKE `Keyword`)
   ORDER BY v.`User_ID`, v.`Role_ID`
   LIMIT _lim;
 END //
@@ -11461,8 +11461,8 @@ CREATE PROCEDURE `gsp_User_ContentExport_GetSearchByForeignKey`(IN `Auth_User_ID
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`PageSize` > 0, `PageSize`, 9223372036854775807);
   DECLARE _off BIGINT DEFAULT IF(`PageSize` > 0, (GREATEST(`PageNum`, 1) - 1) * `PageSize`, 0);
-  SELECT COUNT(*) INTO `NumItems` FROM `vw_User_ContentExport` v WHERE (`ClassificationPlatform_ID` IS NULL OR `ClassificationPlatform_ID` = 0 OR `ClassificationPlatform_ID` = -1 OR v.`ClassificationPlatform_ID` = `ClassificationPlatform_ID`) AND (`User_ID` IS NULL OR `User_ID` = 0 OR `User_ID` = -1 OR v.`User_ID` = `User_ID`) AND (`EditorGroupID` IS NULL OR `EditorGroupID` = 0 OR `EditorGroupID` = -1 OR v.`EditorGroup_ID` = `EditorGroupID`) AND (`ContentID` IS NULL OR `ContentID` = 0 OR `ContentID` = -1 OR v.`Content_ID` = `ContentID`) AND (`ValueMessageID` IS NULL OR `ValueMessageID` = 0 OR `ValueMessageID` = -1 OR v.`ValueMessage_ID` = `ValueMessageID`) AND (`StatementID` IS NULL OR `StatementID` = 0 OR `StatementID` = -1 OR v.`Statement_ID` = `StatementID`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Content_ID_DisplayName`, v.`ValueMessage_ID_Name`, v.`Statement_ID_Name`) LIKE `Keyword`);
-  SELECT v.* FROM `vw_User_ContentExport` v WHERE (`ClassificationPlatform_ID` IS NULL OR `ClassificationPlatform_ID` = 0 OR `ClassificationPlatform_ID` = -1 OR v.`ClassificationPlatform_ID` = `ClassificationPlatform_ID`) AND (`User_ID` IS NULL OR `User_ID` = 0 OR `User_ID` = -1 OR v.`User_ID` = `User_ID`) AND (`EditorGroupID` IS NULL OR `EditorGroupID` = 0 OR `EditorGroupID` = -1 OR v.`EditorGroup_ID` = `EditorGroupID`) AND (`ContentID` IS NULL OR `ContentID` = 0 OR `ContentID` = -1 OR v.`Content_ID` = `ContentID`) AND (`ValueMessageID` IS NULL OR `ValueMessageID` = 0 OR `ValueMessageID` = -1 OR v.`ValueMessage_ID` = `ValueMessageID`) AND (`StatementID` IS NULL OR `StatementID` = 0 OR `StatementID` = -1 OR v.`Statement_ID` = `StatementID`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Content_ID_DisplayName`, v.`ValueMessage_ID_Name`, v.`Statement_ID_Name`) LIKE `Keyword`)
+  SELECT COUNT(*) INTO `NumItems` FROM `vw_User_ContentExport` v WHERE (`ClassificationPlatform_ID` IS NULL OR `ClassificationPlatform_ID` = 0 OR `ClassificationPlatform_ID` = -1 OR v.`ClassificationPlatform_ID` = `ClassificationPlatform_ID`) AND (`User_ID` IS NULL OR `User_ID` = 0 OR `User_ID` = -1 OR v.`User_ID` = `User_ID`) AND (`EditorGroupID` IS NULL OR `EditorGroupID` = 0 OR `EditorGroupID` = -1 OR v.`EditorGroup_ID` = `EditorGroupID`) AND (`ContentID` IS NULL OR `ContentID` = 0 OR `ContentID` = -1 OR v.`Content_ID` = `ContentID`) AND (`ValueMessageID` IS NULL OR `ValueMessageID` = 0 OR `ValueMessageID` = -1 OR v.`ValueMessage_ID` = `ValueMessageID`) AND (`StatementID` IS NULL OR `StatementID` = 0 OR `StatementID` = -1 OR v.`Statement_ID` = `StatementID`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`ClassificationPlatform_ID`, v.`User_ID`, v.`EditorGroup_ID`, v.`Content_ID`, v.`ValueMessage_ID`, v.`Statement_ID`, v.`Content_ID_DisplayName`, v.`ValueMessage_ID_Name`, v.`Statement_ID_Name`) LIKE `Keyword`);
+  SELECT v.* FROM `vw_User_ContentExport` v WHERE (`ClassificationPlatform_ID` IS NULL OR `ClassificationPlatform_ID` = 0 OR `ClassificationPlatform_ID` = -1 OR v.`ClassificationPlatform_ID` = `ClassificationPlatform_ID`) AND (`User_ID` IS NULL OR `User_ID` = 0 OR `User_ID` = -1 OR v.`User_ID` = `User_ID`) AND (`EditorGroupID` IS NULL OR `EditorGroupID` = 0 OR `EditorGroupID` = -1 OR v.`EditorGroup_ID` = `EditorGroupID`) AND (`ContentID` IS NULL OR `ContentID` = 0 OR `ContentID` = -1 OR v.`Content_ID` = `ContentID`) AND (`ValueMessageID` IS NULL OR `ValueMessageID` = 0 OR `ValueMessageID` = -1 OR v.`ValueMessage_ID` = `ValueMessageID`) AND (`StatementID` IS NULL OR `StatementID` = 0 OR `StatementID` = -1 OR v.`Statement_ID` = `StatementID`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`ClassificationPlatform_ID`, v.`User_ID`, v.`EditorGroup_ID`, v.`Content_ID`, v.`ValueMessage_ID`, v.`Statement_ID`, v.`Content_ID_DisplayName`, v.`ValueMessage_ID_Name`, v.`Statement_ID_Name`) LIKE `Keyword`)
   ORDER BY CASE WHEN `SortColumn` & -`SortColumn` = 1 AND `SortAscending` THEN v.`ClassificationPlatform_ID` END ASC,
     CASE WHEN `SortColumn` & -`SortColumn` = 1 AND NOT `SortAscending` THEN v.`ClassificationPlatform_ID` END DESC,
     CASE WHEN `SortColumn` & -`SortColumn` = 2 AND `SortAscending` THEN v.`User_ID` END ASC,
@@ -11499,8 +11499,8 @@ CREATE PROCEDURE `gsp_User_ContentExport_GetSearch`(IN `Auth_User_ID` INT, IN `K
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`PageSize` > 0, `PageSize`, 9223372036854775807);
   DECLARE _off BIGINT DEFAULT IF(`PageSize` > 0, (GREATEST(`PageNum`, 1) - 1) * `PageSize`, 0);
-  SELECT COUNT(*) INTO `NumItems` FROM `vw_User_ContentExport` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Content_ID_DisplayName`, v.`ValueMessage_ID_Name`, v.`Statement_ID_Name`) LIKE `Keyword`);
-  SELECT v.* FROM `vw_User_ContentExport` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Content_ID_DisplayName`, v.`ValueMessage_ID_Name`, v.`Statement_ID_Name`) LIKE `Keyword`)
+  SELECT COUNT(*) INTO `NumItems` FROM `vw_User_ContentExport` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`ClassificationPlatform_ID`, v.`User_ID`, v.`EditorGroup_ID`, v.`Content_ID`, v.`ValueMessage_ID`, v.`Statement_ID`, v.`Content_ID_DisplayName`, v.`ValueMessage_ID_Name`, v.`Statement_ID_Name`) LIKE `Keyword`);
+  SELECT v.* FROM `vw_User_ContentExport` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`ClassificationPlatform_ID`, v.`User_ID`, v.`EditorGroup_ID`, v.`Content_ID`, v.`ValueMessage_ID`, v.`Statement_ID`, v.`Content_ID_DisplayName`, v.`ValueMessage_ID_Name`, v.`Statement_ID_Name`) LIKE `Keyword`)
   ORDER BY v.`ClassificationPlatform_ID`, v.`User_ID`, v.`EditorGroup_ID`, v.`Content_ID`, v.`ValueMessage_ID`, v.`Statement_ID`
   LIMIT _lim OFFSET _off;
 END //
@@ -11508,7 +11508,7 @@ END //
 CREATE PROCEDURE `gsp_User_ContentExport_GetSearchTop`(IN `Auth_User_ID` INT, IN `Keyword` TEXT, IN `TopNum` INT)
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`TopNum` > 0, `TopNum`, 9223372036854775807);
-  SELECT v.* FROM `vw_User_ContentExport` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Content_ID_DisplayName`, v.`ValueMessage_ID_Name`, v.`Statement_ID_Name`) LIKE `Keyword`)
+  SELECT v.* FROM `vw_User_ContentExport` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`ClassificationPlatform_ID`, v.`User_ID`, v.`EditorGroup_ID`, v.`Content_ID`, v.`ValueMessage_ID`, v.`Statement_ID`, v.`Content_ID_DisplayName`, v.`ValueMessage_ID_Name`, v.`Statement_ID_Name`) LIKE `Keyword`)
   ORDER BY v.`ClassificationPlatform_ID`, v.`User_ID`, v.`EditorGroup_ID`, v.`Content_ID`, v.`ValueMessage_ID`, v.`Statement_ID`
   LIMIT _lim;
 END //
@@ -11569,8 +11569,8 @@ CREATE PROCEDURE `gsp_User_EditorAnnouncement_GetSearchByForeignKey`(IN `Auth_Us
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`PageSize` > 0, `PageSize`, 9223372036854775807);
   DECLARE _off BIGINT DEFAULT IF(`PageSize` > 0, (GREATEST(`PageNum`, 1) - 1) * `PageSize`, 0);
-  SELECT COUNT(*) INTO `NumItems` FROM `vw_User_EditorAnnouncement` v WHERE (`User_ID` IS NULL OR `User_ID` = 0 OR `User_ID` = -1 OR v.`User_ID` = `User_ID`) AND (`Announcement_ID` IS NULL OR `Announcement_ID` = 0 OR `Announcement_ID` = -1 OR v.`Announcement_ID` = `Announcement_ID`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Announcement_ID_Name`) LIKE `Keyword`);
-  SELECT v.* FROM `vw_User_EditorAnnouncement` v WHERE (`User_ID` IS NULL OR `User_ID` = 0 OR `User_ID` = -1 OR v.`User_ID` = `User_ID`) AND (`Announcement_ID` IS NULL OR `Announcement_ID` = 0 OR `Announcement_ID` = -1 OR v.`Announcement_ID` = `Announcement_ID`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Announcement_ID_Name`) LIKE `Keyword`)
+  SELECT COUNT(*) INTO `NumItems` FROM `vw_User_EditorAnnouncement` v WHERE (`User_ID` IS NULL OR `User_ID` = 0 OR `User_ID` = -1 OR v.`User_ID` = `User_ID`) AND (`Announcement_ID` IS NULL OR `Announcement_ID` = 0 OR `Announcement_ID` = -1 OR v.`Announcement_ID` = `Announcement_ID`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`User_ID`, v.`Announcement_ID`, v.`Announcement_ID_Name`) LIKE `Keyword`);
+  SELECT v.* FROM `vw_User_EditorAnnouncement` v WHERE (`User_ID` IS NULL OR `User_ID` = 0 OR `User_ID` = -1 OR v.`User_ID` = `User_ID`) AND (`Announcement_ID` IS NULL OR `Announcement_ID` = 0 OR `Announcement_ID` = -1 OR v.`Announcement_ID` = `Announcement_ID`) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`User_ID`, v.`Announcement_ID`, v.`Announcement_ID_Name`) LIKE `Keyword`)
   ORDER BY CASE WHEN `SortColumn` & -`SortColumn` = 1 AND `SortAscending` THEN v.`User_ID` END ASC,
     CASE WHEN `SortColumn` & -`SortColumn` = 1 AND NOT `SortAscending` THEN v.`User_ID` END DESC,
     CASE WHEN `SortColumn` & -`SortColumn` = 2 AND `SortAscending` THEN v.`Announcement_ID` END ASC,
@@ -11595,8 +11595,8 @@ CREATE PROCEDURE `gsp_User_EditorAnnouncement_GetSearch`(IN `Auth_User_ID` INT, 
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`PageSize` > 0, `PageSize`, 9223372036854775807);
   DECLARE _off BIGINT DEFAULT IF(`PageSize` > 0, (GREATEST(`PageNum`, 1) - 1) * `PageSize`, 0);
-  SELECT COUNT(*) INTO `NumItems` FROM `vw_User_EditorAnnouncement` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Announcement_ID_Name`) LIKE `Keyword`);
-  SELECT v.* FROM `vw_User_EditorAnnouncement` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Announcement_ID_Name`) LIKE `Keyword`)
+  SELECT COUNT(*) INTO `NumItems` FROM `vw_User_EditorAnnouncement` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`User_ID`, v.`Announcement_ID`, v.`Announcement_ID_Name`) LIKE `Keyword`);
+  SELECT v.* FROM `vw_User_EditorAnnouncement` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`User_ID`, v.`Announcement_ID`, v.`Announcement_ID_Name`) LIKE `Keyword`)
   ORDER BY v.`User_ID`, v.`Announcement_ID`
   LIMIT _lim OFFSET _off;
 END //
@@ -11604,7 +11604,7 @@ END //
 CREATE PROCEDURE `gsp_User_EditorAnnouncement_GetSearchTop`(IN `Auth_User_ID` INT, IN `Keyword` TEXT, IN `TopNum` INT)
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`TopNum` > 0, `TopNum`, 9223372036854775807);
-  SELECT v.* FROM `vw_User_EditorAnnouncement` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Announcement_ID_Name`) LIKE `Keyword`)
+  SELECT v.* FROM `vw_User_EditorAnnouncement` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`User_ID`, v.`Announcement_ID`, v.`Announcement_ID_Name`) LIKE `Keyword`)
   ORDER BY v.`User_ID`, v.`Announcement_ID`
   LIMIT _lim;
 END //
@@ -11751,8 +11751,8 @@ CREATE PROCEDURE `gsp_User_Role_GetSearchByForeignKey`(IN `Auth_User_ID` INT, IN
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`PageSize` > 0, `PageSize`, 9223372036854775807);
   DECLARE _off BIGINT DEFAULT IF(`PageSize` > 0, (GREATEST(`PageNum`, 1) - 1) * `PageSize`, 0);
-  SELECT COUNT(*) INTO `NumItems` FROM `vw_User_Role` v WHERE (`User_ID` IS NULL OR `User_ID` = 0 OR `User_ID` = -1 OR v.`User_ID` = `User_ID`) AND (`Role_ID` IS NULL OR `Role_ID` = 0 OR `Role_ID` = -1 OR v.`Role_ID` = `Role_ID`) AND (`IsUserDeleted` IS NULL OR `IsUserDeleted` = -1 OR EXISTS (SELECT 1 FROM `User` u WHERE u.`User_ID` = v.`User_ID` AND u.`Is_Deleted` = `IsUserDeleted`)) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Role_ID_Name`) LIKE `Keyword`);
-  SELECT v.* FROM `vw_User_Role` v WHERE (`User_ID` IS NULL OR `User_ID` = 0 OR `User_ID` = -1 OR v.`User_ID` = `User_ID`) AND (`Role_ID` IS NULL OR `Role_ID` = 0 OR `Role_ID` = -1 OR v.`Role_ID` = `Role_ID`) AND (`IsUserDeleted` IS NULL OR `IsUserDeleted` = -1 OR EXISTS (SELECT 1 FROM `User` u WHERE u.`User_ID` = v.`User_ID` AND u.`Is_Deleted` = `IsUserDeleted`)) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Role_ID_Name`) LIKE `Keyword`)
+  SELECT COUNT(*) INTO `NumItems` FROM `vw_User_Role` v WHERE (`User_ID` IS NULL OR `User_ID` = 0 OR `User_ID` = -1 OR v.`User_ID` = `User_ID`) AND (`Role_ID` IS NULL OR `Role_ID` = 0 OR `Role_ID` = -1 OR v.`Role_ID` = `Role_ID`) AND (`IsUserDeleted` IS NULL OR `IsUserDeleted` = -1 OR EXISTS (SELECT 1 FROM `User` u WHERE u.`User_ID` = v.`User_ID` AND u.`Is_Deleted` = `IsUserDeleted`)) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`User_ID`, v.`Role_ID`, v.`Role_ID_Name`) LIKE `Keyword`);
+  SELECT v.* FROM `vw_User_Role` v WHERE (`User_ID` IS NULL OR `User_ID` = 0 OR `User_ID` = -1 OR v.`User_ID` = `User_ID`) AND (`Role_ID` IS NULL OR `Role_ID` = 0 OR `Role_ID` = -1 OR v.`Role_ID` = `Role_ID`) AND (`IsUserDeleted` IS NULL OR `IsUserDeleted` = -1 OR EXISTS (SELECT 1 FROM `User` u WHERE u.`User_ID` = v.`User_ID` AND u.`Is_Deleted` = `IsUserDeleted`)) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`User_ID`, v.`Role_ID`, v.`Role_ID_Name`) LIKE `Keyword`)
   ORDER BY CASE WHEN `SortColumn` & -`SortColumn` = 1 AND `SortAscending` THEN v.`User_ID` END ASC,
     CASE WHEN `SortColumn` & -`SortColumn` = 1 AND NOT `SortAscending` THEN v.`User_ID` END DESC,
     CASE WHEN `SortColumn` & -`SortColumn` = 2 AND `SortAscending` THEN v.`Role_ID` END ASC,
@@ -11775,8 +11775,8 @@ CREATE PROCEDURE `gsp_User_Role_GetSearch`(IN `Auth_User_ID` INT, IN `Keyword` T
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`PageSize` > 0, `PageSize`, 9223372036854775807);
   DECLARE _off BIGINT DEFAULT IF(`PageSize` > 0, (GREATEST(`PageNum`, 1) - 1) * `PageSize`, 0);
-  SELECT COUNT(*) INTO `NumItems` FROM `vw_User_Role` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Role_ID_Name`) LIKE `Keyword`);
-  SELECT v.* FROM `vw_User_Role` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Role_ID_Name`) LIKE `Keyword`)
+  SELECT COUNT(*) INTO `NumItems` FROM `vw_User_Role` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`User_ID`, v.`Role_ID`, v.`Role_ID_Name`) LIKE `Keyword`);
+  SELECT v.* FROM `vw_User_Role` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`User_ID`, v.`Role_ID`, v.`Role_ID_Name`) LIKE `Keyword`)
   ORDER BY v.`User_ID`, v.`Role_ID`
   LIMIT _lim OFFSET _off;
 END //
@@ -11784,7 +11784,7 @@ END //
 CREATE PROCEDURE `gsp_User_Role_GetSearchTop`(IN `Auth_User_ID` INT, IN `Keyword` TEXT, IN `TopNum` INT)
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`TopNum` > 0, `TopNum`, 9223372036854775807);
-  SELECT v.* FROM `vw_User_Role` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`Role_ID_Name`) LIKE `Keyword`)
+  SELECT v.* FROM `vw_User_Role` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`User_ID`, v.`Role_ID`, v.`Role_ID_Name`) LIKE `Keyword`)
   ORDER BY v.`User_ID`, v.`Role_ID`
   LIMIT _lim;
 END //
@@ -11938,8 +11938,8 @@ CREATE PROCEDURE `gsp_ValueMessage_Badge_GetSearchByForeignKey`(IN `Auth_User_ID
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`PageSize` > 0, `PageSize`, 9223372036854775807);
   DECLARE _off BIGINT DEFAULT IF(`PageSize` > 0, (GREATEST(`PageNum`, 1) - 1) * `PageSize`, 0);
-  SELECT COUNT(*) INTO `NumItems` FROM `vw_ValueMessage_Badge` v WHERE (`ValueMessage_ID` IS NULL OR `ValueMessage_ID` = 0 OR `ValueMessage_ID` = -1 OR v.`ValueMessage_ID` = `ValueMessage_ID`) AND (`Badge_ID` IS NULL OR `Badge_ID` = 0 OR `Badge_ID` = -1 OR v.`Badge_ID` = `Badge_ID`) AND (`FilterEditorCriteriaID` IS NULL OR `FilterEditorCriteriaID` = 0 OR `FilterEditorCriteriaID` = -1 OR EXISTS (SELECT 1 FROM `EditorCriteria_ValueMessage` l WHERE l.`ValueMessage_ID` = v.`ValueMessage_ID` AND l.`EditorCriteria_ID` = `FilterEditorCriteriaID`)) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`ValueMessage_ID_Name`, v.`Badge_ID_Name`) LIKE `Keyword`);
-  SELECT v.* FROM `vw_ValueMessage_Badge` v WHERE (`ValueMessage_ID` IS NULL OR `ValueMessage_ID` = 0 OR `ValueMessage_ID` = -1 OR v.`ValueMessage_ID` = `ValueMessage_ID`) AND (`Badge_ID` IS NULL OR `Badge_ID` = 0 OR `Badge_ID` = -1 OR v.`Badge_ID` = `Badge_ID`) AND (`FilterEditorCriteriaID` IS NULL OR `FilterEditorCriteriaID` = 0 OR `FilterEditorCriteriaID` = -1 OR EXISTS (SELECT 1 FROM `EditorCriteria_ValueMessage` l WHERE l.`ValueMessage_ID` = v.`ValueMessage_ID` AND l.`EditorCriteria_ID` = `FilterEditorCriteriaID`)) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`ValueMessage_ID_Name`, v.`Badge_ID_Name`) LIKE `Keyword`)
+  SELECT COUNT(*) INTO `NumItems` FROM `vw_ValueMessage_Badge` v WHERE (`ValueMessage_ID` IS NULL OR `ValueMessage_ID` = 0 OR `ValueMessage_ID` = -1 OR v.`ValueMessage_ID` = `ValueMessage_ID`) AND (`Badge_ID` IS NULL OR `Badge_ID` = 0 OR `Badge_ID` = -1 OR v.`Badge_ID` = `Badge_ID`) AND (`FilterEditorCriteriaID` IS NULL OR `FilterEditorCriteriaID` = 0 OR `FilterEditorCriteriaID` = -1 OR EXISTS (SELECT 1 FROM `EditorCriteria_ValueMessage` l WHERE l.`ValueMessage_ID` = v.`ValueMessage_ID` AND l.`EditorCriteria_ID` = `FilterEditorCriteriaID`)) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`ValueMessage_ID`, v.`Badge_ID`, v.`ValueMessage_ID_Name`, v.`Badge_ID_Name`) LIKE `Keyword`);
+  SELECT v.* FROM `vw_ValueMessage_Badge` v WHERE (`ValueMessage_ID` IS NULL OR `ValueMessage_ID` = 0 OR `ValueMessage_ID` = -1 OR v.`ValueMessage_ID` = `ValueMessage_ID`) AND (`Badge_ID` IS NULL OR `Badge_ID` = 0 OR `Badge_ID` = -1 OR v.`Badge_ID` = `Badge_ID`) AND (`FilterEditorCriteriaID` IS NULL OR `FilterEditorCriteriaID` = 0 OR `FilterEditorCriteriaID` = -1 OR EXISTS (SELECT 1 FROM `EditorCriteria_ValueMessage` l WHERE l.`ValueMessage_ID` = v.`ValueMessage_ID` AND l.`EditorCriteria_ID` = `FilterEditorCriteriaID`)) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`ValueMessage_ID`, v.`Badge_ID`, v.`ValueMessage_ID_Name`, v.`Badge_ID_Name`) LIKE `Keyword`)
   ORDER BY CASE WHEN `SortColumn` & -`SortColumn` = 1 AND `SortAscending` THEN v.`ValueMessage_ID` END ASC,
     CASE WHEN `SortColumn` & -`SortColumn` = 1 AND NOT `SortAscending` THEN v.`ValueMessage_ID` END DESC,
     CASE WHEN `SortColumn` & -`SortColumn` = 2 AND `SortAscending` THEN v.`Badge_ID` END ASC,
@@ -11964,8 +11964,8 @@ CREATE PROCEDURE `gsp_ValueMessage_Badge_GetSearch`(IN `Auth_User_ID` INT, IN `K
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`PageSize` > 0, `PageSize`, 9223372036854775807);
   DECLARE _off BIGINT DEFAULT IF(`PageSize` > 0, (GREATEST(`PageNum`, 1) - 1) * `PageSize`, 0);
-  SELECT COUNT(*) INTO `NumItems` FROM `vw_ValueMessage_Badge` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`ValueMessage_ID_Name`, v.`Badge_ID_Name`) LIKE `Keyword`);
-  SELECT v.* FROM `vw_ValueMessage_Badge` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`ValueMessage_ID_Name`, v.`Badge_ID_Name`) LIKE `Keyword`)
+  SELECT COUNT(*) INTO `NumItems` FROM `vw_ValueMessage_Badge` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`ValueMessage_ID`, v.`Badge_ID`, v.`ValueMessage_ID_Name`, v.`Badge_ID_Name`) LIKE `Keyword`);
+  SELECT v.* FROM `vw_ValueMessage_Badge` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`ValueMessage_ID`, v.`Badge_ID`, v.`ValueMessage_ID_Name`, v.`Badge_ID_Name`) LIKE `Keyword`)
   ORDER BY v.`ValueMessage_ID`, v.`Badge_ID`
   LIMIT _lim OFFSET _off;
 END //
@@ -11973,7 +11973,7 @@ END //
 CREATE PROCEDURE `gsp_ValueMessage_Badge_GetSearchTop`(IN `Auth_User_ID` INT, IN `Keyword` TEXT, IN `TopNum` INT)
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`TopNum` > 0, `TopNum`, 9223372036854775807);
-  SELECT v.* FROM `vw_ValueMessage_Badge` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`ValueMessage_ID_Name`, v.`Badge_ID_Name`) LIKE `Keyword`)
+  SELECT v.* FROM `vw_ValueMessage_Badge` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`ValueMessage_ID`, v.`Badge_ID`, v.`ValueMessage_ID_Name`, v.`Badge_ID_Name`) LIKE `Keyword`)
   ORDER BY v.`ValueMessage_ID`, v.`Badge_ID`
   LIMIT _lim;
 END //
@@ -12034,8 +12034,8 @@ CREATE PROCEDURE `gsp_ValueMessage_Platform_GetSearchByForeignKey`(IN `Auth_User
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`PageSize` > 0, `PageSize`, 9223372036854775807);
   DECLARE _off BIGINT DEFAULT IF(`PageSize` > 0, (GREATEST(`PageNum`, 1) - 1) * `PageSize`, 0);
-  SELECT COUNT(*) INTO `NumItems` FROM `vw_ValueMessage_Platform` v WHERE (`ValueMessage_ID` IS NULL OR `ValueMessage_ID` = 0 OR `ValueMessage_ID` = -1 OR v.`ValueMessage_ID` = `ValueMessage_ID`) AND (`Platform_ID` IS NULL OR `Platform_ID` = 0 OR `Platform_ID` = -1 OR v.`Platform_ID` = `Platform_ID`) AND (`FilterEditorCriteriaID` IS NULL OR `FilterEditorCriteriaID` = 0 OR `FilterEditorCriteriaID` = -1 OR EXISTS (SELECT 1 FROM `EditorCriteria_Platform` l WHERE l.`Platform_ID` = v.`Platform_ID` AND l.`EditorCriteria_ID` = `FilterEditorCriteriaID`)) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`ValueMessage_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`);
-  SELECT v.* FROM `vw_ValueMessage_Platform` v WHERE (`ValueMessage_ID` IS NULL OR `ValueMessage_ID` = 0 OR `ValueMessage_ID` = -1 OR v.`ValueMessage_ID` = `ValueMessage_ID`) AND (`Platform_ID` IS NULL OR `Platform_ID` = 0 OR `Platform_ID` = -1 OR v.`Platform_ID` = `Platform_ID`) AND (`FilterEditorCriteriaID` IS NULL OR `FilterEditorCriteriaID` = 0 OR `FilterEditorCriteriaID` = -1 OR EXISTS (SELECT 1 FROM `EditorCriteria_Platform` l WHERE l.`Platform_ID` = v.`Platform_ID` AND l.`EditorCriteria_ID` = `FilterEditorCriteriaID`)) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`ValueMessage_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`)
+  SELECT COUNT(*) INTO `NumItems` FROM `vw_ValueMessage_Platform` v WHERE (`ValueMessage_ID` IS NULL OR `ValueMessage_ID` = 0 OR `ValueMessage_ID` = -1 OR v.`ValueMessage_ID` = `ValueMessage_ID`) AND (`Platform_ID` IS NULL OR `Platform_ID` = 0 OR `Platform_ID` = -1 OR v.`Platform_ID` = `Platform_ID`) AND (`FilterEditorCriteriaID` IS NULL OR `FilterEditorCriteriaID` = 0 OR `FilterEditorCriteriaID` = -1 OR EXISTS (SELECT 1 FROM `EditorCriteria_Platform` l WHERE l.`Platform_ID` = v.`Platform_ID` AND l.`EditorCriteria_ID` = `FilterEditorCriteriaID`)) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`ValueMessage_ID`, v.`Platform_ID`, v.`ValueMessage_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`);
+  SELECT v.* FROM `vw_ValueMessage_Platform` v WHERE (`ValueMessage_ID` IS NULL OR `ValueMessage_ID` = 0 OR `ValueMessage_ID` = -1 OR v.`ValueMessage_ID` = `ValueMessage_ID`) AND (`Platform_ID` IS NULL OR `Platform_ID` = 0 OR `Platform_ID` = -1 OR v.`Platform_ID` = `Platform_ID`) AND (`FilterEditorCriteriaID` IS NULL OR `FilterEditorCriteriaID` = 0 OR `FilterEditorCriteriaID` = -1 OR EXISTS (SELECT 1 FROM `EditorCriteria_Platform` l WHERE l.`Platform_ID` = v.`Platform_ID` AND l.`EditorCriteria_ID` = `FilterEditorCriteriaID`)) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`ValueMessage_ID`, v.`Platform_ID`, v.`ValueMessage_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`)
   ORDER BY CASE WHEN `SortColumn` & -`SortColumn` = 1 AND `SortAscending` THEN v.`ValueMessage_ID` END ASC,
     CASE WHEN `SortColumn` & -`SortColumn` = 1 AND NOT `SortAscending` THEN v.`ValueMessage_ID` END DESC,
     CASE WHEN `SortColumn` & -`SortColumn` = 2 AND `SortAscending` THEN v.`Platform_ID` END ASC,
@@ -12060,8 +12060,8 @@ CREATE PROCEDURE `gsp_ValueMessage_Platform_GetSearch`(IN `Auth_User_ID` INT, IN
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`PageSize` > 0, `PageSize`, 9223372036854775807);
   DECLARE _off BIGINT DEFAULT IF(`PageSize` > 0, (GREATEST(`PageNum`, 1) - 1) * `PageSize`, 0);
-  SELECT COUNT(*) INTO `NumItems` FROM `vw_ValueMessage_Platform` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`ValueMessage_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`);
-  SELECT v.* FROM `vw_ValueMessage_Platform` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`ValueMessage_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`)
+  SELECT COUNT(*) INTO `NumItems` FROM `vw_ValueMessage_Platform` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`ValueMessage_ID`, v.`Platform_ID`, v.`ValueMessage_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`);
+  SELECT v.* FROM `vw_ValueMessage_Platform` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`ValueMessage_ID`, v.`Platform_ID`, v.`ValueMessage_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`)
   ORDER BY v.`ValueMessage_ID`, v.`Platform_ID`
   LIMIT _lim OFFSET _off;
 END //
@@ -12069,7 +12069,7 @@ END //
 CREATE PROCEDURE `gsp_ValueMessage_Platform_GetSearchTop`(IN `Auth_User_ID` INT, IN `Keyword` TEXT, IN `TopNum` INT)
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`TopNum` > 0, `TopNum`, 9223372036854775807);
-  SELECT v.* FROM `vw_ValueMessage_Platform` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`ValueMessage_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`)
+  SELECT v.* FROM `vw_ValueMessage_Platform` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`ValueMessage_ID`, v.`Platform_ID`, v.`ValueMessage_ID_Name`, v.`Platform_ID_Name`) LIKE `Keyword`)
   ORDER BY v.`ValueMessage_ID`, v.`Platform_ID`
   LIMIT _lim;
 END //
@@ -12132,8 +12132,8 @@ CREATE PROCEDURE `gsp_ValueMessage_Statement_GetSearchByForeignKey`(IN `Auth_Use
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`PageSize` > 0, `PageSize`, 9223372036854775807);
   DECLARE _off BIGINT DEFAULT IF(`PageSize` > 0, (GREATEST(`PageNum`, 1) - 1) * `PageSize`, 0);
-  SELECT COUNT(*) INTO `NumItems` FROM `vw_ValueMessage_Statement` v WHERE (`ValueMessage_ID` IS NULL OR `ValueMessage_ID` = 0 OR `ValueMessage_ID` = -1 OR v.`ValueMessage_ID` = `ValueMessage_ID`) AND (`Statement_ID` IS NULL OR `Statement_ID` = 0 OR `Statement_ID` = -1 OR v.`Statement_ID` = `Statement_ID`) AND (`FilterEditorCriteriaID` IS NULL OR `FilterEditorCriteriaID` = 0 OR `FilterEditorCriteriaID` = -1 OR EXISTS (SELECT 1 FROM `EditorCriteria_ValueMessage` l WHERE l.`ValueMessage_ID` = v.`ValueMessage_ID` AND l.`EditorCriteria_ID` = `FilterEditorCriteriaID`)) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`ValueMessage_ID_Name`, v.`Statement_ID_Name`) LIKE `Keyword`);
-  SELECT v.* FROM `vw_ValueMessage_Statement` v WHERE (`ValueMessage_ID` IS NULL OR `ValueMessage_ID` = 0 OR `ValueMessage_ID` = -1 OR v.`ValueMessage_ID` = `ValueMessage_ID`) AND (`Statement_ID` IS NULL OR `Statement_ID` = 0 OR `Statement_ID` = -1 OR v.`Statement_ID` = `Statement_ID`) AND (`FilterEditorCriteriaID` IS NULL OR `FilterEditorCriteriaID` = 0 OR `FilterEditorCriteriaID` = -1 OR EXISTS (SELECT 1 FROM `EditorCriteria_ValueMessage` l WHERE l.`ValueMessage_ID` = v.`ValueMessage_ID` AND l.`EditorCriteria_ID` = `FilterEditorCriteriaID`)) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`ValueMessage_ID_Name`, v.`Statement_ID_Name`) LIKE `Keyword`)
+  SELECT COUNT(*) INTO `NumItems` FROM `vw_ValueMessage_Statement` v WHERE (`ValueMessage_ID` IS NULL OR `ValueMessage_ID` = 0 OR `ValueMessage_ID` = -1 OR v.`ValueMessage_ID` = `ValueMessage_ID`) AND (`Statement_ID` IS NULL OR `Statement_ID` = 0 OR `Statement_ID` = -1 OR v.`Statement_ID` = `Statement_ID`) AND (`FilterEditorCriteriaID` IS NULL OR `FilterEditorCriteriaID` = 0 OR `FilterEditorCriteriaID` = -1 OR EXISTS (SELECT 1 FROM `EditorCriteria_ValueMessage` l WHERE l.`ValueMessage_ID` = v.`ValueMessage_ID` AND l.`EditorCriteria_ID` = `FilterEditorCriteriaID`)) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`ValueMessage_ID`, v.`Statement_ID`, v.`ValueMessage_ID_Name`, v.`Statement_ID_Name`) LIKE `Keyword`);
+  SELECT v.* FROM `vw_ValueMessage_Statement` v WHERE (`ValueMessage_ID` IS NULL OR `ValueMessage_ID` = 0 OR `ValueMessage_ID` = -1 OR v.`ValueMessage_ID` = `ValueMessage_ID`) AND (`Statement_ID` IS NULL OR `Statement_ID` = 0 OR `Statement_ID` = -1 OR v.`Statement_ID` = `Statement_ID`) AND (`FilterEditorCriteriaID` IS NULL OR `FilterEditorCriteriaID` = 0 OR `FilterEditorCriteriaID` = -1 OR EXISTS (SELECT 1 FROM `EditorCriteria_ValueMessage` l WHERE l.`ValueMessage_ID` = v.`ValueMessage_ID` AND l.`EditorCriteria_ID` = `FilterEditorCriteriaID`)) AND (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`ValueMessage_ID`, v.`Statement_ID`, v.`ValueMessage_ID_Name`, v.`Statement_ID_Name`) LIKE `Keyword`)
   ORDER BY CASE WHEN `SortColumn` & -`SortColumn` = 1 AND `SortAscending` THEN v.`ValueMessage_ID` END ASC,
     CASE WHEN `SortColumn` & -`SortColumn` = 1 AND NOT `SortAscending` THEN v.`ValueMessage_ID` END DESC,
     CASE WHEN `SortColumn` & -`SortColumn` = 2 AND `SortAscending` THEN v.`Statement_ID` END ASC,
@@ -12160,8 +12160,8 @@ CREATE PROCEDURE `gsp_ValueMessage_Statement_GetSearch`(IN `Auth_User_ID` INT, I
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`PageSize` > 0, `PageSize`, 9223372036854775807);
   DECLARE _off BIGINT DEFAULT IF(`PageSize` > 0, (GREATEST(`PageNum`, 1) - 1) * `PageSize`, 0);
-  SELECT COUNT(*) INTO `NumItems` FROM `vw_ValueMessage_Statement` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`ValueMessage_ID_Name`, v.`Statement_ID_Name`) LIKE `Keyword`);
-  SELECT v.* FROM `vw_ValueMessage_Statement` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`ValueMessage_ID_Name`, v.`Statement_ID_Name`) LIKE `Keyword`)
+  SELECT COUNT(*) INTO `NumItems` FROM `vw_ValueMessage_Statement` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`ValueMessage_ID`, v.`Statement_ID`, v.`ValueMessage_ID_Name`, v.`Statement_ID_Name`) LIKE `Keyword`);
+  SELECT v.* FROM `vw_ValueMessage_Statement` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`ValueMessage_ID`, v.`Statement_ID`, v.`ValueMessage_ID_Name`, v.`Statement_ID_Name`) LIKE `Keyword`)
   ORDER BY v.`ValueMessage_ID`, v.`Statement_ID`
   LIMIT _lim OFFSET _off;
 END //
@@ -12169,7 +12169,7 @@ END //
 CREATE PROCEDURE `gsp_ValueMessage_Statement_GetSearchTop`(IN `Auth_User_ID` INT, IN `Keyword` TEXT, IN `TopNum` INT)
 BEGIN
   DECLARE _lim BIGINT DEFAULT IF(`TopNum` > 0, `TopNum`, 9223372036854775807);
-  SELECT v.* FROM `vw_ValueMessage_Statement` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`ValueMessage_ID_Name`, v.`Statement_ID_Name`) LIKE `Keyword`)
+  SELECT v.* FROM `vw_ValueMessage_Statement` v WHERE (`Keyword` IS NULL OR `Keyword` = '' OR CONCAT_WS(' ', v.`ValueMessage_ID`, v.`Statement_ID`, v.`ValueMessage_ID_Name`, v.`Statement_ID_Name`) LIKE `Keyword`)
   ORDER BY v.`ValueMessage_ID`, v.`Statement_ID`
   LIMIT _lim;
 END //
