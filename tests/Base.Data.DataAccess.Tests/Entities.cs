@@ -55,6 +55,25 @@ namespace Base.Data.DataAccess.Tests
             }
         }
 
+        /// <summary>Runs the job on every CDA class and fails naming each class it failed on.</summary>
+        public static void ForEveryClass(Action<Entities> job)
+        {
+            List<string> failures = new List<string>();
+            foreach (Type type in DataAccessTypes())
+            {
+                try
+                {
+                    job(new Entities(type));
+                }
+                catch (Exception e)
+                {
+                    if (e is TargetInvocationException) e = e.InnerException;
+                    failures.Add(type.Name + ": " + e.Message);
+                }
+            }
+            Assert.True(failures.Count == 0, failures.Count + " failed:\n" + string.Join("\n", failures));
+        }
+
         public static IEnumerable<Type> DataAccessTypes()
         {
             return typeof(CDAUser).Assembly.GetTypes()

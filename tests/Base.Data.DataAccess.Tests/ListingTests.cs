@@ -12,20 +12,7 @@ namespace Base.Data.DataAccess.Tests
         [Fact]
         public void EveryDataAccessClassFiltersSortsPagesAndSearches()
         {
-            List<string> failures = new List<string>();
-            foreach (Type type in Entities.DataAccessTypes())
-            {
-                try
-                {
-                    ListAndSearch(new Entities(type));
-                }
-                catch (Exception e)
-                {
-                    if (e is TargetInvocationException) e = e.InnerException;
-                    failures.Add(type.Name + ": " + e.Message);
-                }
-            }
-            Assert.True(failures.Count == 0, failures.Count + " failed:\n" + string.Join("\n", failures));
+            Entities.ForEveryClass(ListAndSearch);
         }
 
         static void ListAndSearch(Entities entities)
