@@ -18,7 +18,7 @@ namespace Welravia.Web.Utils
             get
             {
                 return Environment.GetEnvironmentVariable("BACKEND_DB")
-                    ?? "Server=localhost;Database=backend;User ID=backend;Password=backend;AllowUserVariables=true";
+                    ?? "Server=localhost;Database=backend;User ID=backend;Password=backend";
             }
         }
 
