@@ -27,6 +27,7 @@ namespace Base.Data.DataAccess {
         /// the whole process until ClearCache replaces it.
         /// </summary>
         static Dictionary<string, bool> m_lookupDefinedEntityTable = new Dictionary<string, bool>();
+        static readonly object m_lookupDefinedEntityTableLock = new object();
         #region General
         #region Helpers
 
@@ -70,10 +71,14 @@ namespace Base.Data.DataAccess {
             Type t = typeof(T);
             string strT = t.FullName;
 
-            // The read happens outside the lock, so two threads can both miss and both probe; the
+            // The probe runs outside the lock, so two threads can both miss and both probe; the
             // last write wins, and each gives the same answer.
-            if (m_lookupDefinedEntityTable.ContainsKey(strT)) {
-                Result = m_lookupDefinedEntityTable[strT];
+            bool cached = false, found;
+            lock (m_lookupDefinedEntityTableLock) {
+                found = m_lookupDefinedEntityTable.TryGetValue(strT, out cached);
+            }
+            if (found) {
+                Result = cached;
             } else {
                 // A type without a public instance DBSelectFrom property is cached as false
                 // without touching the database.
@@ -84,7 +89,7 @@ namespace Base.Data.DataAccess {
                         (string)fromProperty.GetValue(Activator.CreateInstance(t), null));
                 }
 
-                lock (m_lookupDefinedEntityTable) {
+                lock (m_lookupDefinedEntityTableLock) {
                     m_lookupDefinedEntityTable[strT] = Result;
                 }
             }
@@ -96,7 +101,9 @@ namespace Base.Data.DataAccess {
         /// carry on.
         /// </summary>
         public void ClearCache() {
-            m_lookupDefinedEntityTable = new Dictionary<string, bool>();
+            lock (m_lookupDefinedEntityTableLock) {
+                m_lookupDefinedEntityTable = new Dictionary<string, bool>();
+            }
         }
         #endregion
 
