@@ -21,7 +21,7 @@ namespace Base.Data.DataAccess.Generated
 			{
 				SqlCommand cmd = CDataCommon.GetNewCommand("gsp_Badge_Save", cnnTx);
 				cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, SqlDbType.Int));
-				cmd.Parameters.Add(CDataCommon.CreateParameter("@Badge_ID", Badge.BadgeID, SqlDbType.Int));
+				cmd.Parameters.Add(CDataCommon.CreateParameter("@Badge_ID", Badge.BadgeID, SqlDbType.Int, ParameterDirection.InputOutput));
 				cmd.Parameters.Add(CDataCommon.CreateParameter("@Name", Badge.Name, SqlDbType.NVarChar));
 				cmd.Parameters.Add(CDataCommon.CreateParameter("@Level", Badge.Level, SqlDbType.Int));
 				cmd.Parameters.Add(CDataCommon.CreateParameter("@Display_Order", Badge.DisplayOrder, SqlDbType.Int));
