@@ -21,7 +21,7 @@ namespace Base.Data.DataAccess.Generated
 				SqlCommand cmd = CDataCommon.GetNewCommand("gsp_ClaimType_Save", cnnTx);
 
 				cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, SqlDbType.Int));
-				cmd.Parameters.Add(CDataCommon.CreateParameter("@ClaimType_ID", ClaimType.ClaimTypeID, SqlDbType.Int));
+				cmd.Parameters.Add(CDataCommon.CreateParameter("@ClaimType_ID", ClaimType.ClaimTypeID, SqlDbType.Int, ParameterDirection.InputOutput));
 				cmd.Parameters.Add(CDataCommon.CreateParameter("@Name", ClaimType.Name, SqlDbType.NVarChar));
 				cmd.Parameters.Add(CDataCommon.CreateParameter("@Description", ClaimType.Description, SqlDbType.NVarChar));
 				cmd.Parameters.Add(CDataCommon.CreateParameter("@Display_Order", ClaimType.DisplayOrder, SqlDbType.Int));
