@@ -23,7 +23,7 @@ namespace Base.Data.DataAccess.Generated
             {
                 SqlCommand cmd = CDataCommon.GetNewCommand("gsp_Component_Save", cnnTx);
                 cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, SqlDbType.Int));
-                cmd.Parameters.Add(CDataCommon.CreateParameter("@Component_ID", Component.ComponentID, SqlDbType.Int));
+                cmd.Parameters.Add(CDataCommon.CreateParameter("@Component_ID", Component.ComponentID, SqlDbType.Int, ParameterDirection.InputOutput));
                 cmd.Parameters.Add(CDataCommon.CreateParameter("@Name", Component.Name, SqlDbType.NVarChar));
                 cmd.Parameters.Add(CDataCommon.CreateParameter("@Display_Name", Component.DisplayName, SqlDbType.NVarChar));
                 cmd.Parameters.Add(CDataCommon.CreateParameter("@Image_Logo_Name", Component.ImageLogoName, SqlDbType.NVarChar));
