@@ -30,7 +30,7 @@ namespace Base.Data.DataAccess.Generated
 			{
 				var cmdSave = CDataCommon.GetNewCommand("gsp_Configuration_Save", cnnTx);
 				cmdSave.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, SqlDbType.Int));
-				cmdSave.Parameters.Add(CDataCommon.CreateParameter("@Configuration_ID", Configuration.ConfigurationID, SqlDbType.Int));
+				cmdSave.Parameters.Add(CDataCommon.CreateParameter("@Configuration_ID", Configuration.ConfigurationID, SqlDbType.Int, ParameterDirection.InputOutput));
 				cmdSave.Parameters.Add(CDataCommon.CreateParameter("@Name", Configuration.Name, SqlDbType.VarChar));
 				cmdSave.Parameters.Add(CDataCommon.CreateParameter("@Version", Configuration.Version, SqlDbType.VarChar));
 				cmdSave.Parameters.Add(CDataCommon.CreateParameter("@Transaction_ID", Configuration.TransactionID, SqlDbType.Int, ParameterDirection.InputOutput));
