@@ -25,7 +25,7 @@ namespace Base.Data.DataAccess.Generated
 				SqlCommand c = CDataCommon.GetNewCommand("gsp_ContentState_Save", cnnTx);
 
 				c.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, SqlDbType.Int)); 
-				c.Parameters.Add(CDataCommon.CreateParameter("@ContentState_ID", ContentState.ContentStateID, SqlDbType.Int)); 
+				c.Parameters.Add(CDataCommon.CreateParameter("@ContentState_ID", ContentState.ContentStateID, SqlDbType.Int, ParameterDirection.InputOutput)); 
 					c.Parameters.Add(CDataCommon.CreateParameter("@Name", ContentState.Name, SqlDbType.NVarChar)); 
                 // Transaction_ID is InputOutput, so the procedure can hand back a new value that
                 // is copied onto the entity after execution.
