@@ -24,7 +24,7 @@ namespace Base.Data.DataAccess.Generated
                 SqlCommand cmd = CDataCommon.GetNewCommand(("gsp_EditorDataType_Save"), cnnTx);
 
                 cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, SqlDbType.Int));
-                cmd.Parameters.Add(CDataCommon.CreateParameter("@EditorDataType_ID", EditorDataType.EditorDataTypeID, SqlDbType.Int));
+                cmd.Parameters.Add(CDataCommon.CreateParameter("@EditorDataType_ID", EditorDataType.EditorDataTypeID, SqlDbType.Int, ParameterDirection.InputOutput));
                 cmd.Parameters.Add(CDataCommon.CreateParameter("@Name", EditorDataType.Name, SqlDbType.NVarChar));
                 // This is InputOutput so the procedure can hand back the transaction ID it
                 // records, which is copied onto the entity after execution.
