@@ -23,7 +23,7 @@ namespace Base.Data.DataAccess.Generated
             {
                 SqlCommand cmd = CDataCommon.GetNewCommand("gsp_EditorForeignType_Save", cnnTx);
                 cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, SqlDbType.Int));
-                cmd.Parameters.Add(CDataCommon.CreateParameter("@EditorForeignType_ID", EditorForeignType.EditorForeignTypeID, SqlDbType.Int));
+                cmd.Parameters.Add(CDataCommon.CreateParameter("@EditorForeignType_ID", EditorForeignType.EditorForeignTypeID, SqlDbType.Int, ParameterDirection.InputOutput));
                 cmd.Parameters.Add(CDataCommon.CreateParameter("@Name", EditorForeignType.Name, SqlDbType.NVarChar));
                 // Transaction_ID goes in and out so the stored procedure can check the current
                 // value and hand back the new one after the write.
