@@ -25,7 +25,7 @@ namespace Base.Data.DataAccess.Generated
             try {
                 var cmd = CDataCommon.GetNewCommand("gsp_EditorLayoutType_Save", actualCnnTx);
                 cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, SqlDbType.Int));
-                cmd.Parameters.Add(CDataCommon.CreateParameter("@LayoutType_ID", EditorLayoutType.LayoutTypeID, SqlDbType.Int));
+                cmd.Parameters.Add(CDataCommon.CreateParameter("@LayoutType_ID", EditorLayoutType.LayoutTypeID, SqlDbType.Int, ParameterDirection.InputOutput));
                 cmd.Parameters.Add(CDataCommon.CreateParameter("@Name", EditorLayoutType.Name, SqlDbType.VarChar));
                 // InputOutput so the stored procedure can hand back the transaction number it
                 // assigned. It is read back into the entity after execution, so the caller's
