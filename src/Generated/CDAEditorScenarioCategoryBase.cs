@@ -30,10 +30,9 @@ namespace Base.Data.DataAccess.Generated {
 		
 				// Pass parameters to the stored procedure
                 cmdSave.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, SqlDbType.Int));
-				// Category_ID goes in as an input value; after the procedure runs it is read back
-				// from the same parameter to pick up the new key, so the procedure must set it for
-				// new rows.
-				cmdSave.Parameters.Add(CDataCommon.CreateParameter("@Category_ID", EditorScenarioCategory.CategoryID, SqlDbType.Int));
+				// Category_ID is input-output; after the procedure runs it is read back from the
+				// same parameter to pick up the new key, so the procedure must set it for new rows.
+				cmdSave.Parameters.Add(CDataCommon.CreateParameter("@Category_ID", EditorScenarioCategory.CategoryID, SqlDbType.Int, ParameterDirection.InputOutput));
 				cmdSave.Parameters.Add(CDataCommon.CreateParameter("@Name", EditorScenarioCategory.Name, SqlDbType.VarChar));
 				cmdSave.Parameters.Add(CDataCommon.CreateParameter("@Display_Order", EditorScenarioCategory.DisplayOrder, SqlDbType.Int));
 				cmdSave.Parameters.Add(CDataCommon.CreateParameter("@Is_Editable", EditorScenarioCategory.IsEditable, SqlDbType.Bit));
