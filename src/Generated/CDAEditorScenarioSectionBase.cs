@@ -29,7 +29,7 @@ namespace Base.Data.DataAccess.Generated
             {
                 SqlCommand cmd = CDataCommon.GetNewCommand("gsp_EditorScenarioSection_Save", cnnTx);
                 cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, SqlDbType.Int));
-                cmd.Parameters.Add(CDataCommon.CreateParameter("@Section_ID", EditorScenarioSection.SectionID, SqlDbType.Int));
+                cmd.Parameters.Add(CDataCommon.CreateParameter("@Section_ID", EditorScenarioSection.SectionID, SqlDbType.Int, ParameterDirection.InputOutput));
                 cmd.Parameters.Add(CDataCommon.CreateParameter("@Name", EditorScenarioSection.Name, SqlDbType.VarChar));
                 cmd.Parameters.Add(CDataCommon.CreateParameter("@Display_Order", EditorScenarioSection.DisplayOrder, SqlDbType.Int));
                 cmd.Parameters.Add(CDataCommon.CreateParameter("@Is_Editable", EditorScenarioSection.IsEditable, SqlDbType.Bit));
