@@ -35,7 +35,7 @@ namespace Base.Data.DataAccess.Generated
                 SqlCommand myCommand = CDataCommon.GetNewCommand("gsp_ExternalSubsectionType_Save", cnnTx);
 
                 myCommand.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, SqlDbType.Int));
-                myCommand.Parameters.Add(CDataCommon.CreateParameter("@SubsectionType_ID", ExternalSubsectionType.SubsectionTypeID, SqlDbType.Int));
+                myCommand.Parameters.Add(CDataCommon.CreateParameter("@SubsectionType_ID", ExternalSubsectionType.SubsectionTypeID, SqlDbType.Int, ParameterDirection.InputOutput));
                 myCommand.Parameters.Add(CDataCommon.CreateParameter("@Name", ExternalSubsectionType.Name, SqlDbType.NVarChar));
                 // Transaction_ID is sent and read back, so the stored procedure can return the
                 // transaction value it recorded for this save.
