@@ -26,7 +26,7 @@ namespace Base.Data.DataAccess.Generated
 			{
 				SqlCommand cmd = CDataCommon.GetNewCommand("gsp_ExternalTokenType_Save", cnnTx);
 				cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, SqlDbType.Int));
-				cmd.Parameters.Add(CDataCommon.CreateParameter("@TokenType_ID", ExternalTokenType.TokenTypeID, SqlDbType.Int ));
+				cmd.Parameters.Add(CDataCommon.CreateParameter("@TokenType_ID", ExternalTokenType.TokenTypeID, SqlDbType.Int, ParameterDirection.InputOutput ));
 				cmd.Parameters.Add(CDataCommon.CreateParameter("@Name", ExternalTokenType.Name, SqlDbType.NVarChar ));
 				// Transaction_ID is sent in and read back, so the entity carries whatever value
 				// the procedure leaves in it.
