@@ -30,7 +30,7 @@ namespace Base.Data.DataAccess.Generated
                 SqlCommand cmd = CDataCommon.GetNewCommand(sprocName, cnnTx);
 									
 				cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, SqlDbType.Int));
-				cmd.Parameters.Add(CDataCommon.CreateParameter("@ModelContentType_ID", ModelContentType.ModelContentTypeID, SqlDbType.Int));
+				cmd.Parameters.Add(CDataCommon.CreateParameter("@ModelContentType_ID", ModelContentType.ModelContentTypeID, SqlDbType.Int, ParameterDirection.InputOutput));
 				cmd.Parameters.Add(CDataCommon.CreateParameter("@Name", ModelContentType.Name, SqlDbType.VarChar));
                 // InputOutput sends the current transaction ID in and reads the sproc's new value
                 // back out after the call.
