@@ -22,7 +22,7 @@ namespace Base.Data.DataAccess.Generated
 				SqlCommand myComm = CDataCommon.GetNewCommand("gsp_ModelEntityType_Save", cnnTx);
 
 				myComm.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, SqlDbType.Int));
-				myComm.Parameters.Add(CDataCommon.CreateParameter("@ModelEntityType_ID", ModelEntityType.ModelEntityTypeID, SqlDbType.Int));
+				myComm.Parameters.Add(CDataCommon.CreateParameter("@ModelEntityType_ID", ModelEntityType.ModelEntityTypeID, SqlDbType.Int, ParameterDirection.InputOutput));
 				myComm.Parameters.Add(CDataCommon.CreateParameter("@Name", ModelEntityType.Name, SqlDbType.VarChar));
 				// Sent both ways so the procedure can read the current transaction ID and return
 				// the new one.
