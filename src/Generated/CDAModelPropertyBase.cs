@@ -28,7 +28,7 @@ namespace Base.Data.DataAccess.Generated
                 SqlCommand cmd = CDataCommon.GetNewCommand("gsp_ModelProperty_Save", cnnTx);
 
                 cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, System.Data.SqlDbType.Int));
-                cmd.Parameters.Add(CDataCommon.CreateParameter("@ModelProperty_ID", ModelProperty.ModelPropertyID, System.Data.SqlDbType.Int));
+                cmd.Parameters.Add(CDataCommon.CreateParameter("@ModelProperty_ID", ModelProperty.ModelPropertyID, System.Data.SqlDbType.Int, System.Data.ParameterDirection.InputOutput));
                 cmd.Parameters.Add(CDataCommon.CreateParameter("@Model_ID", ModelProperty.ModelID, System.Data.SqlDbType.VarChar));
                 cmd.Parameters.Add(CDataCommon.CreateParameter("@Name", ModelProperty.Name, System.Data.SqlDbType.VarChar));
                 cmd.Parameters.Add(CDataCommon.CreateParameter("@Reference_Name", ModelProperty.ReferenceName, System.Data.SqlDbType.VarChar));
