@@ -30,7 +30,7 @@ namespace Base.Data.DataAccess.Generated
                 cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, System.Data.SqlDbType.Int));
                 // Module_ID is read back after execution, so the procedure can assign the key for
                 // a new module. The entity then carries that key into later calls.
-                cmd.Parameters.Add(CDataCommon.CreateParameter("@Module_ID", Module.ModuleID, System.Data.SqlDbType.Int));
+                cmd.Parameters.Add(CDataCommon.CreateParameter("@Module_ID", Module.ModuleID, System.Data.SqlDbType.Int, System.Data.ParameterDirection.InputOutput));
                 cmd.Parameters.Add(CDataCommon.CreateParameter("@Name", Module.Name, System.Data.SqlDbType.VarChar));
                 cmd.Parameters.Add(CDataCommon.CreateParameter("@ModuleType_ID", Module.ModuleTypeID, System.Data.SqlDbType.Int));
                 cmd.Parameters.Add(CDataCommon.CreateParameter("@Is_Role_Assignable", Module.IsRoleAssignable, System.Data.SqlDbType.Bit));
