@@ -27,7 +27,7 @@ namespace Base.Data.DataAccess.Generated
                 // Get the default stored procedure to call
                 SqlCommand cmd = CDataCommon.GetNewCommand("gsp_ModuleType_Save", cnnTx);
                 cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, System.Data.SqlDbType.Int));
-                cmd.Parameters.Add(CDataCommon.CreateParameter("@ModuleType_ID", ModuleType.ModuleTypeID, System.Data.SqlDbType.Int));
+                cmd.Parameters.Add(CDataCommon.CreateParameter("@ModuleType_ID", ModuleType.ModuleTypeID, System.Data.SqlDbType.Int, System.Data.ParameterDirection.InputOutput));
                 cmd.Parameters.Add(CDataCommon.CreateParameter("@Name", ModuleType.Name, System.Data.SqlDbType.VarChar));
                 // The transaction ID goes both ways: the current value is sent and the value the
                 // procedure returns replaces it on the entity.
