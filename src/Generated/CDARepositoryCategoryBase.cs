@@ -26,7 +26,7 @@ namespace Base.Data.DataAccess.Generated
 			try {
 				SqlCommand cmd = CDataCommon.GetNewCommand("gsp_RepositoryCategory_Save", cnnTx);
 				cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID , SqlDbType.Int));
-				cmd.Parameters.Add(CDataCommon.CreateParameter("@Category_ID", RepositoryCategory.CategoryID , SqlDbType.Int));
+				cmd.Parameters.Add(CDataCommon.CreateParameter("@Category_ID", RepositoryCategory.CategoryID , SqlDbType.Int, ParameterDirection.InputOutput));
 				cmd.Parameters.Add(CDataCommon.CreateParameter("@Name", RepositoryCategory.Name , SqlDbType.NVarChar));
 				cmd.Parameters.Add(CDataCommon.CreateParameter("@TitlePopupEdit", RepositoryCategory.TitlePopupEdit , SqlDbType.NVarChar));
 				cmd.Parameters.Add(CDataCommon.CreateParameter("@TitlePopupView", RepositoryCategory.TitlePopupView , SqlDbType.NChar));
