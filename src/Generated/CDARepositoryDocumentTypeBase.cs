@@ -19,7 +19,7 @@ namespace Base.Data.DataAccess.Generated {
             try {
                 SqlCommand cmdSave = CDataCommon.GetNewCommand("gsp_RepositoryDocumentType_Save", cnnTx);
                 cmdSave.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, System.Data.SqlDbType.Int));
-                cmdSave.Parameters.Add(CDataCommon.CreateParameter("@DocumentType_ID", RepositoryDocumentType.DocumentTypeID, System.Data.SqlDbType.Int));
+                cmdSave.Parameters.Add(CDataCommon.CreateParameter("@DocumentType_ID", RepositoryDocumentType.DocumentTypeID, System.Data.SqlDbType.Int, System.Data.ParameterDirection.InputOutput));
                 cmdSave.Parameters.Add(CDataCommon.CreateParameter("@Name", RepositoryDocumentType.Name, System.Data.SqlDbType.NVarChar));
                 cmdSave.Parameters.Add(CDataCommon.CreateParameter("@Display_Order", RepositoryDocumentType.DisplayOrder, System.Data.SqlDbType.Int));
                 cmdSave.Parameters.Add(CDataCommon.CreateParameter("@Is_Restricted_View", RepositoryDocumentType.IsRestrictedView, System.Data.SqlDbType.Bit));
