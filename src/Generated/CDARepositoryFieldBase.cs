@@ -31,7 +31,7 @@ namespace Base.Data.DataAccess.Generated
 			try {
 				SqlCommand cmSave = CDataCommon.GetNewCommand("gsp_RepositoryField_Save", cnnTx);
 				cmSave.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, SqlDbType.Int));
-				cmSave.Parameters.Add(CDataCommon.CreateParameter("@Field_ID", RepositoryField.FieldID, SqlDbType.Int));
+				cmSave.Parameters.Add(CDataCommon.CreateParameter("@Field_ID", RepositoryField.FieldID, SqlDbType.Int, ParameterDirection.InputOutput));
 				cmSave.Parameters.Add(CDataCommon.CreateParameter("@Name", RepositoryField.Name, SqlDbType.NVarChar));
 				cmSave.Parameters.Add(CDataCommon.CreateParameter("@EditorDataType_ID", RepositoryField.EditorDataTypeID, SqlDbType.Int));
 				cmSave.Parameters.Add(CDataCommon.CreateParameter("@Is_Formatted", RepositoryField.IsFormatted, SqlDbType.Bit));
