@@ -24,7 +24,7 @@ namespace Base.Data.DataAccess.Generated
 				
 
 				cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, System.Data.SqlDbType.Int));
-				cmd.Parameters.Add(CDataCommon.CreateParameter("@View_ID", RepositoryUserView.ViewID, System.Data.SqlDbType.Int));
+				cmd.Parameters.Add(CDataCommon.CreateParameter("@View_ID", RepositoryUserView.ViewID, System.Data.SqlDbType.Int, System.Data.ParameterDirection.InputOutput));
 				cmd.Parameters.Add(CDataCommon.CreateParameter("@Name", RepositoryUserView.Name, System.Data.SqlDbType.NVarChar));
 				cmd.Parameters.Add(CDataCommon.CreateParameter("@User_ID", RepositoryUserView.UserID, System.Data.SqlDbType.Int));
 				// Transaction_ID is sent in both directions, so the entity's current value goes in
