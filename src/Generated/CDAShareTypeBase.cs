@@ -40,7 +40,7 @@ namespace Base.Data.DataAccess.Generated
 				SqlCommand cmd = CDataCommon.GetNewCommand("gsp_Share_Type_Save", cnnTx);
 
 				cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, SqlDbType.Int));
-				cmd.Parameters.Add(CDataCommon.CreateParameter("@Share_Type_ID", ShareType.ShareTypeID, SqlDbType.SmallInt));
+				cmd.Parameters.Add(CDataCommon.CreateParameter("@Share_Type_ID", ShareType.ShareTypeID, SqlDbType.SmallInt, ParameterDirection.InputOutput));
 				cmd.Parameters.Add(CDataCommon.CreateParameter("@Name", ShareType.Name, SqlDbType.VarChar));
 				cmd.Parameters.Add(CDataCommon.CreateParameter("@Desription", ShareType.Desription, SqlDbType.VarChar));
 				CDataCommon.ExecuteNonQuery(cmd);
