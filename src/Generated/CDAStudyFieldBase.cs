@@ -31,7 +31,7 @@ namespace Base.Data.DataAccess.Generated
                 SqlCommand cmd = CDataCommon.GetNewCommand("gsp_StudyField_Save", cnnTx);
 
                 cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, SqlDbType.Int));
-                cmd.Parameters.Add(CDataCommon.CreateParameter("@Field_ID", StudyField.FieldID, SqlDbType.Int));
+                cmd.Parameters.Add(CDataCommon.CreateParameter("@Field_ID", StudyField.FieldID, SqlDbType.Int, ParameterDirection.InputOutput));
                 cmd.Parameters.Add(CDataCommon.CreateParameter("@Name", StudyField.Name, SqlDbType.NVarChar));
                 cmd.Parameters.Add(CDataCommon.CreateParameter("@EditorDataType_ID", StudyField.EditorDataTypeID, SqlDbType.Int));
                 cmd.Parameters.Add(CDataCommon.CreateParameter("@Is_Required", StudyField.IsRequired, SqlDbType.Bit));
