@@ -30,7 +30,7 @@ namespace Base.Data.DataAccess.Generated
       {
         SqlCommand cmd = CDataCommon.GetNewCommand("gsp_ContentType_Save", cnnTx);
         cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, SqlDbType.Int));
-        cmd.Parameters.Add(CDataCommon.CreateParameter("@ContentType_ID", ContentType.ContentTypeID, SqlDbType.Int));
+        cmd.Parameters.Add(CDataCommon.CreateParameter("@ContentType_ID", ContentType.ContentTypeID, SqlDbType.Int, ParameterDirection.InputOutput));
         cmd.Parameters.Add(CDataCommon.CreateParameter("@Name", ContentType.Name, SqlDbType.NVarChar));
         // Transaction_ID goes in and comes back, so the procedure can check the caller's value and
         // hand back a new one; the entity is updated with it below.
