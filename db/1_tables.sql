@@ -53,7 +53,7 @@ CREATE TABLE `Archive` (
 );
 
 CREATE TABLE `Badge` (
-  `Badge_ID` INT NOT NULL,
+  `Badge_ID` INT NOT NULL AUTO_INCREMENT,
   `Name` TEXT NOT NULL,
   `Level` INT NULL,
   `Display_Order` INT NULL,
@@ -81,7 +81,7 @@ CREATE TABLE `Claim` (
 );
 
 CREATE TABLE `ClaimType` (
-  `ClaimType_ID` INT NOT NULL,
+  `ClaimType_ID` INT NOT NULL AUTO_INCREMENT,
   `Name` TEXT NOT NULL,
   `Description` TEXT NULL,
   `Display_Order` INT NULL,
@@ -177,7 +177,7 @@ CREATE TABLE `Classification_Platform_Role` (
 );
 
 CREATE TABLE `Component` (
-  `Component_ID` INT NOT NULL,
+  `Component_ID` INT NOT NULL AUTO_INCREMENT,
   `Name` TEXT NOT NULL,
   `Display_Name` TEXT NULL,
   `Image_Logo_Name` TEXT NULL,
@@ -192,7 +192,7 @@ CREATE TABLE `Component` (
 );
 
 CREATE TABLE `Configuration` (
-  `Configuration_ID` INT NOT NULL,
+  `Configuration_ID` INT NOT NULL AUTO_INCREMENT,
   `Name` TEXT NOT NULL,
   `Version` TEXT NULL,
   `Transaction_ID` INT NULL,
@@ -217,7 +217,7 @@ CREATE TABLE `Content` (
 );
 
 CREATE TABLE `ContentState` (
-  `ContentState_ID` INT NOT NULL,
+  `ContentState_ID` INT NOT NULL AUTO_INCREMENT,
   `Name` TEXT NOT NULL,
   `Transaction_ID` INT NULL,
   `Date_Added` DATETIME NULL,
@@ -227,7 +227,7 @@ CREATE TABLE `ContentState` (
 );
 
 CREATE TABLE `ContentType` (
-  `ContentType_ID` INT NOT NULL,
+  `ContentType_ID` INT NOT NULL AUTO_INCREMENT,
   `Name` TEXT NOT NULL,
   `Transaction_ID` INT NULL,
   `Date_Added` DATETIME NULL,
@@ -299,7 +299,7 @@ CREATE TABLE `EditorCriteria_ValueMessage` (
 );
 
 CREATE TABLE `EditorDataType` (
-  `EditorDataType_ID` INT NOT NULL,
+  `EditorDataType_ID` INT NOT NULL AUTO_INCREMENT,
   `Name` TEXT NOT NULL,
   `Transaction_ID` INT NULL,
   `Date_Added` DATETIME NULL,
@@ -309,7 +309,7 @@ CREATE TABLE `EditorDataType` (
 );
 
 CREATE TABLE `EditorForeignType` (
-  `EditorForeignType_ID` INT NOT NULL,
+  `EditorForeignType_ID` INT NOT NULL AUTO_INCREMENT,
   `Name` TEXT NOT NULL,
   `Transaction_ID` INT NULL,
   `Date_Added` DATETIME NULL,
@@ -368,7 +368,7 @@ CREATE TABLE `EditorGroup_ForeignPermission` (
 );
 
 CREATE TABLE `EditorLayoutType` (
-  `LayoutType_ID` INT NOT NULL,
+  `LayoutType_ID` INT NOT NULL AUTO_INCREMENT,
   `Name` TEXT NOT NULL,
   `Transaction_ID` INT NULL,
   `Date_Added` DATETIME NULL,
@@ -467,7 +467,7 @@ CREATE TABLE `EditorResource_Role` (
 );
 
 CREATE TABLE `EditorScenarioCategory` (
-  `Category_ID` INT NOT NULL,
+  `Category_ID` INT NOT NULL AUTO_INCREMENT,
   `Name` TEXT NOT NULL,
   `Display_Order` INT NOT NULL,
   `Is_Editable` TINYINT(1) NOT NULL,
@@ -515,7 +515,7 @@ CREATE TABLE `EditorScenarioGroup_SectionContent` (
 );
 
 CREATE TABLE `EditorScenarioSection` (
-  `Section_ID` INT NOT NULL,
+  `Section_ID` INT NOT NULL AUTO_INCREMENT,
   `Name` TEXT NOT NULL,
   `Display_Order` INT NOT NULL,
   `Is_Editable` TINYINT(1) NOT NULL,
@@ -671,7 +671,7 @@ CREATE TABLE `ExternalSubsection` (
 );
 
 CREATE TABLE `ExternalSubsectionType` (
-  `SubsectionType_ID` INT NOT NULL,
+  `SubsectionType_ID` INT NOT NULL AUTO_INCREMENT,
   `Name` TEXT NOT NULL,
   `Transaction_ID` INT NULL,
   `Date_Added` DATETIME NULL,
@@ -696,7 +696,7 @@ CREATE TABLE `ExternalToken` (
 );
 
 CREATE TABLE `ExternalTokenType` (
-  `TokenType_ID` INT NOT NULL,
+  `TokenType_ID` INT NOT NULL AUTO_INCREMENT,
   `Name` TEXT NOT NULL,
   `Transaction_ID` INT NULL,
   `Date_Added` DATETIME NULL,
@@ -790,7 +790,7 @@ CREATE TABLE `KeyOpinionLeader_Study` (
 );
 
 CREATE TABLE `ModelContentType` (
-  `ModelContentType_ID` INT NOT NULL,
+  `ModelContentType_ID` INT NOT NULL AUTO_INCREMENT,
   `Name` TEXT NOT NULL,
   `Transaction_ID` INT NULL,
   `Date_Added` DATETIME NULL,
@@ -800,7 +800,7 @@ CREATE TABLE `ModelContentType` (
 );
 
 CREATE TABLE `ModelEntityType` (
-  `ModelEntityType_ID` INT NOT NULL,
+  `ModelEntityType_ID` INT NOT NULL AUTO_INCREMENT,
   `Name` TEXT NOT NULL,
   `Transaction_ID` INT NULL,
   `Date_Added` DATETIME NULL,
@@ -810,7 +810,7 @@ CREATE TABLE `ModelEntityType` (
 );
 
 CREATE TABLE `ModelProperty` (
-  `ModelProperty_ID` INT NOT NULL,
+  `ModelProperty_ID` INT NOT NULL AUTO_INCREMENT,
   `Model_ID` TEXT NULL,
   `Name` TEXT NOT NULL,
   `Reference_Name` TEXT NULL,
@@ -897,7 +897,7 @@ CREATE TABLE `ModelScenario_PropertyDetail` (
 );
 
 CREATE TABLE `Module` (
-  `Module_ID` INT NOT NULL,
+  `Module_ID` INT NOT NULL AUTO_INCREMENT,
   `Name` TEXT NOT NULL,
   `ModuleType_ID` INT NOT NULL,
   `Is_Role_Assignable` TINYINT(1) NOT NULL,
@@ -913,7 +913,7 @@ CREATE TABLE `Module` (
 );
 
 CREATE TABLE `ModuleType` (
-  `ModuleType_ID` INT NOT NULL,
+  `ModuleType_ID` INT NOT NULL AUTO_INCREMENT,
   `Name` TEXT NOT NULL,
   `Transaction_ID` INT NULL,
   `Date_Added` DATETIME NULL,
@@ -972,7 +972,7 @@ CREATE TABLE `Reference_File` (
 );
 
 CREATE TABLE `RepositoryCategory` (
-  `Category_ID` INT NOT NULL,
+  `Category_ID` INT NOT NULL AUTO_INCREMENT,
   `Name` TEXT NOT NULL,
   `TitlePopupEdit` TEXT NULL,
   `TitlePopupView` TEXT NULL,
@@ -1002,7 +1002,7 @@ CREATE TABLE `RepositoryCategory_Field` (
 );
 
 CREATE TABLE `RepositoryDocumentType` (
-  `DocumentType_ID` INT NOT NULL,
+  `DocumentType_ID` INT NOT NULL AUTO_INCREMENT,
   `Name` TEXT NOT NULL,
   `Display_Order` INT NOT NULL,
   `Is_Restricted_View` TINYINT(1) NOT NULL,
@@ -1025,7 +1025,7 @@ CREATE TABLE `RepositoryDocumentType_Component` (
 );
 
 CREATE TABLE `RepositoryField` (
-  `Field_ID` INT NOT NULL,
+  `Field_ID` INT NOT NULL AUTO_INCREMENT,
   `Name` TEXT NOT NULL,
   `EditorDataType_ID` INT NOT NULL,
   `Is_Formatted` TINYINT(1) NOT NULL,
@@ -1143,7 +1143,7 @@ CREATE TABLE `RepositoryUserView_Field` (
 );
 
 CREATE TABLE `Repository_UserView` (
-  `View_ID` INT NOT NULL,
+  `View_ID` INT NOT NULL AUTO_INCREMENT,
   `Name` TEXT NOT NULL,
   `User_ID` INT NOT NULL,
   `Transaction_ID` INT NULL,
@@ -1175,7 +1175,7 @@ CREATE TABLE `Role_Ranking` (
 );
 
 CREATE TABLE `Share_Type` (
-  `Share_Type_ID` SMALLINT NOT NULL,
+  `Share_Type_ID` SMALLINT NOT NULL AUTO_INCREMENT,
   `Name` TEXT NOT NULL,
   `Desription` TEXT NULL,
   PRIMARY KEY (`Share_Type_ID`)
@@ -1218,7 +1218,7 @@ CREATE TABLE `Study` (
 );
 
 CREATE TABLE `StudyField` (
-  `Field_ID` INT NOT NULL,
+  `Field_ID` INT NOT NULL AUTO_INCREMENT,
   `Name` TEXT NOT NULL,
   `EditorDataType_ID` INT NOT NULL,
   `Is_Required` TINYINT(1) NOT NULL,

@@ -423,14 +423,15 @@ BEGIN
   LIMIT _lim;
 END //
 
-CREATE PROCEDURE `gsp_Badge_Save`(IN `Auth_User_ID` INT, IN `Badge_ID` INT, IN `Name` TEXT, IN `Level` INT, IN `Display_Order` INT, IN `Is_Placeholder` TINYINT(1), IN `Is_Claim_Group` TINYINT(1), INOUT `Transaction_ID` INT)
+CREATE PROCEDURE `gsp_Badge_Save`(IN `Auth_User_ID` INT, INOUT `Badge_ID` INT, IN `Name` TEXT, IN `Level` INT, IN `Display_Order` INT, IN `Is_Placeholder` TINYINT(1), IN `Is_Claim_Group` TINYINT(1), INOUT `Transaction_ID` INT)
 BEGIN
-  IF EXISTS (SELECT 1 FROM `Badge` t WHERE t.`Badge_ID` = `Badge_ID`) THEN
+  IF `Badge_ID` IS NULL OR `Badge_ID` = 0 THEN
+    INSERT INTO `Badge` (`Name`, `Level`, `Display_Order`, `Is_Placeholder`, `Is_Claim_Group`, `Transaction_ID`, `Date_Added`, `Date_Modified`, `Updated_By`)
+      VALUES (`Name`, `Level`, `Display_Order`, `Is_Placeholder`, `Is_Claim_Group`, `Transaction_ID`, NOW(), NOW(), `Auth_User_ID`);
+    SET `Badge_ID` = LAST_INSERT_ID();
+  ELSE
     UPDATE `Badge` t SET t.`Name` = `Name`, t.`Level` = `Level`, t.`Display_Order` = `Display_Order`, t.`Is_Placeholder` = `Is_Placeholder`, t.`Is_Claim_Group` = `Is_Claim_Group`, t.`Transaction_ID` = `Transaction_ID`, t.`Date_Modified` = NOW(), t.`Updated_By` = `Auth_User_ID`
       WHERE t.`Badge_ID` = `Badge_ID`;
-  ELSE
-    INSERT INTO `Badge` (`Badge_ID`, `Name`, `Level`, `Display_Order`, `Is_Placeholder`, `Is_Claim_Group`, `Transaction_ID`, `Date_Added`, `Date_Modified`, `Updated_By`)
-      VALUES (`Badge_ID`, `Name`, `Level`, `Display_Order`, `Is_Placeholder`, `Is_Claim_Group`, `Transaction_ID`, NOW(), NOW(), `Auth_User_ID`);
   END IF;
 END //
 
@@ -648,14 +649,15 @@ BEGIN
   LIMIT _lim;
 END //
 
-CREATE PROCEDURE `gsp_ClaimType_Save`(IN `Auth_User_ID` INT, IN `ClaimType_ID` INT, IN `Name` TEXT, IN `Description` TEXT, IN `Display_Order` INT, IN `Is_Restricted_Access` TINYINT(1), INOUT `Transaction_ID` INT)
+CREATE PROCEDURE `gsp_ClaimType_Save`(IN `Auth_User_ID` INT, INOUT `ClaimType_ID` INT, IN `Name` TEXT, IN `Description` TEXT, IN `Display_Order` INT, IN `Is_Restricted_Access` TINYINT(1), INOUT `Transaction_ID` INT)
 BEGIN
-  IF EXISTS (SELECT 1 FROM `ClaimType` t WHERE t.`ClaimType_ID` = `ClaimType_ID`) THEN
+  IF `ClaimType_ID` IS NULL OR `ClaimType_ID` = 0 THEN
+    INSERT INTO `ClaimType` (`Name`, `Description`, `Display_Order`, `Is_Restricted_Access`, `Transaction_ID`, `Date_Added`, `Date_Modified`, `Updated_By`)
+      VALUES (`Name`, `Description`, `Display_Order`, `Is_Restricted_Access`, `Transaction_ID`, NOW(), NOW(), `Auth_User_ID`);
+    SET `ClaimType_ID` = LAST_INSERT_ID();
+  ELSE
     UPDATE `ClaimType` t SET t.`Name` = `Name`, t.`Description` = `Description`, t.`Display_Order` = `Display_Order`, t.`Is_Restricted_Access` = `Is_Restricted_Access`, t.`Transaction_ID` = `Transaction_ID`, t.`Date_Modified` = NOW(), t.`Updated_By` = `Auth_User_ID`
       WHERE t.`ClaimType_ID` = `ClaimType_ID`;
-  ELSE
-    INSERT INTO `ClaimType` (`ClaimType_ID`, `Name`, `Description`, `Display_Order`, `Is_Restricted_Access`, `Transaction_ID`, `Date_Added`, `Date_Modified`, `Updated_By`)
-      VALUES (`ClaimType_ID`, `Name`, `Description`, `Display_Order`, `Is_Restricted_Access`, `Transaction_ID`, NOW(), NOW(), `Auth_User_ID`);
   END IF;
 END //
 
@@ -1504,14 +1506,15 @@ BEGIN
   LIMIT _lim;
 END //
 
-CREATE PROCEDURE `gsp_Component_Save`(IN `Auth_User_ID` INT, IN `Component_ID` INT, IN `Name` TEXT, IN `Display_Name` TEXT, IN `Image_Logo_Name` TEXT, IN `Display_Order` INT, IN `Option_JSON` TEXT, IN `LinkEditorForeignType_ID` INT, INOUT `Transaction_ID` INT)
+CREATE PROCEDURE `gsp_Component_Save`(IN `Auth_User_ID` INT, INOUT `Component_ID` INT, IN `Name` TEXT, IN `Display_Name` TEXT, IN `Image_Logo_Name` TEXT, IN `Display_Order` INT, IN `Option_JSON` TEXT, IN `LinkEditorForeignType_ID` INT, INOUT `Transaction_ID` INT)
 BEGIN
-  IF EXISTS (SELECT 1 FROM `Component` t WHERE t.`Component_ID` = `Component_ID`) THEN
+  IF `Component_ID` IS NULL OR `Component_ID` = 0 THEN
+    INSERT INTO `Component` (`Name`, `Display_Name`, `Image_Logo_Name`, `Display_Order`, `Option_JSON`, `LinkEditorForeignType_ID`, `Transaction_ID`, `Date_Added`, `Date_Modified`, `Updated_By`)
+      VALUES (`Name`, `Display_Name`, `Image_Logo_Name`, `Display_Order`, `Option_JSON`, `LinkEditorForeignType_ID`, `Transaction_ID`, NOW(), NOW(), `Auth_User_ID`);
+    SET `Component_ID` = LAST_INSERT_ID();
+  ELSE
     UPDATE `Component` t SET t.`Name` = `Name`, t.`Display_Name` = `Display_Name`, t.`Image_Logo_Name` = `Image_Logo_Name`, t.`Display_Order` = `Display_Order`, t.`Option_JSON` = `Option_JSON`, t.`LinkEditorForeignType_ID` = `LinkEditorForeignType_ID`, t.`Transaction_ID` = `Transaction_ID`, t.`Date_Modified` = NOW(), t.`Updated_By` = `Auth_User_ID`
       WHERE t.`Component_ID` = `Component_ID`;
-  ELSE
-    INSERT INTO `Component` (`Component_ID`, `Name`, `Display_Name`, `Image_Logo_Name`, `Display_Order`, `Option_JSON`, `LinkEditorForeignType_ID`, `Transaction_ID`, `Date_Added`, `Date_Modified`, `Updated_By`)
-      VALUES (`Component_ID`, `Name`, `Display_Name`, `Image_Logo_Name`, `Display_Order`, `Option_JSON`, `LinkEditorForeignType_ID`, `Transaction_ID`, NOW(), NOW(), `Auth_User_ID`);
   END IF;
 END //
 
@@ -1616,14 +1619,15 @@ BEGIN
   LIMIT _lim;
 END //
 
-CREATE PROCEDURE `gsp_Configuration_Save`(IN `Auth_User_ID` INT, IN `Configuration_ID` INT, IN `Name` TEXT, IN `Version` TEXT, INOUT `Transaction_ID` INT)
+CREATE PROCEDURE `gsp_Configuration_Save`(IN `Auth_User_ID` INT, INOUT `Configuration_ID` INT, IN `Name` TEXT, IN `Version` TEXT, INOUT `Transaction_ID` INT)
 BEGIN
-  IF EXISTS (SELECT 1 FROM `Configuration` t WHERE t.`Configuration_ID` = `Configuration_ID`) THEN
+  IF `Configuration_ID` IS NULL OR `Configuration_ID` = 0 THEN
+    INSERT INTO `Configuration` (`Name`, `Version`, `Transaction_ID`, `Date_Added`, `Date_Modified`, `Updated_By`)
+      VALUES (`Name`, `Version`, `Transaction_ID`, NOW(), NOW(), `Auth_User_ID`);
+    SET `Configuration_ID` = LAST_INSERT_ID();
+  ELSE
     UPDATE `Configuration` t SET t.`Name` = `Name`, t.`Version` = `Version`, t.`Transaction_ID` = `Transaction_ID`, t.`Date_Modified` = NOW(), t.`Updated_By` = `Auth_User_ID`
       WHERE t.`Configuration_ID` = `Configuration_ID`;
-  ELSE
-    INSERT INTO `Configuration` (`Configuration_ID`, `Name`, `Version`, `Transaction_ID`, `Date_Added`, `Date_Modified`, `Updated_By`)
-      VALUES (`Configuration_ID`, `Name`, `Version`, `Transaction_ID`, NOW(), NOW(), `Auth_User_ID`);
   END IF;
 END //
 
@@ -1817,14 +1821,15 @@ BEGIN
   LIMIT _lim;
 END //
 
-CREATE PROCEDURE `gsp_ContentState_Save`(IN `Auth_User_ID` INT, IN `ContentState_ID` INT, IN `Name` TEXT, INOUT `Transaction_ID` INT)
+CREATE PROCEDURE `gsp_ContentState_Save`(IN `Auth_User_ID` INT, INOUT `ContentState_ID` INT, IN `Name` TEXT, INOUT `Transaction_ID` INT)
 BEGIN
-  IF EXISTS (SELECT 1 FROM `ContentState` t WHERE t.`ContentState_ID` = `ContentState_ID`) THEN
+  IF `ContentState_ID` IS NULL OR `ContentState_ID` = 0 THEN
+    INSERT INTO `ContentState` (`Name`, `Transaction_ID`, `Date_Added`, `Date_Modified`, `Updated_By`)
+      VALUES (`Name`, `Transaction_ID`, NOW(), NOW(), `Auth_User_ID`);
+    SET `ContentState_ID` = LAST_INSERT_ID();
+  ELSE
     UPDATE `ContentState` t SET t.`Name` = `Name`, t.`Transaction_ID` = `Transaction_ID`, t.`Date_Modified` = NOW(), t.`Updated_By` = `Auth_User_ID`
       WHERE t.`ContentState_ID` = `ContentState_ID`;
-  ELSE
-    INSERT INTO `ContentState` (`ContentState_ID`, `Name`, `Transaction_ID`, `Date_Added`, `Date_Modified`, `Updated_By`)
-      VALUES (`ContentState_ID`, `Name`, `Transaction_ID`, NOW(), NOW(), `Auth_User_ID`);
   END IF;
 END //
 
@@ -1905,14 +1910,15 @@ BEGIN
   LIMIT _lim;
 END //
 
-CREATE PROCEDURE `gsp_ContentType_Save`(IN `Auth_User_ID` INT, IN `ContentType_ID` INT, IN `Name` TEXT, INOUT `Transaction_ID` INT)
+CREATE PROCEDURE `gsp_ContentType_Save`(IN `Auth_User_ID` INT, INOUT `ContentType_ID` INT, IN `Name` TEXT, INOUT `Transaction_ID` INT)
 BEGIN
-  IF EXISTS (SELECT 1 FROM `ContentType` t WHERE t.`ContentType_ID` = `ContentType_ID`) THEN
+  IF `ContentType_ID` IS NULL OR `ContentType_ID` = 0 THEN
+    INSERT INTO `ContentType` (`Name`, `Transaction_ID`, `Date_Added`, `Date_Modified`, `Updated_By`)
+      VALUES (`Name`, `Transaction_ID`, NOW(), NOW(), `Auth_User_ID`);
+    SET `ContentType_ID` = LAST_INSERT_ID();
+  ELSE
     UPDATE `ContentType` t SET t.`Name` = `Name`, t.`Transaction_ID` = `Transaction_ID`, t.`Date_Modified` = NOW(), t.`Updated_By` = `Auth_User_ID`
       WHERE t.`ContentType_ID` = `ContentType_ID`;
-  ELSE
-    INSERT INTO `ContentType` (`ContentType_ID`, `Name`, `Transaction_ID`, `Date_Added`, `Date_Modified`, `Updated_By`)
-      VALUES (`ContentType_ID`, `Name`, `Transaction_ID`, NOW(), NOW(), `Auth_User_ID`);
   END IF;
 END //
 
@@ -2539,14 +2545,15 @@ BEGIN
   LIMIT _lim;
 END //
 
-CREATE PROCEDURE `gsp_EditorDataType_Save`(IN `Auth_User_ID` INT, IN `EditorDataType_ID` INT, IN `Name` TEXT, INOUT `Transaction_ID` INT)
+CREATE PROCEDURE `gsp_EditorDataType_Save`(IN `Auth_User_ID` INT, INOUT `EditorDataType_ID` INT, IN `Name` TEXT, INOUT `Transaction_ID` INT)
 BEGIN
-  IF EXISTS (SELECT 1 FROM `EditorDataType` t WHERE t.`EditorDataType_ID` = `EditorDataType_ID`) THEN
+  IF `EditorDataType_ID` IS NULL OR `EditorDataType_ID` = 0 THEN
+    INSERT INTO `EditorDataType` (`Name`, `Transaction_ID`, `Date_Added`, `Date_Modified`, `Updated_By`)
+      VALUES (`Name`, `Transaction_ID`, NOW(), NOW(), `Auth_User_ID`);
+    SET `EditorDataType_ID` = LAST_INSERT_ID();
+  ELSE
     UPDATE `EditorDataType` t SET t.`Name` = `Name`, t.`Transaction_ID` = `Transaction_ID`, t.`Date_Modified` = NOW(), t.`Updated_By` = `Auth_User_ID`
       WHERE t.`EditorDataType_ID` = `EditorDataType_ID`;
-  ELSE
-    INSERT INTO `EditorDataType` (`EditorDataType_ID`, `Name`, `Transaction_ID`, `Date_Added`, `Date_Modified`, `Updated_By`)
-      VALUES (`EditorDataType_ID`, `Name`, `Transaction_ID`, NOW(), NOW(), `Auth_User_ID`);
   END IF;
 END //
 
@@ -2627,14 +2634,15 @@ BEGIN
   LIMIT _lim;
 END //
 
-CREATE PROCEDURE `gsp_EditorForeignType_Save`(IN `Auth_User_ID` INT, IN `EditorForeignType_ID` INT, IN `Name` TEXT, INOUT `Transaction_ID` INT)
+CREATE PROCEDURE `gsp_EditorForeignType_Save`(IN `Auth_User_ID` INT, INOUT `EditorForeignType_ID` INT, IN `Name` TEXT, INOUT `Transaction_ID` INT)
 BEGIN
-  IF EXISTS (SELECT 1 FROM `EditorForeignType` t WHERE t.`EditorForeignType_ID` = `EditorForeignType_ID`) THEN
+  IF `EditorForeignType_ID` IS NULL OR `EditorForeignType_ID` = 0 THEN
+    INSERT INTO `EditorForeignType` (`Name`, `Transaction_ID`, `Date_Added`, `Date_Modified`, `Updated_By`)
+      VALUES (`Name`, `Transaction_ID`, NOW(), NOW(), `Auth_User_ID`);
+    SET `EditorForeignType_ID` = LAST_INSERT_ID();
+  ELSE
     UPDATE `EditorForeignType` t SET t.`Name` = `Name`, t.`Transaction_ID` = `Transaction_ID`, t.`Date_Modified` = NOW(), t.`Updated_By` = `Auth_User_ID`
       WHERE t.`EditorForeignType_ID` = `EditorForeignType_ID`;
-  ELSE
-    INSERT INTO `EditorForeignType` (`EditorForeignType_ID`, `Name`, `Transaction_ID`, `Date_Added`, `Date_Modified`, `Updated_By`)
-      VALUES (`EditorForeignType_ID`, `Name`, `Transaction_ID`, NOW(), NOW(), `Auth_User_ID`);
   END IF;
 END //
 
@@ -3136,14 +3144,15 @@ BEGIN
   LIMIT _lim;
 END //
 
-CREATE PROCEDURE `gsp_EditorLayoutType_Save`(IN `Auth_User_ID` INT, IN `LayoutType_ID` INT, IN `Name` TEXT, INOUT `Transaction_ID` INT)
+CREATE PROCEDURE `gsp_EditorLayoutType_Save`(IN `Auth_User_ID` INT, INOUT `LayoutType_ID` INT, IN `Name` TEXT, INOUT `Transaction_ID` INT)
 BEGIN
-  IF EXISTS (SELECT 1 FROM `EditorLayoutType` t WHERE t.`LayoutType_ID` = `LayoutType_ID`) THEN
+  IF `LayoutType_ID` IS NULL OR `LayoutType_ID` = 0 THEN
+    INSERT INTO `EditorLayoutType` (`Name`, `Transaction_ID`, `Date_Added`, `Date_Modified`, `Updated_By`)
+      VALUES (`Name`, `Transaction_ID`, NOW(), NOW(), `Auth_User_ID`);
+    SET `LayoutType_ID` = LAST_INSERT_ID();
+  ELSE
     UPDATE `EditorLayoutType` t SET t.`Name` = `Name`, t.`Transaction_ID` = `Transaction_ID`, t.`Date_Modified` = NOW(), t.`Updated_By` = `Auth_User_ID`
       WHERE t.`LayoutType_ID` = `LayoutType_ID`;
-  ELSE
-    INSERT INTO `EditorLayoutType` (`LayoutType_ID`, `Name`, `Transaction_ID`, `Date_Added`, `Date_Modified`, `Updated_By`)
-      VALUES (`LayoutType_ID`, `Name`, `Transaction_ID`, NOW(), NOW(), `Auth_User_ID`);
   END IF;
 END //
 
@@ -4027,14 +4036,15 @@ BEGIN
   LIMIT _lim;
 END //
 
-CREATE PROCEDURE `gsp_EditorScenarioCategory_Save`(IN `Auth_User_ID` INT, IN `Category_ID` INT, IN `Name` TEXT, IN `Display_Order` INT, IN `Is_Editable` TINYINT(1), IN `Reference_Component_ID` INT, INOUT `Transaction_ID` INT)
+CREATE PROCEDURE `gsp_EditorScenarioCategory_Save`(IN `Auth_User_ID` INT, INOUT `Category_ID` INT, IN `Name` TEXT, IN `Display_Order` INT, IN `Is_Editable` TINYINT(1), IN `Reference_Component_ID` INT, INOUT `Transaction_ID` INT)
 BEGIN
-  IF EXISTS (SELECT 1 FROM `EditorScenarioCategory` t WHERE t.`Category_ID` = `Category_ID`) THEN
+  IF `Category_ID` IS NULL OR `Category_ID` = 0 THEN
+    INSERT INTO `EditorScenarioCategory` (`Name`, `Display_Order`, `Is_Editable`, `Reference_Component_ID`, `Transaction_ID`, `Date_Added`, `Date_Modified`, `Updated_By`)
+      VALUES (`Name`, `Display_Order`, `Is_Editable`, `Reference_Component_ID`, `Transaction_ID`, NOW(), NOW(), `Auth_User_ID`);
+    SET `Category_ID` = LAST_INSERT_ID();
+  ELSE
     UPDATE `EditorScenarioCategory` t SET t.`Name` = `Name`, t.`Display_Order` = `Display_Order`, t.`Is_Editable` = `Is_Editable`, t.`Reference_Component_ID` = `Reference_Component_ID`, t.`Transaction_ID` = `Transaction_ID`, t.`Date_Modified` = NOW(), t.`Updated_By` = `Auth_User_ID`
       WHERE t.`Category_ID` = `Category_ID`;
-  ELSE
-    INSERT INTO `EditorScenarioCategory` (`Category_ID`, `Name`, `Display_Order`, `Is_Editable`, `Reference_Component_ID`, `Transaction_ID`, `Date_Added`, `Date_Modified`, `Updated_By`)
-      VALUES (`Category_ID`, `Name`, `Display_Order`, `Is_Editable`, `Reference_Component_ID`, `Transaction_ID`, NOW(), NOW(), `Auth_User_ID`);
   END IF;
 END //
 
@@ -4440,14 +4450,15 @@ BEGIN
   LIMIT _lim;
 END //
 
-CREATE PROCEDURE `gsp_EditorScenarioSection_Save`(IN `Auth_User_ID` INT, IN `Section_ID` INT, IN `Name` TEXT, IN `Display_Order` INT, IN `Is_Editable` TINYINT(1), INOUT `Transaction_ID` INT)
+CREATE PROCEDURE `gsp_EditorScenarioSection_Save`(IN `Auth_User_ID` INT, INOUT `Section_ID` INT, IN `Name` TEXT, IN `Display_Order` INT, IN `Is_Editable` TINYINT(1), INOUT `Transaction_ID` INT)
 BEGIN
-  IF EXISTS (SELECT 1 FROM `EditorScenarioSection` t WHERE t.`Section_ID` = `Section_ID`) THEN
+  IF `Section_ID` IS NULL OR `Section_ID` = 0 THEN
+    INSERT INTO `EditorScenarioSection` (`Name`, `Display_Order`, `Is_Editable`, `Transaction_ID`, `Date_Added`, `Date_Modified`, `Updated_By`)
+      VALUES (`Name`, `Display_Order`, `Is_Editable`, `Transaction_ID`, NOW(), NOW(), `Auth_User_ID`);
+    SET `Section_ID` = LAST_INSERT_ID();
+  ELSE
     UPDATE `EditorScenarioSection` t SET t.`Name` = `Name`, t.`Display_Order` = `Display_Order`, t.`Is_Editable` = `Is_Editable`, t.`Transaction_ID` = `Transaction_ID`, t.`Date_Modified` = NOW(), t.`Updated_By` = `Auth_User_ID`
       WHERE t.`Section_ID` = `Section_ID`;
-  ELSE
-    INSERT INTO `EditorScenarioSection` (`Section_ID`, `Name`, `Display_Order`, `Is_Editable`, `Transaction_ID`, `Date_Added`, `Date_Modified`, `Updated_By`)
-      VALUES (`Section_ID`, `Name`, `Display_Order`, `Is_Editable`, `Transaction_ID`, NOW(), NOW(), `Auth_User_ID`);
   END IF;
 END //
 
@@ -5703,14 +5714,15 @@ BEGIN
   LIMIT _lim;
 END //
 
-CREATE PROCEDURE `gsp_ExternalSubsectionType_Save`(IN `Auth_User_ID` INT, IN `SubsectionType_ID` INT, IN `Name` TEXT, INOUT `Transaction_ID` INT)
+CREATE PROCEDURE `gsp_ExternalSubsectionType_Save`(IN `Auth_User_ID` INT, INOUT `SubsectionType_ID` INT, IN `Name` TEXT, INOUT `Transaction_ID` INT)
 BEGIN
-  IF EXISTS (SELECT 1 FROM `ExternalSubsectionType` t WHERE t.`SubsectionType_ID` = `SubsectionType_ID`) THEN
+  IF `SubsectionType_ID` IS NULL OR `SubsectionType_ID` = 0 THEN
+    INSERT INTO `ExternalSubsectionType` (`Name`, `Transaction_ID`, `Date_Added`, `Date_Modified`, `Updated_By`)
+      VALUES (`Name`, `Transaction_ID`, NOW(), NOW(), `Auth_User_ID`);
+    SET `SubsectionType_ID` = LAST_INSERT_ID();
+  ELSE
     UPDATE `ExternalSubsectionType` t SET t.`Name` = `Name`, t.`Transaction_ID` = `Transaction_ID`, t.`Date_Modified` = NOW(), t.`Updated_By` = `Auth_User_ID`
       WHERE t.`SubsectionType_ID` = `SubsectionType_ID`;
-  ELSE
-    INSERT INTO `ExternalSubsectionType` (`SubsectionType_ID`, `Name`, `Transaction_ID`, `Date_Added`, `Date_Modified`, `Updated_By`)
-      VALUES (`SubsectionType_ID`, `Name`, `Transaction_ID`, NOW(), NOW(), `Auth_User_ID`);
   END IF;
 END //
 
@@ -5904,14 +5916,15 @@ BEGIN
   LIMIT _lim;
 END //
 
-CREATE PROCEDURE `gsp_ExternalTokenType_Save`(IN `Auth_User_ID` INT, IN `TokenType_ID` INT, IN `Name` TEXT, INOUT `Transaction_ID` INT)
+CREATE PROCEDURE `gsp_ExternalTokenType_Save`(IN `Auth_User_ID` INT, INOUT `TokenType_ID` INT, IN `Name` TEXT, INOUT `Transaction_ID` INT)
 BEGIN
-  IF EXISTS (SELECT 1 FROM `ExternalTokenType` t WHERE t.`TokenType_ID` = `TokenType_ID`) THEN
+  IF `TokenType_ID` IS NULL OR `TokenType_ID` = 0 THEN
+    INSERT INTO `ExternalTokenType` (`Name`, `Transaction_ID`, `Date_Added`, `Date_Modified`, `Updated_By`)
+      VALUES (`Name`, `Transaction_ID`, NOW(), NOW(), `Auth_User_ID`);
+    SET `TokenType_ID` = LAST_INSERT_ID();
+  ELSE
     UPDATE `ExternalTokenType` t SET t.`Name` = `Name`, t.`Transaction_ID` = `Transaction_ID`, t.`Date_Modified` = NOW(), t.`Updated_By` = `Auth_User_ID`
       WHERE t.`TokenType_ID` = `TokenType_ID`;
-  ELSE
-    INSERT INTO `ExternalTokenType` (`TokenType_ID`, `Name`, `Transaction_ID`, `Date_Added`, `Date_Modified`, `Updated_By`)
-      VALUES (`TokenType_ID`, `Name`, `Transaction_ID`, NOW(), NOW(), `Auth_User_ID`);
   END IF;
 END //
 
@@ -6719,14 +6732,15 @@ BEGIN
   LIMIT _lim;
 END //
 
-CREATE PROCEDURE `gsp_ModelContentType_Save`(IN `Auth_User_ID` INT, IN `ModelContentType_ID` INT, IN `Name` TEXT, INOUT `Transaction_ID` INT)
+CREATE PROCEDURE `gsp_ModelContentType_Save`(IN `Auth_User_ID` INT, INOUT `ModelContentType_ID` INT, IN `Name` TEXT, INOUT `Transaction_ID` INT)
 BEGIN
-  IF EXISTS (SELECT 1 FROM `ModelContentType` t WHERE t.`ModelContentType_ID` = `ModelContentType_ID`) THEN
+  IF `ModelContentType_ID` IS NULL OR `ModelContentType_ID` = 0 THEN
+    INSERT INTO `ModelContentType` (`Name`, `Transaction_ID`, `Date_Added`, `Date_Modified`, `Updated_By`)
+      VALUES (`Name`, `Transaction_ID`, NOW(), NOW(), `Auth_User_ID`);
+    SET `ModelContentType_ID` = LAST_INSERT_ID();
+  ELSE
     UPDATE `ModelContentType` t SET t.`Name` = `Name`, t.`Transaction_ID` = `Transaction_ID`, t.`Date_Modified` = NOW(), t.`Updated_By` = `Auth_User_ID`
       WHERE t.`ModelContentType_ID` = `ModelContentType_ID`;
-  ELSE
-    INSERT INTO `ModelContentType` (`ModelContentType_ID`, `Name`, `Transaction_ID`, `Date_Added`, `Date_Modified`, `Updated_By`)
-      VALUES (`ModelContentType_ID`, `Name`, `Transaction_ID`, NOW(), NOW(), `Auth_User_ID`);
   END IF;
 END //
 
@@ -6807,14 +6821,15 @@ BEGIN
   LIMIT _lim;
 END //
 
-CREATE PROCEDURE `gsp_ModelEntityType_Save`(IN `Auth_User_ID` INT, IN `ModelEntityType_ID` INT, IN `Name` TEXT, INOUT `Transaction_ID` INT)
+CREATE PROCEDURE `gsp_ModelEntityType_Save`(IN `Auth_User_ID` INT, INOUT `ModelEntityType_ID` INT, IN `Name` TEXT, INOUT `Transaction_ID` INT)
 BEGIN
-  IF EXISTS (SELECT 1 FROM `ModelEntityType` t WHERE t.`ModelEntityType_ID` = `ModelEntityType_ID`) THEN
+  IF `ModelEntityType_ID` IS NULL OR `ModelEntityType_ID` = 0 THEN
+    INSERT INTO `ModelEntityType` (`Name`, `Transaction_ID`, `Date_Added`, `Date_Modified`, `Updated_By`)
+      VALUES (`Name`, `Transaction_ID`, NOW(), NOW(), `Auth_User_ID`);
+    SET `ModelEntityType_ID` = LAST_INSERT_ID();
+  ELSE
     UPDATE `ModelEntityType` t SET t.`Name` = `Name`, t.`Transaction_ID` = `Transaction_ID`, t.`Date_Modified` = NOW(), t.`Updated_By` = `Auth_User_ID`
       WHERE t.`ModelEntityType_ID` = `ModelEntityType_ID`;
-  ELSE
-    INSERT INTO `ModelEntityType` (`ModelEntityType_ID`, `Name`, `Transaction_ID`, `Date_Added`, `Date_Modified`, `Updated_By`)
-      VALUES (`ModelEntityType_ID`, `Name`, `Transaction_ID`, NOW(), NOW(), `Auth_User_ID`);
   END IF;
 END //
 
@@ -6895,14 +6910,15 @@ BEGIN
   LIMIT _lim;
 END //
 
-CREATE PROCEDURE `gsp_ModelProperty_Save`(IN `Auth_User_ID` INT, IN `ModelProperty_ID` INT, IN `Model_ID` TEXT, IN `Name` TEXT, IN `Reference_Name` TEXT, IN `Reference_Range_Start` INT, IN `Reference_Range_End` INT, INOUT `Transaction_ID` INT)
+CREATE PROCEDURE `gsp_ModelProperty_Save`(IN `Auth_User_ID` INT, INOUT `ModelProperty_ID` INT, IN `Model_ID` TEXT, IN `Name` TEXT, IN `Reference_Name` TEXT, IN `Reference_Range_Start` INT, IN `Reference_Range_End` INT, INOUT `Transaction_ID` INT)
 BEGIN
-  IF EXISTS (SELECT 1 FROM `ModelProperty` t WHERE t.`ModelProperty_ID` = `ModelProperty_ID`) THEN
+  IF `ModelProperty_ID` IS NULL OR `ModelProperty_ID` = 0 THEN
+    INSERT INTO `ModelProperty` (`Model_ID`, `Name`, `Reference_Name`, `Reference_Range_Start`, `Reference_Range_End`, `Transaction_ID`, `Date_Added`, `Date_Modified`, `Updated_By`)
+      VALUES (`Model_ID`, `Name`, `Reference_Name`, `Reference_Range_Start`, `Reference_Range_End`, `Transaction_ID`, NOW(), NOW(), `Auth_User_ID`);
+    SET `ModelProperty_ID` = LAST_INSERT_ID();
+  ELSE
     UPDATE `ModelProperty` t SET t.`Model_ID` = `Model_ID`, t.`Name` = `Name`, t.`Reference_Name` = `Reference_Name`, t.`Reference_Range_Start` = `Reference_Range_Start`, t.`Reference_Range_End` = `Reference_Range_End`, t.`Transaction_ID` = `Transaction_ID`, t.`Date_Modified` = NOW(), t.`Updated_By` = `Auth_User_ID`
       WHERE t.`ModelProperty_ID` = `ModelProperty_ID`;
-  ELSE
-    INSERT INTO `ModelProperty` (`ModelProperty_ID`, `Model_ID`, `Name`, `Reference_Name`, `Reference_Range_Start`, `Reference_Range_End`, `Transaction_ID`, `Date_Added`, `Date_Modified`, `Updated_By`)
-      VALUES (`ModelProperty_ID`, `Model_ID`, `Name`, `Reference_Name`, `Reference_Range_Start`, `Reference_Range_End`, `Transaction_ID`, NOW(), NOW(), `Auth_User_ID`);
   END IF;
 END //
 
@@ -7574,14 +7590,15 @@ BEGIN
   LIMIT _lim;
 END //
 
-CREATE PROCEDURE `gsp_Module_Save`(IN `Auth_User_ID` INT, IN `Module_ID` INT, IN `Name` TEXT, IN `ModuleType_ID` INT, IN `Is_Role_Assignable` TINYINT(1), IN `Display_Name` TEXT, IN `Arguments` TEXT, IN `Arguments_JSON` TEXT, IN `Module_Settings_Class` TEXT, INOUT `Transaction_ID` INT)
+CREATE PROCEDURE `gsp_Module_Save`(IN `Auth_User_ID` INT, INOUT `Module_ID` INT, IN `Name` TEXT, IN `ModuleType_ID` INT, IN `Is_Role_Assignable` TINYINT(1), IN `Display_Name` TEXT, IN `Arguments` TEXT, IN `Arguments_JSON` TEXT, IN `Module_Settings_Class` TEXT, INOUT `Transaction_ID` INT)
 BEGIN
-  IF EXISTS (SELECT 1 FROM `Module` t WHERE t.`Module_ID` = `Module_ID`) THEN
+  IF `Module_ID` IS NULL OR `Module_ID` = 0 THEN
+    INSERT INTO `Module` (`Name`, `ModuleType_ID`, `Is_Role_Assignable`, `Display_Name`, `Arguments`, `Arguments_JSON`, `Module_Settings_Class`, `Transaction_ID`, `Date_Added`, `Date_Modified`, `Updated_By`)
+      VALUES (`Name`, `ModuleType_ID`, `Is_Role_Assignable`, `Display_Name`, `Arguments`, `Arguments_JSON`, `Module_Settings_Class`, `Transaction_ID`, NOW(), NOW(), `Auth_User_ID`);
+    SET `Module_ID` = LAST_INSERT_ID();
+  ELSE
     UPDATE `Module` t SET t.`Name` = `Name`, t.`ModuleType_ID` = `ModuleType_ID`, t.`Is_Role_Assignable` = `Is_Role_Assignable`, t.`Display_Name` = `Display_Name`, t.`Arguments` = `Arguments`, t.`Arguments_JSON` = `Arguments_JSON`, t.`Module_Settings_Class` = `Module_Settings_Class`, t.`Transaction_ID` = `Transaction_ID`, t.`Date_Modified` = NOW(), t.`Updated_By` = `Auth_User_ID`
       WHERE t.`Module_ID` = `Module_ID`;
-  ELSE
-    INSERT INTO `Module` (`Module_ID`, `Name`, `ModuleType_ID`, `Is_Role_Assignable`, `Display_Name`, `Arguments`, `Arguments_JSON`, `Module_Settings_Class`, `Transaction_ID`, `Date_Added`, `Date_Modified`, `Updated_By`)
-      VALUES (`Module_ID`, `Name`, `ModuleType_ID`, `Is_Role_Assignable`, `Display_Name`, `Arguments`, `Arguments_JSON`, `Module_Settings_Class`, `Transaction_ID`, NOW(), NOW(), `Auth_User_ID`);
   END IF;
 END //
 
@@ -7690,14 +7707,15 @@ BEGIN
   LIMIT _lim;
 END //
 
-CREATE PROCEDURE `gsp_ModuleType_Save`(IN `Auth_User_ID` INT, IN `ModuleType_ID` INT, IN `Name` TEXT, INOUT `Transaction_ID` INT)
+CREATE PROCEDURE `gsp_ModuleType_Save`(IN `Auth_User_ID` INT, INOUT `ModuleType_ID` INT, IN `Name` TEXT, INOUT `Transaction_ID` INT)
 BEGIN
-  IF EXISTS (SELECT 1 FROM `ModuleType` t WHERE t.`ModuleType_ID` = `ModuleType_ID`) THEN
+  IF `ModuleType_ID` IS NULL OR `ModuleType_ID` = 0 THEN
+    INSERT INTO `ModuleType` (`Name`, `Transaction_ID`, `Date_Added`, `Date_Modified`, `Updated_By`)
+      VALUES (`Name`, `Transaction_ID`, NOW(), NOW(), `Auth_User_ID`);
+    SET `ModuleType_ID` = LAST_INSERT_ID();
+  ELSE
     UPDATE `ModuleType` t SET t.`Name` = `Name`, t.`Transaction_ID` = `Transaction_ID`, t.`Date_Modified` = NOW(), t.`Updated_By` = `Auth_User_ID`
       WHERE t.`ModuleType_ID` = `ModuleType_ID`;
-  ELSE
-    INSERT INTO `ModuleType` (`ModuleType_ID`, `Name`, `Transaction_ID`, `Date_Added`, `Date_Modified`, `Updated_By`)
-      VALUES (`ModuleType_ID`, `Name`, `Transaction_ID`, NOW(), NOW(), `Auth_User_ID`);
   END IF;
 END //
 
@@ -8188,14 +8206,15 @@ BEGIN
   LIMIT _lim;
 END //
 
-CREATE PROCEDURE `gsp_RepositoryCategory_Save`(IN `Auth_User_ID` INT, IN `Category_ID` INT, IN `Name` TEXT, IN `TitlePopupEdit` TEXT, IN `TitlePopupView` TEXT, IN `Context_DocumentType_ID` INT, INOUT `Transaction_ID` INT)
+CREATE PROCEDURE `gsp_RepositoryCategory_Save`(IN `Auth_User_ID` INT, INOUT `Category_ID` INT, IN `Name` TEXT, IN `TitlePopupEdit` TEXT, IN `TitlePopupView` TEXT, IN `Context_DocumentType_ID` INT, INOUT `Transaction_ID` INT)
 BEGIN
-  IF EXISTS (SELECT 1 FROM `RepositoryCategory` t WHERE t.`Category_ID` = `Category_ID`) THEN
+  IF `Category_ID` IS NULL OR `Category_ID` = 0 THEN
+    INSERT INTO `RepositoryCategory` (`Name`, `TitlePopupEdit`, `TitlePopupView`, `Context_DocumentType_ID`, `Transaction_ID`, `Date_Added`, `Date_Modified`, `Updated_By`)
+      VALUES (`Name`, `TitlePopupEdit`, `TitlePopupView`, `Context_DocumentType_ID`, `Transaction_ID`, NOW(), NOW(), `Auth_User_ID`);
+    SET `Category_ID` = LAST_INSERT_ID();
+  ELSE
     UPDATE `RepositoryCategory` t SET t.`Name` = `Name`, t.`TitlePopupEdit` = `TitlePopupEdit`, t.`TitlePopupView` = `TitlePopupView`, t.`Context_DocumentType_ID` = `Context_DocumentType_ID`, t.`Transaction_ID` = `Transaction_ID`, t.`Date_Modified` = NOW(), t.`Updated_By` = `Auth_User_ID`
       WHERE t.`Category_ID` = `Category_ID`;
-  ELSE
-    INSERT INTO `RepositoryCategory` (`Category_ID`, `Name`, `TitlePopupEdit`, `TitlePopupView`, `Context_DocumentType_ID`, `Transaction_ID`, `Date_Added`, `Date_Modified`, `Updated_By`)
-      VALUES (`Category_ID`, `Name`, `TitlePopupEdit`, `TitlePopupView`, `Context_DocumentType_ID`, `Transaction_ID`, NOW(), NOW(), `Auth_User_ID`);
   END IF;
 END //
 
@@ -8416,14 +8435,15 @@ BEGIN
   LIMIT _lim;
 END //
 
-CREATE PROCEDURE `gsp_RepositoryDocumentType_Save`(IN `Auth_User_ID` INT, IN `DocumentType_ID` INT, IN `Name` TEXT, IN `Display_Order` INT, IN `Is_Restricted_View` TINYINT(1), INOUT `Transaction_ID` INT)
+CREATE PROCEDURE `gsp_RepositoryDocumentType_Save`(IN `Auth_User_ID` INT, INOUT `DocumentType_ID` INT, IN `Name` TEXT, IN `Display_Order` INT, IN `Is_Restricted_View` TINYINT(1), INOUT `Transaction_ID` INT)
 BEGIN
-  IF EXISTS (SELECT 1 FROM `RepositoryDocumentType` t WHERE t.`DocumentType_ID` = `DocumentType_ID`) THEN
+  IF `DocumentType_ID` IS NULL OR `DocumentType_ID` = 0 THEN
+    INSERT INTO `RepositoryDocumentType` (`Name`, `Display_Order`, `Is_Restricted_View`, `Transaction_ID`, `Date_Added`, `Date_Modified`, `Updated_By`)
+      VALUES (`Name`, `Display_Order`, `Is_Restricted_View`, `Transaction_ID`, NOW(), NOW(), `Auth_User_ID`);
+    SET `DocumentType_ID` = LAST_INSERT_ID();
+  ELSE
     UPDATE `RepositoryDocumentType` t SET t.`Name` = `Name`, t.`Display_Order` = `Display_Order`, t.`Is_Restricted_View` = `Is_Restricted_View`, t.`Transaction_ID` = `Transaction_ID`, t.`Date_Modified` = NOW(), t.`Updated_By` = `Auth_User_ID`
       WHERE t.`DocumentType_ID` = `DocumentType_ID`;
-  ELSE
-    INSERT INTO `RepositoryDocumentType` (`DocumentType_ID`, `Name`, `Display_Order`, `Is_Restricted_View`, `Transaction_ID`, `Date_Added`, `Date_Modified`, `Updated_By`)
-      VALUES (`DocumentType_ID`, `Name`, `Display_Order`, `Is_Restricted_View`, `Transaction_ID`, NOW(), NOW(), `Auth_User_ID`);
   END IF;
 END //
 
@@ -8612,14 +8632,15 @@ BEGIN
   LIMIT _lim;
 END //
 
-CREATE PROCEDURE `gsp_RepositoryField_Save`(IN `Auth_User_ID` INT, IN `Field_ID` INT, IN `Name` TEXT, IN `EditorDataType_ID` INT, IN `Is_Formatted` TINYINT(1), IN `TooltipHTML` TEXT, IN `Property_Path` TEXT, IN `Class_Property_Path` TEXT, IN `Option_JSON` TEXT, IN `From_SQL` TEXT, IN `Column_SQL` TEXT, IN `Is_Scalar_Column` TINYINT(1), IN `Filter_Entity_Type_ID` INT, IN `Filter_Query_SQL` TEXT, IN `Filter_Is_Numeric_Field` TINYINT(1), INOUT `Transaction_ID` INT)
+CREATE PROCEDURE `gsp_RepositoryField_Save`(IN `Auth_User_ID` INT, INOUT `Field_ID` INT, IN `Name` TEXT, IN `EditorDataType_ID` INT, IN `Is_Formatted` TINYINT(1), IN `TooltipHTML` TEXT, IN `Property_Path` TEXT, IN `Class_Property_Path` TEXT, IN `Option_JSON` TEXT, IN `From_SQL` TEXT, IN `Column_SQL` TEXT, IN `Is_Scalar_Column` TINYINT(1), IN `Filter_Entity_Type_ID` INT, IN `Filter_Query_SQL` TEXT, IN `Filter_Is_Numeric_Field` TINYINT(1), INOUT `Transaction_ID` INT)
 BEGIN
-  IF EXISTS (SELECT 1 FROM `RepositoryField` t WHERE t.`Field_ID` = `Field_ID`) THEN
+  IF `Field_ID` IS NULL OR `Field_ID` = 0 THEN
+    INSERT INTO `RepositoryField` (`Name`, `EditorDataType_ID`, `Is_Formatted`, `TooltipHTML`, `Property_Path`, `Class_Property_Path`, `Option_JSON`, `From_SQL`, `Column_SQL`, `Is_Scalar_Column`, `Filter_Entity_Type_ID`, `Filter_Query_SQL`, `Filter_Is_Numeric_Field`, `Transaction_ID`, `Date_Added`, `Date_Modified`, `Updated_By`)
+      VALUES (`Name`, `EditorDataType_ID`, `Is_Formatted`, `TooltipHTML`, `Property_Path`, `Class_Property_Path`, `Option_JSON`, `From_SQL`, `Column_SQL`, `Is_Scalar_Column`, `Filter_Entity_Type_ID`, `Filter_Query_SQL`, `Filter_Is_Numeric_Field`, `Transaction_ID`, NOW(), NOW(), `Auth_User_ID`);
+    SET `Field_ID` = LAST_INSERT_ID();
+  ELSE
     UPDATE `RepositoryField` t SET t.`Name` = `Name`, t.`EditorDataType_ID` = `EditorDataType_ID`, t.`Is_Formatted` = `Is_Formatted`, t.`TooltipHTML` = `TooltipHTML`, t.`Property_Path` = `Property_Path`, t.`Class_Property_Path` = `Class_Property_Path`, t.`Option_JSON` = `Option_JSON`, t.`From_SQL` = `From_SQL`, t.`Column_SQL` = `Column_SQL`, t.`Is_Scalar_Column` = `Is_Scalar_Column`, t.`Filter_Entity_Type_ID` = `Filter_Entity_Type_ID`, t.`Filter_Query_SQL` = `Filter_Query_SQL`, t.`Filter_Is_Numeric_Field` = `Filter_Is_Numeric_Field`, t.`Transaction_ID` = `Transaction_ID`, t.`Date_Modified` = NOW(), t.`Updated_By` = `Auth_User_ID`
       WHERE t.`Field_ID` = `Field_ID`;
-  ELSE
-    INSERT INTO `RepositoryField` (`Field_ID`, `Name`, `EditorDataType_ID`, `Is_Formatted`, `TooltipHTML`, `Property_Path`, `Class_Property_Path`, `Option_JSON`, `From_SQL`, `Column_SQL`, `Is_Scalar_Column`, `Filter_Entity_Type_ID`, `Filter_Query_SQL`, `Filter_Is_Numeric_Field`, `Transaction_ID`, `Date_Added`, `Date_Modified`, `Updated_By`)
-      VALUES (`Field_ID`, `Name`, `EditorDataType_ID`, `Is_Formatted`, `TooltipHTML`, `Property_Path`, `Class_Property_Path`, `Option_JSON`, `From_SQL`, `Column_SQL`, `Is_Scalar_Column`, `Filter_Entity_Type_ID`, `Filter_Query_SQL`, `Filter_Is_Numeric_Field`, `Transaction_ID`, NOW(), NOW(), `Auth_User_ID`);
   END IF;
 END //
 
@@ -9709,14 +9730,15 @@ BEGIN
   LIMIT _lim;
 END //
 
-CREATE PROCEDURE `gsp_Repository_UserView_Save`(IN `Auth_User_ID` INT, IN `View_ID` INT, IN `Name` TEXT, IN `User_ID` INT, INOUT `Transaction_ID` INT)
+CREATE PROCEDURE `gsp_Repository_UserView_Save`(IN `Auth_User_ID` INT, INOUT `View_ID` INT, IN `Name` TEXT, IN `User_ID` INT, INOUT `Transaction_ID` INT)
 BEGIN
-  IF EXISTS (SELECT 1 FROM `Repository_UserView` t WHERE t.`View_ID` = `View_ID`) THEN
+  IF `View_ID` IS NULL OR `View_ID` = 0 THEN
+    INSERT INTO `Repository_UserView` (`Name`, `User_ID`, `Transaction_ID`, `Date_Added`, `Date_Modified`, `Updated_By`)
+      VALUES (`Name`, `User_ID`, `Transaction_ID`, NOW(), NOW(), `Auth_User_ID`);
+    SET `View_ID` = LAST_INSERT_ID();
+  ELSE
     UPDATE `Repository_UserView` t SET t.`Name` = `Name`, t.`User_ID` = `User_ID`, t.`Transaction_ID` = `Transaction_ID`, t.`Date_Modified` = NOW(), t.`Updated_By` = `Auth_User_ID`
       WHERE t.`View_ID` = `View_ID`;
-  ELSE
-    INSERT INTO `Repository_UserView` (`View_ID`, `Name`, `User_ID`, `Transaction_ID`, `Date_Added`, `Date_Modified`, `Updated_By`)
-      VALUES (`View_ID`, `Name`, `User_ID`, `Transaction_ID`, NOW(), NOW(), `Auth_User_ID`);
   END IF;
 END //
 
@@ -9986,14 +10008,15 @@ BEGIN
   LIMIT _lim;
 END //
 
-CREATE PROCEDURE `gsp_Share_Type_Save`(IN `Auth_User_ID` INT, IN `Share_Type_ID` SMALLINT, IN `Name` TEXT, IN `Desription` TEXT)
+CREATE PROCEDURE `gsp_Share_Type_Save`(IN `Auth_User_ID` INT, INOUT `Share_Type_ID` SMALLINT, IN `Name` TEXT, IN `Desription` TEXT)
 BEGIN
-  IF EXISTS (SELECT 1 FROM `Share_Type` t WHERE t.`Share_Type_ID` = `Share_Type_ID`) THEN
+  IF `Share_Type_ID` IS NULL OR `Share_Type_ID` = 0 THEN
+    INSERT INTO `Share_Type` (`Name`, `Desription`)
+      VALUES (`Name`, `Desription`);
+    SET `Share_Type_ID` = LAST_INSERT_ID();
+  ELSE
     UPDATE `Share_Type` t SET t.`Name` = `Name`, t.`Desription` = `Desription`
       WHERE t.`Share_Type_ID` = `Share_Type_ID`;
-  ELSE
-    INSERT INTO `Share_Type` (`Share_Type_ID`, `Name`, `Desription`)
-      VALUES (`Share_Type_ID`, `Name`, `Desription`);
   END IF;
 END //
 
@@ -10360,14 +10383,15 @@ BEGIN
   LIMIT _lim;
 END //
 
-CREATE PROCEDURE `gsp_StudyField_Save`(IN `Auth_User_ID` INT, IN `Field_ID` INT, IN `Name` TEXT, IN `EditorDataType_ID` INT, IN `Is_Required` TINYINT(1), IN `Is_Formatted` TINYINT(1), IN `Display_Order` INT, INOUT `Transaction_ID` INT)
+CREATE PROCEDURE `gsp_StudyField_Save`(IN `Auth_User_ID` INT, INOUT `Field_ID` INT, IN `Name` TEXT, IN `EditorDataType_ID` INT, IN `Is_Required` TINYINT(1), IN `Is_Formatted` TINYINT(1), IN `Display_Order` INT, INOUT `Transaction_ID` INT)
 BEGIN
-  IF EXISTS (SELECT 1 FROM `StudyField` t WHERE t.`Field_ID` = `Field_ID`) THEN
+  IF `Field_ID` IS NULL OR `Field_ID` = 0 THEN
+    INSERT INTO `StudyField` (`Name`, `EditorDataType_ID`, `Is_Required`, `Is_Formatted`, `Display_Order`, `Transaction_ID`, `Date_Added`, `Date_Modified`, `Updated_By`)
+      VALUES (`Name`, `EditorDataType_ID`, `Is_Required`, `Is_Formatted`, `Display_Order`, `Transaction_ID`, NOW(), NOW(), `Auth_User_ID`);
+    SET `Field_ID` = LAST_INSERT_ID();
+  ELSE
     UPDATE `StudyField` t SET t.`Name` = `Name`, t.`EditorDataType_ID` = `EditorDataType_ID`, t.`Is_Required` = `Is_Required`, t.`Is_Formatted` = `Is_Formatted`, t.`Display_Order` = `Display_Order`, t.`Transaction_ID` = `Transaction_ID`, t.`Date_Modified` = NOW(), t.`Updated_By` = `Auth_User_ID`
       WHERE t.`Field_ID` = `Field_ID`;
-  ELSE
-    INSERT INTO `StudyField` (`Field_ID`, `Name`, `EditorDataType_ID`, `Is_Required`, `Is_Formatted`, `Display_Order`, `Transaction_ID`, `Date_Added`, `Date_Modified`, `Updated_By`)
-      VALUES (`Field_ID`, `Name`, `EditorDataType_ID`, `Is_Required`, `Is_Formatted`, `Display_Order`, `Transaction_ID`, NOW(), NOW(), `Auth_User_ID`);
   END IF;
 END //
 
