@@ -168,7 +168,7 @@ namespace Base.Data.DataAccess.Generated {
             cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, SqlDbType.Int));
             // The keyword is passed after ParseSQLSearchText rewrites it, not as the user typed
             // it.
-            cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", textToFind, SqlDbType.VarChar));
+            cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", textToFind, SqlDbType.NVarChar));
             cmd.Parameters.Add(CDataCommon.CreateParameter("@PageSize", PageSize, SqlDbType.Int));
             cmd.Parameters.Add(CDataCommon.CreateParameter("@PageNum", PageNum, SqlDbType.Int));
             cmd.Parameters.Add(CDataCommon.CreateParameter("@SortColumn", SortColumn, SqlDbType.Int));
@@ -201,7 +201,7 @@ namespace Base.Data.DataAccess.Generated {
             // setup database command
             SqlCommand cmd = CDataCommon.GetNewCommand("gsp_Archive_GetSearch");
             cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, SqlDbType.Int));
-            cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", textToFind, SqlDbType.VarChar));
+            cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", textToFind, SqlDbType.NVarChar));
             cmd.Parameters.Add(CDataCommon.CreateParameter("@PageSize", PageSize, SqlDbType.Int));
             cmd.Parameters.Add(CDataCommon.CreateParameter("@PageNum", PageNum, SqlDbType.Int));
             cmd.Parameters.Add(CDataCommon.CreateParameter("@NumItems", 0, SqlDbType.Int, ParameterDirection.InputOutput));
@@ -220,7 +220,7 @@ namespace Base.Data.DataAccess.Generated {
             // setup database command
             SqlCommand cmd = CDataCommon.GetNewCommand("gsp_Archive_GetSearchTop");
             cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, SqlDbType.Int));
-            cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", textToFind, SqlDbType.VarChar));
+            cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", textToFind, SqlDbType.NVarChar));
             // TopNum caps the row count in the procedure; no total count is read back here.
             cmd.Parameters.Add(CDataCommon.CreateParameter("@TopNum", TopNum, SqlDbType.Int));
             // execute database command and return populated object

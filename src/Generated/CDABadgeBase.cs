@@ -147,7 +147,7 @@ namespace Base.Data.DataAccess.Generated
 
 			SqlCommand cmd = CDataCommon.GetNewCommand("gsp_Badge_GetSearchByForeignKey");
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, SqlDbType.Int));
-			cmd.Parameters.Add(CDataCommon.CreateParameter("@IsClaimGroup", IsClaimGroup, SqlDbType.Int));			cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", parsedKeyword, SqlDbType.VarChar));
+			cmd.Parameters.Add(CDataCommon.CreateParameter("@IsClaimGroup", IsClaimGroup, SqlDbType.Int));			cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", parsedKeyword, SqlDbType.NVarChar));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@PageSize", PageSize, SqlDbType.Int));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@PageNum", PageNum, SqlDbType.Int));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@SortColumn", SortColumn, SqlDbType.Int));
@@ -170,7 +170,7 @@ namespace Base.Data.DataAccess.Generated
 			string parsedKeyword = CUtils.ParseSQLSearchText(Keyword);
 
 			SqlCommand cmd = CDataCommon.GetNewCommand("gsp_Badge_GetSearch");cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, SqlDbType.Int));
-			cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", parsedKeyword, SqlDbType.VarChar));
+			cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", parsedKeyword, SqlDbType.NVarChar));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@PageSize", PageSize, SqlDbType.Int));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@PageNum", PageNum, SqlDbType.Int));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@NumItems", 0, SqlDbType.Int, ParameterDirection.InputOutput));
@@ -185,7 +185,7 @@ namespace Base.Data.DataAccess.Generated
 
 			SqlCommand cmd = CDataCommon.GetNewCommand("gsp_Badge_GetSearchTop");
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, SqlDbType.Int));
-			cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", parsedKeyword, SqlDbType.VarChar));
+			cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", parsedKeyword, SqlDbType.NVarChar));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@TopNum", TopNum, SqlDbType.Int));
 
 			return CDataCommon.ExecuteSafeDataReader(cmd, PopulateFromDataReader);

@@ -173,7 +173,7 @@ namespace Base.Data.DataAccess.Generated
 			dbCommand.Parameters.Add( CDataCommon.CreateParameter( "@Statement_ID", Statement_ID, SqlDbType.Int ) );
 			dbCommand.Parameters.Add( CDataCommon.CreateParameter( "@FilterEditorGroupID", FilterEditorGroupID, SqlDbType.Int ) );
 			dbCommand.Parameters.Add( CDataCommon.CreateParameter( "@IsRestrictedAccess", IsRestrictedAccess, SqlDbType.Int ) );
-			dbCommand.Parameters.Add( CDataCommon.CreateParameter( "@Keyword", ParsedKey, SqlDbType.VarChar ) );
+			dbCommand.Parameters.Add( CDataCommon.CreateParameter( "@Keyword", ParsedKey, SqlDbType.NVarChar ) );
 			dbCommand.Parameters.Add( CDataCommon.CreateParameter( "@PageSize", PageSize, SqlDbType.Int ) );
 			dbCommand.Parameters.Add( CDataCommon.CreateParameter( "@PageNum", PageNum, SqlDbType.Int ) );
 			dbCommand.Parameters.Add( CDataCommon.CreateParameter( "@SortColumn", SortColumn, SqlDbType.Int ) );
@@ -202,7 +202,7 @@ namespace Base.Data.DataAccess.Generated
 
 			SqlCommand dbCommand = CDataCommon.GetNewCommand( "gsp_Claim_GetSearch" );
 			dbCommand.Parameters.Add( CDataCommon.CreateParameter( "@Auth_User_ID", AuthUserID, SqlDbType.Int ) );
-			dbCommand.Parameters.Add( CDataCommon.CreateParameter( "@Keyword", ParsedKey, SqlDbType.VarChar ) );
+			dbCommand.Parameters.Add( CDataCommon.CreateParameter( "@Keyword", ParsedKey, SqlDbType.NVarChar ) );
 			dbCommand.Parameters.Add( CDataCommon.CreateParameter( "@PageSize", PageSize, SqlDbType.Int ) );
 			dbCommand.Parameters.Add( CDataCommon.CreateParameter( "@PageNum", PageNum, SqlDbType.Int ) );
 			dbCommand.Parameters.Add( CDataCommon.CreateParameter( "@NumItems", 0, SqlDbType.Int, System.Data.ParameterDirection.InputOutput ) );
@@ -219,7 +219,7 @@ namespace Base.Data.DataAccess.Generated
 
 			SqlCommand dbCommand = CDataCommon.GetNewCommand( "gsp_Claim_GetSearchTop" );
 			dbCommand.Parameters.Add( CDataCommon.CreateParameter( "@Auth_User_ID", AuthUserID, SqlDbType.Int ) );
-			dbCommand.Parameters.Add( CDataCommon.CreateParameter( "@Keyword", ParsedKey, SqlDbType.VarChar ) );
+			dbCommand.Parameters.Add( CDataCommon.CreateParameter( "@Keyword", ParsedKey, SqlDbType.NVarChar ) );
 			dbCommand.Parameters.Add( CDataCommon.CreateParameter( "@TopNum", TopNum, SqlDbType.Int ) );
 
 			return CDataCommon.ExecuteSafeDataReader(dbCommand, PopulateFromDataReader);

@@ -160,7 +160,7 @@ namespace Base.Data.DataAccess.Generated
 
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, SqlDbType.Int));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@IsRestrictedAccess", IsRestrictedAccess, SqlDbType.Int));
-			cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", SQLSearchQuery, SqlDbType.VarChar));
+			cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", SQLSearchQuery, SqlDbType.NVarChar));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@PageSize", PageSize, SqlDbType.Int));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@PageNum", PageNum, SqlDbType.Int));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@SortColumn", SortColumn, SqlDbType.Int));
@@ -190,7 +190,7 @@ namespace Base.Data.DataAccess.Generated
 			SqlCommand cmd = CDataCommon.GetNewCommand("gsp_ClaimType_GetSearch");
 
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, SqlDbType.Int));
-			cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", SQLSearchQuery, SqlDbType.VarChar));
+			cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", SQLSearchQuery, SqlDbType.NVarChar));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@PageSize", PageSize, SqlDbType.Int));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@PageNum", PageNum, SqlDbType.Int));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@NumItems", 0, SqlDbType.Int, ParameterDirection.InputOutput));
@@ -209,7 +209,7 @@ namespace Base.Data.DataAccess.Generated
 			SqlCommand cmd = CDataCommon.GetNewCommand("gsp_ClaimType_GetSearchTop");
 
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, SqlDbType.Int));
-			cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", SQLSearchQuery, SqlDbType.VarChar));
+			cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", SQLSearchQuery, SqlDbType.NVarChar));
 			// TopNum caps the number of rows returned; there is no paging total here.
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@TopNum", TopNum, SqlDbType.Int));
 

@@ -232,7 +232,7 @@ using System.Linq;
         	cmd.Parameters.Add(CDataCommon.CreateParameter("@LayoutType_ID", LayoutType_ID, SqlDbType.Int));
         	cmd.Parameters.Add(CDataCommon.CreateParameter("@FilterEditorGroupID", FilterEditorGroupID, SqlDbType.Int));
         	// The parsed keyword is bound as VarChar rather than NVarChar.
-        	cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", parsedKeyword, SqlDbType.VarChar));
+        	cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", parsedKeyword, SqlDbType.NVarChar));
         	cmd.Parameters.Add(CDataCommon.CreateParameter("@PageSize", PageSize, SqlDbType.Int));
         	cmd.Parameters.Add(CDataCommon.CreateParameter("@PageNum", PageNum, SqlDbType.Int));
         	// In this method the sort parameters come after paging in the argument list, unlike
@@ -275,7 +275,7 @@ using System.Linq;
         	string parsedKeyword = CUtils.ParseSQLSearchText(Keyword);
         	SqlCommand cmd = CDataCommon.GetNewCommand("gsp_Classification_LayoutContent_GetSearch");
         	cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, SqlDbType.Int));
-        	cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", parsedKeyword, SqlDbType.VarChar));
+        	cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", parsedKeyword, SqlDbType.NVarChar));
         	cmd.Parameters.Add(CDataCommon.CreateParameter("@PageSize", PageSize, SqlDbType.Int));
         	cmd.Parameters.Add(CDataCommon.CreateParameter("@PageNum", PageNum, SqlDbType.Int));
         	cmd.Parameters.Add(CDataCommon.CreateParameter("@NumItems", 0, SqlDbType.Int, ParameterDirection.InputOutput));
@@ -305,7 +305,7 @@ using System.Linq;
         	string parsedKeyword = CUtils.ParseSQLSearchText(Keyword);
         	SqlCommand cmd = CDataCommon.GetNewCommand("gsp_Classification_LayoutContent_GetSearchTop");
         	cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, SqlDbType.Int));
-        	cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", parsedKeyword, SqlDbType.VarChar));
+        	cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", parsedKeyword, SqlDbType.NVarChar));
         	cmd.Parameters.Add(CDataCommon.CreateParameter("@TopNum", TopNum, SqlDbType.Int));
         	// NumItems is not set here, and the procedure limits the result to @TopNum rows.
         	return CDataCommon.ExecuteSafeDataReader(cmd, PopulateFromDataReader);

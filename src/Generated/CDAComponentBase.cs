@@ -150,7 +150,7 @@ namespace Base.Data.DataAccess.Generated
             SqlCommand cmd = CDataCommon.GetNewCommand("gsp_Component_GetSearchByForeignKey");
             cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, SqlDbType.Int));
             cmd.Parameters.Add(CDataCommon.CreateParameter("@LinkEditorForeignType_ID", LinkEditorForeignType_ID, SqlDbType.Int));
-            cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", tmpKeyword, SqlDbType.VarChar));
+            cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", tmpKeyword, SqlDbType.NVarChar));
             cmd.Parameters.Add(CDataCommon.CreateParameter("@PageSize", PageSize, SqlDbType.Int));
             cmd.Parameters.Add(CDataCommon.CreateParameter("@PageNum", PageNum, SqlDbType.Int));
             cmd.Parameters.Add(CDataCommon.CreateParameter("@SortColumn", SortColumn, SqlDbType.Int));
@@ -176,7 +176,7 @@ namespace Base.Data.DataAccess.Generated
 
             SqlCommand cmd = CDataCommon.GetNewCommand("gsp_Component_GetSearch");
             cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, SqlDbType.Int));
-            cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", tmpKeyword, SqlDbType.VarChar));
+            cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", tmpKeyword, SqlDbType.NVarChar));
             cmd.Parameters.Add(CDataCommon.CreateParameter("@PageSize", PageSize, SqlDbType.Int));
             cmd.Parameters.Add(CDataCommon.CreateParameter("@PageNum", PageNum, SqlDbType.Int));
             cmd.Parameters.Add(CDataCommon.CreateParameter("@NumItems", 0, SqlDbType.Int, ParameterDirection.InputOutput));
@@ -195,7 +195,7 @@ namespace Base.Data.DataAccess.Generated
 
             SqlCommand cmd = CDataCommon.GetNewCommand("gsp_Component_GetSearchTop");
             cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, SqlDbType.Int));
-            cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", tmpKeyword, SqlDbType.VarChar));
+            cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", tmpKeyword, SqlDbType.NVarChar));
             cmd.Parameters.Add(CDataCommon.CreateParameter("@TopNum", TopNum, SqlDbType.Int));
 
             CEComponents ReturnArray = CDataCommon.ExecuteSafeDataReader(cmd, PopulateFromDataReader);

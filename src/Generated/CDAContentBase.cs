@@ -174,7 +174,7 @@ namespace Base.Data.DataAccess.Generated
             cmd.Parameters.Add(CDataCommon.CreateParameter("@EditorGroup_ID", EditorGroup_ID, SqlDbType.Int));
             cmd.Parameters.Add(CDataCommon.CreateParameter("@Parent_Content_ID", Parent_Content_ID, SqlDbType.Int));
             cmd.Parameters.Add(CDataCommon.CreateParameter("@Statement_ID", Statement_ID, SqlDbType.Int));
-            cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", strSearch, SqlDbType.VarChar));
+            cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", strSearch, SqlDbType.NVarChar));
             cmd.Parameters.Add(CDataCommon.CreateParameter("@PageSize", PageSize, SqlDbType.Int));
             cmd.Parameters.Add(CDataCommon.CreateParameter("@PageNum", PageNum, SqlDbType.Int));
             // The sort parameters are added after the paging ones here, the reverse of
@@ -207,7 +207,7 @@ namespace Base.Data.DataAccess.Generated
 
             // Hack-in the Authorized User-ID.
             cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, SqlDbType.Int));
-            cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", strSearch, SqlDbType.VarChar));
+            cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", strSearch, SqlDbType.NVarChar));
             cmd.Parameters.Add(CDataCommon.CreateParameter("@PageSize", PageSize, SqlDbType.Int));
             cmd.Parameters.Add(CDataCommon.CreateParameter("@PageNum", PageNum, SqlDbType.Int));
             cmd.Parameters.Add(CDataCommon.CreateParameter("@NumItems", 0, SqlDbType.Int, ParameterDirection.InputOutput));
@@ -226,7 +226,7 @@ namespace Base.Data.DataAccess.Generated
 
             // Hack-in the Authorized User-ID.
             cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, SqlDbType.Int));
-            cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", strSearch, SqlDbType.VarChar));
+            cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", strSearch, SqlDbType.NVarChar));
             // TopNum limits how many rows come back, and no total count is returned.
             cmd.Parameters.Add(CDataCommon.CreateParameter("@TopNum", TopNum, SqlDbType.Int));
 

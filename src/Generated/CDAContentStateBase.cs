@@ -155,7 +155,7 @@ namespace Base.Data.DataAccess.Generated
             Keyword = CUtils.ParseSQLSearchText(Keyword);
             SqlCommand c = CDataCommon.GetNewCommand("gsp_ContentState_GetSearchByForeignKey");
             c.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, SqlDbType.Int));
-            c.Parameters.Add(CDataCommon.CreateParameter("@Keyword", Keyword, SqlDbType.VarChar));
+            c.Parameters.Add(CDataCommon.CreateParameter("@Keyword", Keyword, SqlDbType.NVarChar));
             c.Parameters.Add(CDataCommon.CreateParameter("@PageSize", PageSize, SqlDbType.Int));
             c.Parameters.Add(CDataCommon.CreateParameter("@PageNum", PageNum, SqlDbType.Int));
             c.Parameters.Add(CDataCommon.CreateParameter("@SortColumn", SortColumn, SqlDbType.Int));
@@ -178,7 +178,7 @@ namespace Base.Data.DataAccess.Generated
             Keyword = CUtils.ParseSQLSearchText(Keyword);
 			SqlCommand c = CDataCommon.GetNewCommand("gsp_ContentState_GetSearch");
 			c.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, SqlDbType.Int));
-			c.Parameters.Add(CDataCommon.CreateParameter("@Keyword", Keyword, SqlDbType.VarChar));
+			c.Parameters.Add(CDataCommon.CreateParameter("@Keyword", Keyword, SqlDbType.NVarChar));
 			c.Parameters.Add(CDataCommon.CreateParameter("@PageSize", PageSize, SqlDbType.Int));
 			c.Parameters.Add(CDataCommon.CreateParameter("@PageNum", PageNum, SqlDbType.Int));
 			c.Parameters.Add(CDataCommon.CreateParameter("@NumItems", 0, SqlDbType.Int, ParameterDirection.InputOutput));
@@ -192,7 +192,7 @@ namespace Base.Data.DataAccess.Generated
             Keyword = CUtils.ParseSQLSearchText(Keyword);
 			SqlCommand c = CDataCommon.GetNewCommand("gsp_ContentState_GetSearchTop");
 			c.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, SqlDbType.Int));
-			c.Parameters.Add(CDataCommon.CreateParameter("@Keyword", Keyword, SqlDbType.VarChar));
+			c.Parameters.Add(CDataCommon.CreateParameter("@Keyword", Keyword, SqlDbType.NVarChar));
 			c.Parameters.Add(CDataCommon.CreateParameter("@TopNum", TopNum, SqlDbType.Int));
 			return CDataCommon.ExecuteSafeDataReader<CEContentStates>(c, PopulateFromDataReader);
 		}

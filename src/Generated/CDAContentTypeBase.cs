@@ -140,7 +140,7 @@ namespace Base.Data.DataAccess.Generated
       string strKeyword = CUtils.ParseSQLSearchText(Keyword);
       SqlCommand cmd = CDataCommon.GetNewCommand("gsp_ContentType_GetSearchByForeignKey");
       cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, SqlDbType.Int));
-      cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", strKeyword, SqlDbType.VarChar));
+      cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", strKeyword, SqlDbType.NVarChar));
       cmd.Parameters.Add(CDataCommon.CreateParameter("@PageSize", PageSize, SqlDbType.Int));
       cmd.Parameters.Add(CDataCommon.CreateParameter("@PageNum", PageNum, SqlDbType.Int));
       cmd.Parameters.Add(CDataCommon.CreateParameter("@SortColumn", SortColumn, SqlDbType.Int));
@@ -163,7 +163,7 @@ namespace Base.Data.DataAccess.Generated
       string strKeyword = CUtils.ParseSQLSearchText(Keyword);
       SqlCommand cmd = CDataCommon.GetNewCommand("gsp_ContentType_GetSearch");
       cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, SqlDbType.Int));
-      cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", strKeyword, SqlDbType.VarChar));
+      cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", strKeyword, SqlDbType.NVarChar));
       cmd.Parameters.Add(CDataCommon.CreateParameter("@PageSize", PageSize, SqlDbType.Int));
       cmd.Parameters.Add(CDataCommon.CreateParameter("@PageNum", PageNum, SqlDbType.Int));
       cmd.Parameters.Add(CDataCommon.CreateParameter("@NumItems", 0, SqlDbType.Int, ParameterDirection.InputOutput));
@@ -177,7 +177,7 @@ namespace Base.Data.DataAccess.Generated
       string strKeyword = CUtils.ParseSQLSearchText(Keyword);
       SqlCommand cmd = CDataCommon.GetNewCommand("gsp_ContentType_GetSearchTop");
       cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, SqlDbType.Int));
-      cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", strKeyword, SqlDbType.VarChar));
+      cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", strKeyword, SqlDbType.NVarChar));
       cmd.Parameters.Add(CDataCommon.CreateParameter("@TopNum", TopNum, SqlDbType.Int));
       return CDataCommon.ExecuteSafeDataReader(cmd, PopulateFromDataReader);
     }

@@ -161,7 +161,7 @@ namespace Base.Data.DataAccess.Generated
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@Can_Delete", Can_Delete, SqlDbType.Int));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@FilterEditorGroupID", FilterEditorGroupID, SqlDbType.Int));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@FilterPermissionEditorGroupID", FilterPermissionEditorGroupID, SqlDbType.Int));
-			cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", SearchText, SqlDbType.VarChar));
+			cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", SearchText, SqlDbType.NVarChar));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@PageSize", PageSize, SqlDbType.Int));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@PageNum", PageNum, SqlDbType.Int));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@SortColumn", SortColumn, SqlDbType.Int));
@@ -186,7 +186,7 @@ namespace Base.Data.DataAccess.Generated
 
 			SqlCommand cmd = CDataCommon.GetNewCommand("gsp_EditorCriteria_GetSearch");
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, SqlDbType.Int));
-			cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", SearchText, SqlDbType.VarChar));
+			cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", SearchText, SqlDbType.NVarChar));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@PageSize", PageSize, SqlDbType.Int));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@PageNum", PageNum, SqlDbType.Int));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@NumItems", 0, SqlDbType.Int, ParameterDirection.InputOutput));
@@ -201,7 +201,7 @@ namespace Base.Data.DataAccess.Generated
 
 			SqlCommand cmd = CDataCommon.GetNewCommand("gsp_EditorCriteria_GetSearchTop");
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, SqlDbType.Int));
-			cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", SearchText, SqlDbType.VarChar));
+			cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", SearchText, SqlDbType.NVarChar));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@TopNum", TopNum, SqlDbType.Int));
 
 			return CDataCommon.ExecuteSafeDataReader(cmd, PopulateFromDataReader);

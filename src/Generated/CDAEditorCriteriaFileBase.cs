@@ -151,7 +151,7 @@ namespace Base.Data.DataAccess.Generated
             cmd.Parameters.Add(CDataCommon.CreateParameter("@File_ID", File_ID, SqlDbType.Int));
             // The keyword is sent as VarChar, not NVarChar, so characters outside the database
             // code page may not match.
-            cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", ParsedKeyword, SqlDbType.VarChar));
+            cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", ParsedKeyword, SqlDbType.NVarChar));
             cmd.Parameters.Add(CDataCommon.CreateParameter("@PageSize", PageSize, SqlDbType.Int));
             cmd.Parameters.Add(CDataCommon.CreateParameter("@PageNum", PageNum, SqlDbType.Int));
             cmd.Parameters.Add(CDataCommon.CreateParameter("@SortColumn", SortColumn, SqlDbType.Int));
@@ -176,7 +176,7 @@ namespace Base.Data.DataAccess.Generated
             String ParsedKeyword = CUtils.ParseSQLSearchText(Keyword);
             SqlCommand cmd = CDataCommon.GetNewCommand("gsp_EditorCriteria_File_GetSearch");
             cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, SqlDbType.Int));
-            cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", ParsedKeyword, SqlDbType.VarChar));
+            cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", ParsedKeyword, SqlDbType.NVarChar));
             cmd.Parameters.Add(CDataCommon.CreateParameter("@PageSize", PageSize, SqlDbType.Int));
             cmd.Parameters.Add(CDataCommon.CreateParameter("@PageNum", PageNum, SqlDbType.Int));
             cmd.Parameters.Add(CDataCommon.CreateParameter("@NumItems", 0, SqlDbType.Int, ParameterDirection.InputOutput));
@@ -191,7 +191,7 @@ namespace Base.Data.DataAccess.Generated
             String ParsedKeyword = CUtils.ParseSQLSearchText(Keyword);
             SqlCommand cmd = CDataCommon.GetNewCommand("gsp_EditorCriteria_File_GetSearchTop");
             cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, SqlDbType.Int));
-            cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", ParsedKeyword, SqlDbType.VarChar));
+            cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", ParsedKeyword, SqlDbType.NVarChar));
             cmd.Parameters.Add(CDataCommon.CreateParameter("@TopNum", TopNum, SqlDbType.Int));
 
             return CDataCommon.ExecuteSafeDataReader(cmd, PopulateFromDataReader);

@@ -136,7 +136,7 @@ namespace Base.Data.DataAccess.Generated
             SqlCommand cmd = CDataCommon.GetNewCommand("gsp_EditorForeignType_GetSearchByForeignKey");
             cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, SqlDbType.Int));
             // VarChar rather than NVarChar, so the keyword is sent as non-Unicode text.
-            cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", strKeyword, SqlDbType.VarChar));
+            cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", strKeyword, SqlDbType.NVarChar));
             cmd.Parameters.Add(CDataCommon.CreateParameter("@PageSize", PageSize, SqlDbType.Int));
             cmd.Parameters.Add(CDataCommon.CreateParameter("@PageNum", PageNum, SqlDbType.Int));
             cmd.Parameters.Add(CDataCommon.CreateParameter("@SortColumn", SortColumn, SqlDbType.Int));
@@ -160,7 +160,7 @@ namespace Base.Data.DataAccess.Generated
             string strKeyword = CUtils.ParseSQLSearchText(Keyword);
             SqlCommand cmd = CDataCommon.GetNewCommand("gsp_EditorForeignType_GetSearch");
             cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, SqlDbType.Int));
-            cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", strKeyword, SqlDbType.VarChar));
+            cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", strKeyword, SqlDbType.NVarChar));
             cmd.Parameters.Add(CDataCommon.CreateParameter("@PageSize", PageSize, SqlDbType.Int));
             cmd.Parameters.Add(CDataCommon.CreateParameter("@PageNum", PageNum, SqlDbType.Int));
             cmd.Parameters.Add(CDataCommon.CreateParameter("@NumItems", 0, SqlDbType.Int, ParameterDirection.InputOutput));
@@ -177,7 +177,7 @@ namespace Base.Data.DataAccess.Generated
             string strKeyword = CUtils.ParseSQLSearchText(Keyword);
             SqlCommand cmd = CDataCommon.GetNewCommand("gsp_EditorForeignType_GetSearchTop");
             cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, SqlDbType.Int));
-            cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", strKeyword, SqlDbType.VarChar));
+            cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", strKeyword, SqlDbType.NVarChar));
             cmd.Parameters.Add(CDataCommon.CreateParameter("@TopNum", TopNum, SqlDbType.Int));
             return CDataCommon.ExecuteSafeDataReader<CEEditorForeignTypes>(cmd, PopulateFromDataReader);
         }

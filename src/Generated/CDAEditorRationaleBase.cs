@@ -153,7 +153,7 @@ cmd.Parameters.Add(CDataCommon.CreateParameter("@Rationale_ID", Rationale_ID, Sq
             cmd.Parameters.Add(CDataCommon.CreateParameter("@FilterScenarioGroupID", FilterScenarioGroupID, SqlDbType.Int));
             cmd.Parameters.Add(CDataCommon.CreateParameter("@FilterSituationID", FilterSituationID, SqlDbType.Int));
             cmd.Parameters.Add(CDataCommon.CreateParameter("@FilterPlatformID", FilterPlatformID, SqlDbType.Int));
-            cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", Keyword_1, SqlDbType.VarChar));
+            cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", Keyword_1, SqlDbType.NVarChar));
             cmd.Parameters.Add(CDataCommon.CreateParameter("@PageSize", PageSize, SqlDbType.Int));
             cmd.Parameters.Add(CDataCommon.CreateParameter("@PageNum", PageNum, SqlDbType.Int));
             // The parameters here are added in a different order from GetByForeignKey. Names, not
@@ -180,7 +180,7 @@ cmd.Parameters.Add(CDataCommon.CreateParameter("@Rationale_ID", Rationale_ID, Sq
             string Keyword_1 = CUtils.ParseSQLSearchText(Keyword);
             SqlCommand cmd = CDataCommon.GetNewCommand("gsp_EditorRationale_GetSearch");
             cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, SqlDbType.Int));
-            cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", Keyword_1, SqlDbType.VarChar));
+            cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", Keyword_1, SqlDbType.NVarChar));
             cmd.Parameters.Add(CDataCommon.CreateParameter("@PageSize", PageSize, SqlDbType.Int));
             cmd.Parameters.Add(CDataCommon.CreateParameter("@PageNum", PageNum, SqlDbType.Int));
             cmd.Parameters.Add(CDataCommon.CreateParameter("@NumItems", 0, SqlDbType.Int, ParameterDirection.InputOutput));
@@ -195,7 +195,7 @@ cmd.Parameters.Add(CDataCommon.CreateParameter("@Rationale_ID", Rationale_ID, Sq
             string Keyword_1 = CUtils.ParseSQLSearchText(Keyword);
             SqlCommand cmd = CDataCommon.GetNewCommand("gsp_EditorRationale_GetSearchTop");
             cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, SqlDbType.Int));
-            cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", Keyword_1, SqlDbType.VarChar));
+            cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", Keyword_1, SqlDbType.NVarChar));
             cmd.Parameters.Add(CDataCommon.CreateParameter("@TopNum", TopNum, SqlDbType.Int));
 
             return CDataCommon.ExecuteSafeDataReader<CEEditorRationales>(cmd, PopulateFromDataReader);

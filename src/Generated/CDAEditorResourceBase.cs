@@ -185,7 +185,7 @@ namespace Base.Data.DataAccess.Generated
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@FilterCategoryID", FilterCategoryID, SqlDbType.Int));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@FilterPlatformID", FilterPlatformID, SqlDbType.Int));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@IsFilterResourceRoleID", IsFilterResourceRoleID, SqlDbType.Int));
-			cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", Keyword, SqlDbType.VarChar));
+			cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", Keyword, SqlDbType.NVarChar));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@PageSize", PageSize, SqlDbType.Int));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@PageNum", PageNum, SqlDbType.Int));
 			// The order of parameters differs from GetByForeignKey, but they are matched by name.
@@ -218,7 +218,7 @@ namespace Base.Data.DataAccess.Generated
 			// Create SQL Command
 			SqlCommand cmd = CDataCommon.GetNewCommand("gsp_EditorResource_GetSearch");
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, SqlDbType.Int));
-			cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", Keyword, SqlDbType.VarChar));
+			cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", Keyword, SqlDbType.NVarChar));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@PageSize", PageSize, SqlDbType.Int));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@PageNum", PageNum, SqlDbType.Int));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@NumItems", 0, SqlDbType.Int, System.Data.ParameterDirection.InputOutput));
@@ -236,7 +236,7 @@ namespace Base.Data.DataAccess.Generated
 			// Create SQL Command
 			SqlCommand cmd = CDataCommon.GetNewCommand("gsp_EditorResource_GetSearchTop");
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, SqlDbType.Int));
-			cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", Keyword, SqlDbType.VarChar));
+			cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", Keyword, SqlDbType.NVarChar));
 			// TopNum limits the number of rows and is passed to the procedure unchanged. No total
 			// count is returned.
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@TopNum", TopNum, SqlDbType.Int));

@@ -154,7 +154,7 @@ namespace Base.Data.DataAccess.Generated
 			SqlCommand cmd = CDataCommon.GetNewCommand("gsp_EditorResourceCategory_GetSearchByForeignKey");
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, SqlDbType.Int));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@FilterCategoryComponentID", FilterCategoryComponentID, SqlDbType.Int));
-			cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", searchText, SqlDbType.VarChar));
+			cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", searchText, SqlDbType.NVarChar));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@PageSize", PageSize, SqlDbType.Int));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@PageNum", PageNum, SqlDbType.Int));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@SortColumn", SortColumn, SqlDbType.Int));
@@ -177,7 +177,7 @@ namespace Base.Data.DataAccess.Generated
 			string searchText = CUtils.ParseSQLSearchText(Keyword);
 			SqlCommand cmd = CDataCommon.GetNewCommand("gsp_EditorResourceCategory_GetSearch");
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, SqlDbType.Int));
-			cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", searchText, SqlDbType.VarChar));
+			cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", searchText, SqlDbType.NVarChar));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@PageSize", PageSize, SqlDbType.Int));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@PageNum", PageNum, SqlDbType.Int));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@NumItems", 0, SqlDbType.Int, ParameterDirection.InputOutput));
@@ -191,7 +191,7 @@ namespace Base.Data.DataAccess.Generated
 			string searchText = CUtils.ParseSQLSearchText(Keyword);
 			SqlCommand cmd = CDataCommon.GetNewCommand("gsp_EditorResourceCategory_GetSearchTop");
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, SqlDbType.Int));
-			cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", searchText, SqlDbType.VarChar));
+			cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", searchText, SqlDbType.NVarChar));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@TopNum", TopNum, SqlDbType.Int));
 			return CDataCommon.ExecuteSafeDataReader<CEEditorResourceCategorys>(cmd, PopulateFromDataReader);
 		}//GetSearchTop

@@ -180,7 +180,7 @@ namespace Base.Data.DataAccess.Generated
 			dbCommand.Parameters.Add(CDataCommon.CreateParameter("@User_ID",User_ID,SqlDbType.Int));
 			dbCommand.Parameters.Add(CDataCommon.CreateParameter("@FilterID", FilterID,SqlDbType.VarChar));
 			dbCommand.Parameters.Add(CDataCommon.CreateParameter("@EntityTypeID", EntityTypeID,SqlDbType.Int));
-			dbCommand.Parameters.Add(CDataCommon.CreateParameter("@Keyword", parsedKeyword, SqlDbType.VarChar));
+			dbCommand.Parameters.Add(CDataCommon.CreateParameter("@Keyword", parsedKeyword, SqlDbType.NVarChar));
 			dbCommand.Parameters.Add(CDataCommon.CreateParameter("@PageSize", PageSize, SqlDbType.Int));
 			dbCommand.Parameters.Add(CDataCommon.CreateParameter("@PageNum", PageNum, SqlDbType.Int));
 			dbCommand.Parameters.Add(CDataCommon.CreateParameter("@SortColumn", SortColumn, SqlDbType.Int));
@@ -207,7 +207,7 @@ namespace Base.Data.DataAccess.Generated
 			
 			SqlCommand dbCommand = CDataCommon.GetNewCommand("gsp_EditorTempUserFilterValue_GetSearch");
 			dbCommand.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, SqlDbType.Int));
-			dbCommand.Parameters.Add(CDataCommon.CreateParameter("@Keyword", parsedKeyword, SqlDbType.VarChar));
+			dbCommand.Parameters.Add(CDataCommon.CreateParameter("@Keyword", parsedKeyword, SqlDbType.NVarChar));
 			dbCommand.Parameters.Add(CDataCommon.CreateParameter("@PageSize", PageSize,SqlDbType.Int));
 			dbCommand.Parameters.Add(CDataCommon.CreateParameter("@PageNum", PageNum,SqlDbType.Int));
 			dbCommand.Parameters.Add(CDataCommon.CreateParameter("@NumItems", 0, SqlDbType.Int, ParameterDirection.InputOutput));
@@ -227,7 +227,7 @@ namespace Base.Data.DataAccess.Generated
 			
 			SqlCommand dbCommand = CDataCommon.GetNewCommand("gsp_EditorTempUserFilterValue_GetSearchTop");
 			dbCommand.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID,SqlDbType.Int));
-			dbCommand.Parameters.Add(CDataCommon.CreateParameter("@Keyword", parsedKeyword, SqlDbType.VarChar));
+			dbCommand.Parameters.Add(CDataCommon.CreateParameter("@Keyword", parsedKeyword, SqlDbType.NVarChar));
 			dbCommand.Parameters.Add(CDataCommon.CreateParameter("@TopNum",TopNum,SqlDbType.Int));		
 			return CDataCommon.ExecuteSafeDataReader(dbCommand, PopulateFromDataReader);
 		}

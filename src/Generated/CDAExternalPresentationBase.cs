@@ -189,7 +189,7 @@ namespace Base.Data.DataAccess.Generated
             cmd.Parameters.Add(CDataCommon.CreateParameter("@IsActive", IsActive, SqlDbType.Int));
             // The keyword is sent as VarChar, not NVarChar, so characters outside the database
             // code page may be lost.
-            cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", SqlKeyword, SqlDbType.VarChar));
+            cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", SqlKeyword, SqlDbType.NVarChar));
             cmd.Parameters.Add(CDataCommon.CreateParameter("@PageSize", PageSize, SqlDbType.Int));
             cmd.Parameters.Add(CDataCommon.CreateParameter("@PageNum", PageNum, SqlDbType.Int));
             cmd.Parameters.Add(CDataCommon.CreateParameter("@SortColumn", SortColumn, SqlDbType.Int));
@@ -226,7 +226,7 @@ namespace Base.Data.DataAccess.Generated
             SqlCommand cmd = CDataCommon.GetNewCommand("gsp_ExternalPresentation_GetSearch");
 
             cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, SqlDbType.Int));
-            cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", SqlKeyword, SqlDbType.VarChar));
+            cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", SqlKeyword, SqlDbType.NVarChar));
             cmd.Parameters.Add(CDataCommon.CreateParameter("@PageSize", PageSize, SqlDbType.Int));
             cmd.Parameters.Add(CDataCommon.CreateParameter("@PageNum", PageNum, SqlDbType.Int));
             cmd.Parameters.Add(CDataCommon.CreateParameter("@NumItems", 0, SqlDbType.Int, ParameterDirection.InputOutput));
@@ -246,7 +246,7 @@ namespace Base.Data.DataAccess.Generated
             SqlCommand cmd = CDataCommon.GetNewCommand("gsp_ExternalPresentation_GetSearchTop");
 
             cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, SqlDbType.Int));
-            cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", SqlKeyword, SqlDbType.VarChar));
+            cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", SqlKeyword, SqlDbType.NVarChar));
             cmd.Parameters.Add(CDataCommon.CreateParameter("@TopNum", TopNum, SqlDbType.Int));
 
             return CDataCommon.ExecuteSafeDataReader<CEExternalPresentations>(cmd, new Func<CSafeDataReader, CEExternalPresentations>(PopulateFromDataReader));

@@ -161,7 +161,7 @@ namespace Base.Data.DataAccess.Generated
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@Presentation_ID", Presentation_ID, SqlDbType.Int));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@IsPresentationActive", IsPresentationActive, SqlDbType.Int));
 			// The parsed search text is sent as VarChar, not NVarChar.
-			cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", Search_Words, SqlDbType.VarChar));
+			cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", Search_Words, SqlDbType.NVarChar));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@PageSize", PageSize, SqlDbType.Int));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@PageNum", PageNum, SqlDbType.Int));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@SortColumn", SortColumn, SqlDbType.Int));
@@ -193,7 +193,7 @@ namespace Base.Data.DataAccess.Generated
 			
 			SqlCommand cmd = CDataCommon.GetNewCommand("gsp_ExternalPresentation_Version_GetSearch");			
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, SqlDbType.Int));
-			cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", Search_Words, SqlDbType.VarChar)); 
+			cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", Search_Words, SqlDbType.NVarChar)); 
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@PageSize", PageSize, SqlDbType.Int));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@PageNum", PageNum, SqlDbType.Int));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@NumItems", 0, SqlDbType.Int, ParameterDirection.InputOutput));			
@@ -209,7 +209,7 @@ namespace Base.Data.DataAccess.Generated
 			
 			SqlCommand cmd = CDataCommon.GetNewCommand("gsp_ExternalPresentation_Version_GetSearchTop");			
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, SqlDbType.Int));
-			cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", Search_Words, SqlDbType.VarChar)); 
+			cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", Search_Words, SqlDbType.NVarChar)); 
 			// TopNum limits the number of rows returned, and no total count is read back.
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@TopNum", TopNum, SqlDbType.Int));			
 			return(CDataCommon.ExecuteSafeDataReader<CEExternalPresentationVersions>(cmd, PopulateFromDataReader));

@@ -172,7 +172,7 @@ namespace Base.Data.DataAccess.Generated
         SqlCommand cmd = CDataCommon.GetNewCommand("gsp_ExternalSubsection_GetSearchByForeignKey");
         cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, SqlDbType.Int));
         cmd.Parameters.Add(CDataCommon.CreateParameter("@SectionID", SectionID, SqlDbType.Int));
-        cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", strKeyword, SqlDbType.VarChar));
+        cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", strKeyword, SqlDbType.NVarChar));
         cmd.Parameters.Add(CDataCommon.CreateParameter("@PageSize", PageSize, SqlDbType.Int));
         cmd.Parameters.Add(CDataCommon.CreateParameter("@PageNum", PageNum, SqlDbType.Int));
         cmd.Parameters.Add(CDataCommon.CreateParameter("@SortColumn", SortColumn, SqlDbType.Int));
@@ -202,7 +202,7 @@ namespace Base.Data.DataAccess.Generated
 
         SqlCommand cmd = CDataCommon.GetNewCommand("gsp_ExternalSubsection_GetSearch");
         cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, SqlDbType.Int));
-        cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", strKeyword, SqlDbType.VarChar));
+        cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", strKeyword, SqlDbType.NVarChar));
         cmd.Parameters.Add(CDataCommon.CreateParameter("@PageSize", PageSize, SqlDbType.Int));
         cmd.Parameters.Add(CDataCommon.CreateParameter("@PageNum", PageNum, SqlDbType.Int));
         cmd.Parameters.Add(CDataCommon.CreateParameter("@NumItems", 0, SqlDbType.Int, ParameterDirection.InputOutput));
@@ -220,7 +220,7 @@ namespace Base.Data.DataAccess.Generated
 
         SqlCommand cmd = CDataCommon.GetNewCommand("gsp_ExternalSubsection_GetSearchTop");
         cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, SqlDbType.Int));
-        cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", strKeyword, SqlDbType.VarChar));
+        cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", strKeyword, SqlDbType.NVarChar));
         cmd.Parameters.Add(CDataCommon.CreateParameter("@TopNum", TopNum, SqlDbType.Int));
         return CDataCommon.ExecuteSafeDataReader<CEExternalSubsections>(cmd, PopulateFromDataReader);
     }

@@ -188,7 +188,7 @@ namespace Base.Data.DataAccess.Generated
             var inputString     = CUtils.ParseSQLSearchText(Keyword);
             SqlCommand myCommand = CDataCommon.GetNewCommand("gsp_ExternalSubsectionType_GetSearchByForeignKey");
             myCommand.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, SqlDbType.Int));
-            myCommand.Parameters.Add(CDataCommon.CreateParameter("@Keyword", inputString, SqlDbType.VarChar));
+            myCommand.Parameters.Add(CDataCommon.CreateParameter("@Keyword", inputString, SqlDbType.NVarChar));
             myCommand.Parameters.Add(CDataCommon.CreateParameter("@PageSize", PageSize, SqlDbType.Int));
             myCommand.Parameters.Add(CDataCommon.CreateParameter("@PageNum", PageNum, SqlDbType.Int));
             myCommand.Parameters.Add(CDataCommon.CreateParameter("@SortColumn", SortColumn, SqlDbType.Int));
@@ -223,7 +223,7 @@ namespace Base.Data.DataAccess.Generated
             var inputString = CUtils.ParseSQLSearchText(Keyword);
             SqlCommand myCommand = CDataCommon.GetNewCommand("gsp_ExternalSubsectionType_GetSearch");
             myCommand.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, SqlDbType.Int));
-            myCommand.Parameters.Add(CDataCommon.CreateParameter("@Keyword", inputString, SqlDbType.VarChar));
+            myCommand.Parameters.Add(CDataCommon.CreateParameter("@Keyword", inputString, SqlDbType.NVarChar));
             myCommand.Parameters.Add(CDataCommon.CreateParameter("@PageSize", PageSize, SqlDbType.Int));
             myCommand.Parameters.Add(CDataCommon.CreateParameter("@PageNum", PageNum, SqlDbType.Int));
             myCommand.Parameters.Add(CDataCommon.CreateParameter("@NumItems", 0, SqlDbType.Int, ParameterDirection.InputOutput));
@@ -245,7 +245,7 @@ namespace Base.Data.DataAccess.Generated
             var inputString = CUtils.ParseSQLSearchText(Keyword);
             SqlCommand myCommand = CDataCommon.GetNewCommand("gsp_ExternalSubsectionType_GetSearchTop");
             myCommand.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, SqlDbType.Int));
-            myCommand.Parameters.Add(CDataCommon.CreateParameter("@Keyword", inputString, SqlDbType.VarChar));
+            myCommand.Parameters.Add(CDataCommon.CreateParameter("@Keyword", inputString, SqlDbType.NVarChar));
             myCommand.Parameters.Add(CDataCommon.CreateParameter("@TopNum", TopNum, SqlDbType.Int));
             return (CDataCommon.ExecuteSafeDataReader(myCommand, PopulateFromDataReader));
         }

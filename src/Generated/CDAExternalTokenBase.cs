@@ -159,7 +159,7 @@ namespace Base.Data.DataAccess.Generated
 		  cmd.Parameters.Add(CDataCommon.CreateParameter("@TokenType_ID", TokenType_ID, SqlDbType.Int));
 		  cmd.Parameters.Add(CDataCommon.CreateParameter("@Name", Name, SqlDbType.VarChar));
 		  cmd.Parameters.Add(CDataCommon.CreateParameter("@SearchCriteria", SearchCriteria, SqlDbType.VarChar));
-		  cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", Keyword, SqlDbType.VarChar));
+		  cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", Keyword, SqlDbType.NVarChar));
 		  cmd.Parameters.Add(CDataCommon.CreateParameter("@PageSize", PageSize, SqlDbType.Int));
 		  cmd.Parameters.Add(CDataCommon.CreateParameter("@PageNum", PageNum, SqlDbType.Int));
 		  cmd.Parameters.Add(CDataCommon.CreateParameter("@SortColumn", SortColumn, SqlDbType.Int));
@@ -182,7 +182,7 @@ namespace Base.Data.DataAccess.Generated
 		  Keyword = CUtils.ParseSQLSearchText(Keyword);
 		  SqlCommand cmd = CDataCommon.GetNewCommand("gsp_ExternalToken_GetSearch");
 		  cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, SqlDbType.Int));
-		  cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", Keyword, SqlDbType.VarChar));
+		  cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", Keyword, SqlDbType.NVarChar));
 		  cmd.Parameters.Add(CDataCommon.CreateParameter("@PageSize", PageSize, SqlDbType.Int));
 		  cmd.Parameters.Add(CDataCommon.CreateParameter("@PageNum", PageNum, SqlDbType.Int));
 		  cmd.Parameters.Add(CDataCommon.CreateParameter("@NumItems", 0, SqlDbType.Int, ParameterDirection.InputOutput));
@@ -196,7 +196,7 @@ namespace Base.Data.DataAccess.Generated
 		  Keyword = CUtils.ParseSQLSearchText(Keyword);
 		  SqlCommand cmd = CDataCommon.GetNewCommand("gsp_ExternalToken_GetSearchTop");
 		  cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, SqlDbType.Int));
-		  cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", Keyword, SqlDbType.VarChar));
+		  cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", Keyword, SqlDbType.NVarChar));
 		  cmd.Parameters.Add(CDataCommon.CreateParameter("@TopNum", TopNum, SqlDbType.Int));
 		  return CDataCommon.ExecuteSafeDataReader(cmd, PopulateFromDataReader);
       }

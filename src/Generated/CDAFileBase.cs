@@ -186,7 +186,7 @@ namespace Base.Data.DataAccess.Generated
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@FilterBridgeTypeID", FilterBridgeTypeID, System.Data.SqlDbType.Int));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@SearchExternalMD5", SearchExternalMD5, System.Data.SqlDbType.VarChar));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@IsExternalLinkSearch", IsExternalLinkSearch, System.Data.SqlDbType.Int));
-			cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", Keyword, System.Data.SqlDbType.VarChar));
+			cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", Keyword, System.Data.SqlDbType.NVarChar));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@PageSize", PageSize, System.Data.SqlDbType.Int));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@PageNum", PageNum, System.Data.SqlDbType.Int));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@SortColumn", SortColumn, System.Data.SqlDbType.Int));
@@ -215,7 +215,7 @@ namespace Base.Data.DataAccess.Generated
 			Keyword = CUtils.ParseSQLSearchText(Keyword);
 			SqlCommand cmd = CDataCommon.GetNewCommand("gsp_File_GetSearch");
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, SqlDbType.Int));
-			cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", Keyword, System.Data.SqlDbType.VarChar));
+			cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", Keyword, System.Data.SqlDbType.NVarChar));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@PageSize", PageSize, System.Data.SqlDbType.Int));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@PageNum", PageNum, System.Data.SqlDbType.Int));			
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@NumItems", 0, SqlDbType.Int, ParameterDirection.InputOutput));
@@ -232,7 +232,7 @@ namespace Base.Data.DataAccess.Generated
 			Keyword = CUtils.ParseSQLSearchText(Keyword);
 			SqlCommand cmd = CDataCommon.GetNewCommand("gsp_File_GetSearchTop");
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, SqlDbType.Int));
-			cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", Keyword, System.Data.SqlDbType.VarChar));
+			cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", Keyword, System.Data.SqlDbType.NVarChar));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@TopNum", TopNum, System.Data.SqlDbType.Int));
 			return CDataCommon.ExecuteSafeDataReader(cmd, PopulateFromDataReader);
 		}

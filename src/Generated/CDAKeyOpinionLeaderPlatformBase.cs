@@ -215,7 +215,7 @@ namespace Base.Data.DataAccess.Generated
             cmd.Parameters.Add(CDataCommon.CreateParameter("@Platform_ID",Platform_ID,SqlDbType.Int)); 
 
             // VarChar, not NVarChar, is declared here, so the keyword is sent as non-Unicode text.
-            cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword",cleanedKeyword,SqlDbType.VarChar));
+            cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword",cleanedKeyword,SqlDbType.NVarChar));
             cmd.Parameters.Add(CDataCommon.CreateParameter("@PageSize",PageSize,SqlDbType.Int));
             cmd.Parameters.Add(CDataCommon.CreateParameter("@PageNum",PageNum,SqlDbType.Int));
             cmd.Parameters.Add(CDataCommon.CreateParameter("@SortColumn",SortColumn, SqlDbType.Int));
@@ -254,7 +254,7 @@ namespace Base.Data.DataAccess.Generated
 
             cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, SqlDbType.Int));
             
-            cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword",cleanedKeyword,SqlDbType.VarChar));
+            cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword",cleanedKeyword,SqlDbType.NVarChar));
             cmd.Parameters.Add(CDataCommon.CreateParameter("@PageSize",PageSize,SqlDbType.Int));
             cmd.Parameters.Add(CDataCommon.CreateParameter("@PageNum",PageNum,SqlDbType.Int));
             cmd.Parameters.Add(CDataCommon.CreateParameter("@NumItems",0, SqlDbType.Int, ParameterDirection.InputOutput));
@@ -277,7 +277,7 @@ namespace Base.Data.DataAccess.Generated
 
             cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, SqlDbType.Int));
             
-            cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword",cleanedKeyword,SqlDbType.VarChar));
+            cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword",cleanedKeyword,SqlDbType.NVarChar));
             cmd.Parameters.Add(CDataCommon.CreateParameter("@TopNum",TopNum,SqlDbType.Int));
 
             //execute the query and return the collection

@@ -178,7 +178,7 @@ namespace Base.Data.DataAccess.Generated
 			cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@FilterShareTypeID", (object)FilterShareTypeID, System.Data.SqlDbType.Int));
 			cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@Name", Name, System.Data.SqlDbType.VarChar));
 			cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@FilterInvalidVersionNo", (object)FilterInvalidVersionNo, System.Data.SqlDbType.Int));
-			cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@Keyword", searchKeyword, System.Data.SqlDbType.VarChar));
+			cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@Keyword", searchKeyword, System.Data.SqlDbType.NVarChar));
 			cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@PageSize", PageSize, System.Data.SqlDbType.Int));
 			cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@PageNum", PageNum, System.Data.SqlDbType.Int));
 			cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@SortColumn", SortColumn, System.Data.SqlDbType.Int));
@@ -205,7 +205,7 @@ namespace Base.Data.DataAccess.Generated
 			string searchKeyword = Welravia.Web.Utils.CUtils.ParseSQLSearchText(Keyword);
 			System.Data.SqlClient.SqlCommand cmd = Welravia.Web.Utils.CDataCommon.GetNewCommand("gsp_ModelReferenceScenario_GetSearch");
 			cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@Auth_User_ID", (object)AuthUserID, System.Data.SqlDbType.Int));
-			cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@Keyword", searchKeyword, System.Data.SqlDbType.VarChar));
+			cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@Keyword", searchKeyword, System.Data.SqlDbType.NVarChar));
 			cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@PageSize", PageSize, System.Data.SqlDbType.Int));
 			cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@PageNum", PageNum, System.Data.SqlDbType.Int));
 			cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@NumItems", (object)0, System.Data.SqlDbType.Int, System.Data.ParameterDirection.InputOutput));
@@ -222,7 +222,7 @@ namespace Base.Data.DataAccess.Generated
 			string searchKeyword = Welravia.Web.Utils.CUtils.ParseSQLSearchText(Keyword);
 			System.Data.SqlClient.SqlCommand cmd = Welravia.Web.Utils.CDataCommon.GetNewCommand("gsp_ModelReferenceScenario_GetSearchTop");
 			cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@Auth_User_ID", (object)AuthUserID, System.Data.SqlDbType.Int));
-			cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@Keyword", searchKeyword, System.Data.SqlDbType.VarChar));
+			cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@Keyword", searchKeyword, System.Data.SqlDbType.NVarChar));
 			cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@TopNum", (object)TopNum, System.Data.SqlDbType.Int));
 			return Welravia.Web.Utils.CDataCommon.ExecuteSafeDataReader<Base.Business.Entities.CEModelReferenceScenarios>(cmd, PopulateFromDataReader);
 		}

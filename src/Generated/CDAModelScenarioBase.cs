@@ -149,7 +149,7 @@ namespace Base.Data.DataAccess.Generated {
             cmd.Parameters.Add(CDataCommon.CreateParameter("@UserID", UserID, System.Data.SqlDbType.Int));
             cmd.Parameters.Add(CDataCommon.CreateParameter("@IsDefault", IsDefault, System.Data.SqlDbType.Int));
             cmd.Parameters.Add(CDataCommon.CreateParameter("@ModelID", ModelID, System.Data.SqlDbType.VarChar));
-            cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", strKeyword, System.Data.SqlDbType.VarChar));
+            cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", strKeyword, System.Data.SqlDbType.NVarChar));
             cmd.Parameters.Add(CDataCommon.CreateParameter("@PageSize", PageSize, System.Data.SqlDbType.Int));
             cmd.Parameters.Add(CDataCommon.CreateParameter("@PageNum", PageNum, System.Data.SqlDbType.Int));
             cmd.Parameters.Add(CDataCommon.CreateParameter("@SortColumn", SortColumn, System.Data.SqlDbType.Int));
@@ -180,7 +180,7 @@ namespace Base.Data.DataAccess.Generated {
 
             SqlCommand cmd = CDataCommon.GetNewCommand("gsp_ModelScenario_GetSearch");
             cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, System.Data.SqlDbType.Int));
-            cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", strKeyword, System.Data.SqlDbType.VarChar));
+            cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", strKeyword, System.Data.SqlDbType.NVarChar));
             cmd.Parameters.Add(CDataCommon.CreateParameter("@PageSize", PageSize, System.Data.SqlDbType.Int));
             cmd.Parameters.Add(CDataCommon.CreateParameter("@PageNum", PageNum, System.Data.SqlDbType.Int));
             cmd.Parameters.Add(CDataCommon.CreateParameter("@NumItems", 0, System.Data.SqlDbType.Int, System.Data.ParameterDirection.InputOutput));
@@ -201,7 +201,7 @@ namespace Base.Data.DataAccess.Generated {
 
             SqlCommand cmd = CDataCommon.GetNewCommand("gsp_ModelScenario_GetSearchTop");
             cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, System.Data.SqlDbType.Int));
-            cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", strKeyword, System.Data.SqlDbType.VarChar));
+            cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", strKeyword, System.Data.SqlDbType.NVarChar));
             cmd.Parameters.Add(CDataCommon.CreateParameter("@TopNum", TopNum, System.Data.SqlDbType.Int));
 
             CEModelScenarios returnColl = CDataCommon.ExecuteSafeDataReader(cmd, PopulateFromDataReader);

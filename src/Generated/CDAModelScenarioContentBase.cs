@@ -159,7 +159,7 @@ namespace Base.Data.DataAccess.Generated
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@Name", Name, System.Data.SqlDbType.VarChar));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@UserID", UserID, System.Data.SqlDbType.Int));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@ModelID", ModelID, System.Data.SqlDbType.VarChar));
-			cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", parsedSearchUsers, System.Data.SqlDbType.VarChar));
+			cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", parsedSearchUsers, System.Data.SqlDbType.NVarChar));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@PageSize", PageSize, System.Data.SqlDbType.Int));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@PageNum", PageNum, System.Data.SqlDbType.Int));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@SortColumn", SortColumn, System.Data.SqlDbType.Int));
@@ -186,7 +186,7 @@ namespace Base.Data.DataAccess.Generated
 			System.Data.SqlClient.SqlCommand cmd = CDataCommon.GetNewCommand("gsp_ModelScenario_Content_GetSearch");
 
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, System.Data.SqlDbType.Int));
-			cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", parsedSearchUsers, System.Data.SqlDbType.VarChar));
+			cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", parsedSearchUsers, System.Data.SqlDbType.NVarChar));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@PageSize", PageSize, System.Data.SqlDbType.Int));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@PageNum", PageNum, System.Data.SqlDbType.Int));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@NumItems", 0, System.Data.SqlDbType.Int, System.Data.ParameterDirection.InputOutput));
@@ -205,7 +205,7 @@ namespace Base.Data.DataAccess.Generated
 			System.Data.SqlClient.SqlCommand cmd = CDataCommon.GetNewCommand("gsp_ModelScenario_Content_GetSearchTop");
 
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, System.Data.SqlDbType.Int));
-			cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", parsedSearchUsers, System.Data.SqlDbType.VarChar));
+			cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", parsedSearchUsers, System.Data.SqlDbType.NVarChar));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@TopNum", TopNum, System.Data.SqlDbType.Int));
 			return CDataCommon.ExecuteSafeDataReader<CEModelScenarioContents>(cmd, PopulateFromDataReader); 
 		}

@@ -178,7 +178,7 @@ namespace Base.Data.DataAccess.Generated
 			cmdSql.Parameters.Add(CDataCommon.CreateParameter("@ModelID", ModelID, SqlDbType.VarChar));
 			cmdSql.Parameters.Add(CDataCommon.CreateParameter("@UserID", UserID, SqlDbType.Int));
 			cmdSql.Parameters.Add(CDataCommon.CreateParameter("@ReferenceName", ReferenceName, SqlDbType.VarChar));
-			cmdSql.Parameters.Add(CDataCommon.CreateParameter("@Keyword", Keyword, SqlDbType.VarChar));
+			cmdSql.Parameters.Add(CDataCommon.CreateParameter("@Keyword", Keyword, SqlDbType.NVarChar));
 			cmdSql.Parameters.Add(CDataCommon.CreateParameter("@PageSize", PageSize, SqlDbType.Int));
 			cmdSql.Parameters.Add(CDataCommon.CreateParameter("@PageNum", PageNum, SqlDbType.Int));
 			cmdSql.Parameters.Add(CDataCommon.CreateParameter("@SortColumn", SortColumn, SqlDbType.Int));
@@ -205,7 +205,7 @@ namespace Base.Data.DataAccess.Generated
 			
 			SqlCommand cmdSql = CDataCommon.GetNewCommand("gsp_ModelScenario_PropertyDetail_GetSearch");
 			cmdSql.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, SqlDbType.Int));
-			cmdSql.Parameters.Add(CDataCommon.CreateParameter("@Keyword", Keyword, SqlDbType.VarChar));
+			cmdSql.Parameters.Add(CDataCommon.CreateParameter("@Keyword", Keyword, SqlDbType.NVarChar));
 			cmdSql.Parameters.Add(CDataCommon.CreateParameter("@PageSize", PageSize, SqlDbType.Int));
 			cmdSql.Parameters.Add(CDataCommon.CreateParameter("@PageNum", PageNum, SqlDbType.Int));
 			cmdSql.Parameters.Add(CDataCommon.CreateParameter("@NumItems", 0, SqlDbType.Int, ParameterDirection.InputOutput));
@@ -224,7 +224,7 @@ namespace Base.Data.DataAccess.Generated
 			Keyword = CUtils.ParseSQLSearchText(Keyword);
 			SqlCommand cmdSql = CDataCommon.GetNewCommand("gsp_ModelScenario_PropertyDetail_GetSearchTop");
 			cmdSql.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, SqlDbType.Int));
-			cmdSql.Parameters.Add(CDataCommon.CreateParameter("@Keyword", Keyword, SqlDbType.VarChar));
+			cmdSql.Parameters.Add(CDataCommon.CreateParameter("@Keyword", Keyword, SqlDbType.NVarChar));
 			cmdSql.Parameters.Add(CDataCommon.CreateParameter("@TopNum", TopNum, SqlDbType.Int));
 
 			return CDataCommon.ExecuteSafeDataReader(cmdSql, PopulateFromDataReader);

@@ -136,7 +136,7 @@ namespace Base.Data.DataAccess.Generated
 			SqlCommand cmd = CDataCommon.GetNewCommand("gsp_RepositoryCategory_GetSearchByForeignKey");
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID , SqlDbType.Int));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@Context_DocumentType_ID", Context_DocumentType_ID , SqlDbType.Int));
-			cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", _Keyword , SqlDbType.VarChar));
+			cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", _Keyword , SqlDbType.NVarChar));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@PageSize", PageSize , SqlDbType.Int));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@PageNum", PageNum , SqlDbType.Int));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@SortColumn", SortColumn , SqlDbType.Int));
@@ -160,7 +160,7 @@ namespace Base.Data.DataAccess.Generated
 			string _Keyword = CUtils.ParseSQLSearchText(Keyword);
 			SqlCommand cmd = CDataCommon.GetNewCommand("gsp_RepositoryCategory_GetSearch");
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID , SqlDbType.Int));
-			cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", _Keyword , SqlDbType.VarChar));
+			cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", _Keyword , SqlDbType.NVarChar));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@PageSize", PageSize , SqlDbType.Int));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@PageNum", PageNum , SqlDbType.Int));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@NumItems", (object)0 , SqlDbType.Int, ParameterDirection.InputOutput));
@@ -176,7 +176,7 @@ namespace Base.Data.DataAccess.Generated
 			string _Keyword = CUtils.ParseSQLSearchText(Keyword);
 			SqlCommand cmd = CDataCommon.GetNewCommand("gsp_RepositoryCategory_GetSearchTop");
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID , SqlDbType.Int));
-			cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", _Keyword , SqlDbType.VarChar));
+			cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", _Keyword , SqlDbType.NVarChar));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@TopNum", TopNum , SqlDbType.Int));
 			return CDataCommon.ExecuteSafeDataReader<CERepositoryCategorys>(cmd, PopulateFromDataReader);
 		}

@@ -123,7 +123,7 @@ namespace Base.Data.DataAccess.Generated {
             SqlCommand cmdGet = CDataCommon.GetNewCommand("gsp_RepositoryDocumentType_GetSearchByForeignKey");
             cmdGet.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, System.Data.SqlDbType.Int));
             cmdGet.Parameters.Add(CDataCommon.CreateParameter("@FilterVisibleComponentID", FilterVisibleComponentID, System.Data.SqlDbType.Int));
-            cmdGet.Parameters.Add(CDataCommon.CreateParameter("@Keyword", KeywordClean, System.Data.SqlDbType.VarChar));
+            cmdGet.Parameters.Add(CDataCommon.CreateParameter("@Keyword", KeywordClean, System.Data.SqlDbType.NVarChar));
             cmdGet.Parameters.Add(CDataCommon.CreateParameter("@PageSize", PageSize, System.Data.SqlDbType.Int));
             cmdGet.Parameters.Add(CDataCommon.CreateParameter("@PageNum", PageNum, System.Data.SqlDbType.Int));
             cmdGet.Parameters.Add(CDataCommon.CreateParameter("@SortColumn", SortColumn, System.Data.SqlDbType.Int));
@@ -144,7 +144,7 @@ namespace Base.Data.DataAccess.Generated {
             string KeywordClean = CUtils.ParseSQLSearchText(Keyword);
             SqlCommand cmdGet = CDataCommon.GetNewCommand("gsp_RepositoryDocumentType_GetSearch");
             cmdGet.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, System.Data.SqlDbType.Int));
-            cmdGet.Parameters.Add(CDataCommon.CreateParameter("@Keyword", KeywordClean, System.Data.SqlDbType.VarChar));
+            cmdGet.Parameters.Add(CDataCommon.CreateParameter("@Keyword", KeywordClean, System.Data.SqlDbType.NVarChar));
             cmdGet.Parameters.Add(CDataCommon.CreateParameter("@PageSize", PageSize, System.Data.SqlDbType.Int));
             cmdGet.Parameters.Add(CDataCommon.CreateParameter("@PageNum", PageNum, System.Data.SqlDbType.Int));
             cmdGet.Parameters.Add(CDataCommon.CreateParameter("@NumItems", 0, System.Data.SqlDbType.Int, System.Data.ParameterDirection.InputOutput));
@@ -159,7 +159,7 @@ namespace Base.Data.DataAccess.Generated {
             string KeywordClean = CUtils.ParseSQLSearchText(Keyword);
             SqlCommand cmdGet = CDataCommon.GetNewCommand("gsp_RepositoryDocumentType_GetSearchTop");
             cmdGet.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, System.Data.SqlDbType.Int));
-            cmdGet.Parameters.Add(CDataCommon.CreateParameter("@Keyword", KeywordClean, System.Data.SqlDbType.VarChar));
+            cmdGet.Parameters.Add(CDataCommon.CreateParameter("@Keyword", KeywordClean, System.Data.SqlDbType.NVarChar));
             cmdGet.Parameters.Add(CDataCommon.CreateParameter("@TopNum", TopNum, System.Data.SqlDbType.Int));
 
             return CDataCommon.ExecuteSafeDataReader(cmdGet, PopulateFromDataReader);

@@ -169,7 +169,7 @@ namespace Base.Data.DataAccess.Generated
 			SqlCommand cmSearchByForeignKey = CDataCommon.GetNewCommand("gsp_RepositoryField_GetSearchByForeignKey");
 			cmSearchByForeignKey.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, SqlDbType.Int));
 			cmSearchByForeignKey.Parameters.Add(CDataCommon.CreateParameter("@EditorDataType_ID", EditorDataType_ID, SqlDbType.Int));
-			cmSearchByForeignKey.Parameters.Add(CDataCommon.CreateParameter("@Keyword", parsedKeyword, SqlDbType.VarChar));
+			cmSearchByForeignKey.Parameters.Add(CDataCommon.CreateParameter("@Keyword", parsedKeyword, SqlDbType.NVarChar));
 			cmSearchByForeignKey.Parameters.Add(CDataCommon.CreateParameter("@PageSize", PageSize, SqlDbType.Int));
 			cmSearchByForeignKey.Parameters.Add(CDataCommon.CreateParameter("@PageNum", PageNum, SqlDbType.Int));
 			cmSearchByForeignKey.Parameters.Add(CDataCommon.CreateParameter("@SortColumn", SortColumn, SqlDbType.Int));
@@ -190,7 +190,7 @@ namespace Base.Data.DataAccess.Generated
 			string parsedKeyword = CUtils.ParseSQLSearchText(Keyword);
 			SqlCommand cmSearch = CDataCommon.GetNewCommand("gsp_RepositoryField_GetSearch");
 			cmSearch.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, SqlDbType.Int));
-			cmSearch.Parameters.Add(CDataCommon.CreateParameter("@Keyword", parsedKeyword, SqlDbType.VarChar));
+			cmSearch.Parameters.Add(CDataCommon.CreateParameter("@Keyword", parsedKeyword, SqlDbType.NVarChar));
 			cmSearch.Parameters.Add(CDataCommon.CreateParameter("@PageSize", PageSize, SqlDbType.Int));
 			cmSearch.Parameters.Add(CDataCommon.CreateParameter("@PageNum", PageNum, SqlDbType.Int));
 			cmSearch.Parameters.Add(CDataCommon.CreateParameter("@NumItems", 0, SqlDbType.Int, ParameterDirection.InputOutput));
@@ -205,7 +205,7 @@ namespace Base.Data.DataAccess.Generated
 			string parsedKeyword = CUtils.ParseSQLSearchText(Keyword);
 			SqlCommand cmSearchTop = CDataCommon.GetNewCommand("gsp_RepositoryField_GetSearchTop");
 			cmSearchTop.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, SqlDbType.Int));
-			cmSearchTop.Parameters.Add(CDataCommon.CreateParameter("@Keyword", parsedKeyword, SqlDbType.VarChar));
+			cmSearchTop.Parameters.Add(CDataCommon.CreateParameter("@Keyword", parsedKeyword, SqlDbType.NVarChar));
 			cmSearchTop.Parameters.Add(CDataCommon.CreateParameter("@TopNum", TopNum, SqlDbType.Int));
 			return CDataCommon.ExecuteSafeDataReader<CERepositoryFields>(cmSearchTop, PopulateFromDataReader);
 		}

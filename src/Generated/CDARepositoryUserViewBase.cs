@@ -168,7 +168,7 @@ RepositoryUserView.TransactionID = CLibraryUtils.ForceInt(cmd.Parameters["@Trans
                cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, System.Data.SqlDbType.Int));
 
 				cmd.Parameters.Add(CDataCommon.CreateParameter("@User_ID", User_ID, System.Data.SqlDbType.Int));
-				cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", SQLKeyword, System.Data.SqlDbType.VarChar));
+				cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", SQLKeyword, System.Data.SqlDbType.NVarChar));
 				cmd.Parameters.Add(CDataCommon.CreateParameter("@PageSize", PageSize, System.Data.SqlDbType.Int));
 				cmd.Parameters.Add(CDataCommon.CreateParameter("@PageNum", PageNum, System.Data.SqlDbType.Int));
 				cmd.Parameters.Add(CDataCommon.CreateParameter("@SortColumn", SortColumn, System.Data.SqlDbType.Int));
@@ -199,7 +199,7 @@ RepositoryUserView.TransactionID = CLibraryUtils.ForceInt(cmd.Parameters["@Trans
 				SqlCommand cmd = CDataCommon.GetNewCommand("gsp_Repository_UserView_GetSearch");
                cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, System.Data.SqlDbType.Int));
 
-				cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", SQLKeyword, System.Data.SqlDbType.VarChar));
+				cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", SQLKeyword, System.Data.SqlDbType.NVarChar));
 				cmd.Parameters.Add(CDataCommon.CreateParameter("@PageSize", PageSize, System.Data.SqlDbType.Int));
 				cmd.Parameters.Add(CDataCommon.CreateParameter("@PageNum", PageNum, System.Data.SqlDbType.Int));
 				cmd.Parameters.Add(CDataCommon.CreateParameter("@NumItems", 0, System.Data.SqlDbType.Int, System.Data.ParameterDirection.InputOutput));
@@ -218,7 +218,7 @@ RepositoryUserView.TransactionID = CLibraryUtils.ForceInt(cmd.Parameters["@Trans
 			String SQLKeyword = CUtils.ParseSQLSearchText(Keyword);
 			SqlCommand cmd = CDataCommon.GetNewCommand("gsp_Repository_UserView_GetSearchTop");
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, System.Data.SqlDbType.Int));
-			cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", SQLKeyword, System.Data.SqlDbType.VarChar));
+			cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", SQLKeyword, System.Data.SqlDbType.NVarChar));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@TopNum", TopNum, System.Data.SqlDbType.Int));
 			CERepositoryUserViews UserViews = CDataCommon.ExecuteSafeDataReader(cmd, PopulateFromDataReader);
 			return UserViews;

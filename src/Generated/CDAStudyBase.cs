@@ -185,7 +185,7 @@ namespace Base.Data.DataAccess.Generated
             cmdToExec.Parameters.Add(CDataCommon.CreateParameter("@FilterID", FilterID, SqlDbType.VarChar));
             cmdToExec.Parameters.Add(CDataCommon.CreateParameter("@ClassificationID", ClassificationID, SqlDbType.Int));
             cmdToExec.Parameters.Add(CDataCommon.CreateParameter("@ComponentID", ComponentID, SqlDbType.Int));
-            cmdToExec.Parameters.Add(CDataCommon.CreateParameter("@Keyword", _Keyword, SqlDbType.VarChar));
+            cmdToExec.Parameters.Add(CDataCommon.CreateParameter("@Keyword", _Keyword, SqlDbType.NVarChar));
             cmdToExec.Parameters.Add(CDataCommon.CreateParameter("@PageSize", PageSize, SqlDbType.Int));
             cmdToExec.Parameters.Add(CDataCommon.CreateParameter("@PageNum", PageNum, SqlDbType.Int));
             // Here paging comes before sorting, unlike GetByForeignKey; the order follows this
@@ -210,7 +210,7 @@ namespace Base.Data.DataAccess.Generated
             string _Keyword = CUtils.ParseSQLSearchText(Keyword);
             SqlCommand cmdToExec = CDataCommon.GetNewCommand("gsp_Study_GetSearch");
             cmdToExec.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, SqlDbType.Int));
-            cmdToExec.Parameters.Add(CDataCommon.CreateParameter("@Keyword", _Keyword, SqlDbType.VarChar));
+            cmdToExec.Parameters.Add(CDataCommon.CreateParameter("@Keyword", _Keyword, SqlDbType.NVarChar));
             cmdToExec.Parameters.Add(CDataCommon.CreateParameter("@PageSize", PageSize, SqlDbType.Int));
             cmdToExec.Parameters.Add(CDataCommon.CreateParameter("@PageNum", PageNum, SqlDbType.Int));
             cmdToExec.Parameters.Add(CDataCommon.CreateParameter("@NumItems", 0, SqlDbType.Int, ParameterDirection.InputOutput));
@@ -225,7 +225,7 @@ namespace Base.Data.DataAccess.Generated
             string _Keyword = CUtils.ParseSQLSearchText(Keyword);
             SqlCommand cmdToExec = CDataCommon.GetNewCommand("gsp_Study_GetSearchTop");
             cmdToExec.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, SqlDbType.Int));
-            cmdToExec.Parameters.Add(CDataCommon.CreateParameter("@Keyword", _Keyword, SqlDbType.VarChar));
+            cmdToExec.Parameters.Add(CDataCommon.CreateParameter("@Keyword", _Keyword, SqlDbType.NVarChar));
             // TopNum caps the rows returned. There is no paging, so NumItems is not set.
             cmdToExec.Parameters.Add(CDataCommon.CreateParameter("@TopNum", TopNum, SqlDbType.Int));
             return CDataCommon.ExecuteSafeDataReader(cmdToExec, PopulateFromDataReader);

@@ -273,7 +273,7 @@ namespace Base.Data.DataAccess.Generated
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@FilterAllCriteriaEditorGroupID",  FilterAllCriteriaEditorGroupID, System.Data.SqlDbType.Int));
 			// The keyword is sent as VarChar after ParseSQLSearchText has formatted it for the
 			// procedure.
-			cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword",  keywordSearch, System.Data.SqlDbType.VarChar));
+			cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword",  keywordSearch, System.Data.SqlDbType.NVarChar));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@PageSize",  PageSize, System.Data.SqlDbType.Int));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@PageNum",  PageNum, System.Data.SqlDbType.Int));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@SortColumn",  SortColumn, System.Data.SqlDbType.Int));
@@ -322,7 +322,7 @@ namespace Base.Data.DataAccess.Generated
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID",  AuthUserID, System.Data.SqlDbType.Int));
 			// As in GetSearchByForeignKey, the keyword is sent as VarChar after being reformatted
 			// by ParseSQLSearchText.
-			cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword",  keywordSearch, System.Data.SqlDbType.VarChar));
+			cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword",  keywordSearch, System.Data.SqlDbType.NVarChar));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@PageSize", PageSize, System.Data.SqlDbType.Int));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@PageNum", PageNum, System.Data.SqlDbType.Int));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@NumItems", 0, System.Data.SqlDbType.Int, System.Data.ParameterDirection.InputOutput));
@@ -353,7 +353,7 @@ namespace Base.Data.DataAccess.Generated
 
 			// setup function parameter to sql parameters
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID",  AuthUserID, System.Data.SqlDbType.Int));
-			cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword",  keywordSearch, System.Data.SqlDbType.VarChar));
+			cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword",  keywordSearch, System.Data.SqlDbType.NVarChar));
 			// TopNum caps the row count on the procedure side. No page count or total is returned
 			// for this call.
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@TopNum", TopNum, System.Data.SqlDbType.Int));
