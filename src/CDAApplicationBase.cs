@@ -387,10 +387,10 @@ namespace Base.Data.DataAccess {
         public virtual CUserBaseDetails UserBaseSummary(
             int AuthUserID,
             string Search = null,
-            int SortColumn = (int)0,
+            int SortColumn = 0,
             bool SortAscending = true,
-            int PageSize = (int)0,
-            int PageNum = (int)0,
+            int PageSize = 0,
+            int PageNum = 0,
             enCFilterUserBaseDetailsType FilterType = 0,
             int? EntityID = null)
         {

@@ -45,8 +45,8 @@ namespace Base.Data.DataAccess
                     0,
                     enColUserRole.UserID| enColUserRole.RoleID,
                     false,
-                    (int)1,
-                    (int)1);
+                    1,
+                    1);
                 // Two threads can both see 0 and both query; the result is the same either way.
                 if (Results != null && Results.Count > 0) {
                     m_adminUserID = Results[0].UserID;
@@ -78,7 +78,7 @@ namespace Base.Data.DataAccess
             CEUser result = GetByPrimaryKey(AuthUserID, User_ID);
             // A UserID of 0 is treated as not found, so nothing extra is loaded.
             if (DeepLoad && result != null && result.UserID != 0) {
-                CEUserRoles UserRoles = new CDAUserRole().GetByForeignKey(AuthUserID, User_ID, 0, -1, enColUserRole._DALHINTS_ALL, true, (int)0, (int)0);
+                CEUserRoles UserRoles = new CDAUserRole().GetByForeignKey(AuthUserID, User_ID, 0, -1, enColUserRole._DALHINTS_ALL, true, 0, 0);
                 // A null result becomes an empty array so callers never see null roles.
                 if (UserRoles == null) {
                     UserRoles = new CEUserRoles();
@@ -90,9 +90,9 @@ namespace Base.Data.DataAccess
                 if(dataAccess.IsDefinedEntityTable<CEUserClassificationPlatformRole> (AuthUserID)){
                     CEUserClassificationPlatformRoles UserClassificationPlatformRoles = null;
 
-                    UserClassificationPlatformRoles = new CDAUserClassificationPlatformRole().GetByForeignKey(AuthUserID, User_ID, 0, (int)0, (int)0, 
+                    UserClassificationPlatformRoles = new CDAUserClassificationPlatformRole().GetByForeignKey(AuthUserID, User_ID, 0, 0, 0, 
                                         enColUserClassificationPlatformRole.UserClassificationPlatformRoleID | enColUserClassificationPlatformRole.ClassificationPlatformRoleID | enColUserClassificationPlatformRole.UserID | enColUserClassificationPlatformRole.Inactive, 
-                                        true, (int)0, (int)0);
+                                        true, 0, 0);
 
                     if (UserClassificationPlatformRoles == null) {
                         UserClassificationPlatformRoles = new CEUserClassificationPlatformRoles();

@@ -17,7 +17,7 @@ namespace Base.Data.DataAccess.Custom
 			SQL = CLibraryUtils.ForceString(SQL).Replace("@Auth_User_ID", AuthUserID.ToString());
 			cmdOC.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, System.Data.SqlDbType.Int));
 			cmdOC.Parameters.Add(CDataCommon.CreateParameter("@SQL_Text", SQL, System.Data.SqlDbType.VarChar));
-			return (T) CDataCommon.ExecuteSafeDataReader(cmdOC, PopulateFn);
+			return CDataCommon.ExecuteSafeDataReader(cmdOC, PopulateFn);
 		}
 
 		public virtual T ExecuteParamSQL<T>(int AuthUserID, string SQL, string ParamSearch, string ParamFilterID, int SortColumn, bool SortAscending, int PageSize, int PageNum, ref int NumItems, Func<CSafeDataReader, T> PopulateFn)
@@ -33,7 +33,7 @@ namespace Base.Data.DataAccess.Custom
 			cmdOC.Parameters.Add(CDataCommon.CreateParameter("@PageSize", PageSize, System.Data.SqlDbType.Int));
 			cmdOC.Parameters.Add(CDataCommon.CreateParameter("@PageNum", PageNum, System.Data.SqlDbType.Int));
 			cmdOC.Parameters.Add(CDataCommon.CreateParameter("@NumItems", 0, System.Data.SqlDbType.Int, System.Data.ParameterDirection.InputOutput));
-			T items = (T) CDataCommon.ExecuteSafeDataReader(cmdOC, PopulateFn);
+			T items = CDataCommon.ExecuteSafeDataReader(cmdOC, PopulateFn);
 			NumItems = CLibraryUtils.ForceInt(cmdOC.Parameters["@NumItems"].Value, 0);
 			return items;
 		}

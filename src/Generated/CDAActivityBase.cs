@@ -215,7 +215,7 @@ namespace Base.Data.DataAccess.Generated
 
                 // SelectFrom must be set before ToSQL is called, because the generated statement
                 // is built from it.
-                actionDyn.SelectFrom = ((CEntityBase)new CEActivity()).DBSelectFrom;
+                actionDyn.SelectFrom = new CEActivity().DBSelectFrom;
 
                 try
                 {

@@ -4,10 +4,8 @@ using Welravia.Library.Entities;
 using Welravia.Library.Utils;
 using Welravia.Web.Utils;
 using System;
-using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
-using System.Net.Mail;
 
 namespace Base.Data.DataAccess.Generated
 {
@@ -294,7 +292,7 @@ namespace Base.Data.DataAccess.Generated
 				{
 					// A failed query is reported by email with the exception and the SQL text, and
 					// is not thrown again; the caller receives an empty collection.
-					CUtils.SendEmail("sqlerrors@mail.example", "sqlerrors@mail.example", "", "Dynamic SQL Error", e.ToString() + "<br/><br/>" + qa.ToSQL(), true, (Stack<Attachment>)null, "");
+					CUtils.SendEmail("sqlerrors@mail.example", "sqlerrors@mail.example", "", "Dynamic SQL Error", e.ToString() + "<br/><br/>" + qa.ToSQL(), true, null, "");
 				}
 			}
 

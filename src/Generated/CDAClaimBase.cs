@@ -247,7 +247,7 @@ namespace Base.Data.DataAccess.Generated
 					dbCommand.CommandType = CommandType.Text;
 					// When the action asks to ignore user permissions, the admin user's ID
 					// replaces the caller's for the whole query.
-					dbCommand.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", queryAction.IgnoreUserPermission ? (int?)CDAUser.GetAdminUserID() : AuthUserID, SqlDbType.Int));
+					dbCommand.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", queryAction.IgnoreUserPermission ? CDAUser.GetAdminUserID() : AuthUserID, SqlDbType.Int));
 
 					foreach (CSQLParam item in queryAction.Params)
 					{

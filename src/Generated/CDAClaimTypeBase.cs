@@ -240,7 +240,7 @@ namespace Base.Data.DataAccess.Generated
 
                     // When the action ignores user permission, the admin user's ID is bound in
                     // place of the caller's, so the query runs with admin rights.
-                    cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", qAction.IgnoreUserPermission ? (int?)CDAUser.GetAdminUserID() : AuthUserID, SqlDbType.Int));
+                    cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", qAction.IgnoreUserPermission ? CDAUser.GetAdminUserID() : AuthUserID, SqlDbType.Int));
 
                     foreach (CSQLParam param in qAction.Params)
                         cmd.Parameters.Add(CDataCommon.CreateParameter(param.Name, param.Value, param.DBType));

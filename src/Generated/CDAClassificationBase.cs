@@ -193,7 +193,7 @@ cmd.Parameters.Add(CDataCommon.CreateParameter("@NumItems", 0, SqlDbType.Int, Pa
 		    {
 		        IQueryAction<CEClassification> sqlAction = (IQueryAction<CEClassification>)action;
 				
-				sqlAction.SelectFrom = ((CEClassification)new CEClassification()).DBSelectFrom;
+				sqlAction.SelectFrom = new CEClassification().DBSelectFrom;
 		        
 		        try
 		        {

@@ -348,7 +348,7 @@ using System.Linq;
                     // When the action asks to ignore user permissions, the admin user id from
                     // CDAUser is bound in place of the caller's id. The generated SQL sees only
                     // @Auth_User_ID either way.
-                    cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", queryAction.IgnoreUserPermission ? (int?)CDAUser.GetAdminUserID() : (int?)AuthUserID, SqlDbType.Int));
+                    cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", queryAction.IgnoreUserPermission ? CDAUser.GetAdminUserID() : AuthUserID, SqlDbType.Int));
                     // Every parameter the action declares is bound with its own name, value and
                     // database type. The names must match the placeholders in the text from ToSQL.
                     foreach (CSQLParam param in queryAction.Params) {

@@ -86,7 +86,7 @@ namespace Base.Data.DataAccess.Generated {
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, SqlDbType.Int));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@ClassificationPlatform_ID", ClassificationPlatform_ID, SqlDbType.Int));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@Component_ID", Component_ID, SqlDbType.Int));
-			return (CEClassificationPlatformComponent) CDataCommon.ExecuteSafeDataReader(cmd, PopulateSingleFromDataReader);
+			return CDataCommon.ExecuteSafeDataReader(cmd, PopulateSingleFromDataReader);
 		}
 
 		public virtual CEClassificationPlatformComponents GetByForeignKey(int AuthUserID, int ClassificationPlatform_ID, int Component_ID, int HasMultipleEditorGroups, enColClassificationPlatformComponent SortColumn, bool SortAscending, int PageSize, int PageNum) {
@@ -102,7 +102,7 @@ namespace Base.Data.DataAccess.Generated {
 			// @NumItems is an output giving the total match count, which the paging caller needs
 			// beyond the rows of this page; it becomes 0 if the procedure leaves it null.
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@NumItems", 0, SqlDbType.Int, ParameterDirection.InputOutput));
-			CEClassificationPlatformComponents col = (CEClassificationPlatformComponents) CDataCommon.ExecuteSafeDataReader(cmd, PopulateFromDataReader);
+			CEClassificationPlatformComponents col = CDataCommon.ExecuteSafeDataReader(cmd, PopulateFromDataReader);
 			col.NumItems = CLibraryUtils.ForceInt(cmd.Parameters["@NumItems"].Value, 0);
 			return col;
 		}
@@ -123,7 +123,7 @@ namespace Base.Data.DataAccess.Generated {
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@SortColumn", SortColumn, SqlDbType.Int));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@SortAscending", SortAscending, SqlDbType.Bit));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@NumItems", 0, SqlDbType.Int, ParameterDirection.InputOutput));
-			CEClassificationPlatformComponents col = (CEClassificationPlatformComponents) CDataCommon.ExecuteSafeDataReader(cmd, PopulateFromDataReader);
+			CEClassificationPlatformComponents col = CDataCommon.ExecuteSafeDataReader(cmd, PopulateFromDataReader);
 			col.NumItems = CLibraryUtils.ForceInt(cmd.Parameters["@NumItems"].Value, 0);
 			return col;
 		}
@@ -131,7 +131,7 @@ namespace Base.Data.DataAccess.Generated {
 		public virtual CEClassificationPlatformComponents GetAll(int AuthUserID) {
 			SqlCommand cmd = CDataCommon.GetNewCommand("gsp_Classification_Platform_Component_GetAll");
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, SqlDbType.Int));
-			return (CEClassificationPlatformComponents) CDataCommon.ExecuteSafeDataReader(cmd, PopulateFromDataReader);
+			return CDataCommon.ExecuteSafeDataReader(cmd, PopulateFromDataReader);
 		}
 
 		public virtual CEClassificationPlatformComponents GetSearch(int AuthUserID, string Keyword, int PageSize, int PageNum) {
@@ -143,7 +143,7 @@ namespace Base.Data.DataAccess.Generated {
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@PageSize", PageSize, SqlDbType.Int));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@PageNum", PageNum, SqlDbType.Int));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@NumItems", 0, SqlDbType.Int, ParameterDirection.InputOutput));
-			CEClassificationPlatformComponents col = (CEClassificationPlatformComponents) CDataCommon.ExecuteSafeDataReader(cmd, PopulateFromDataReader);
+			CEClassificationPlatformComponents col = CDataCommon.ExecuteSafeDataReader(cmd, PopulateFromDataReader);
 			col.NumItems = CLibraryUtils.ForceInt(cmd.Parameters["@NumItems"].Value, 0);
 			return col;
 		}
@@ -155,7 +155,7 @@ namespace Base.Data.DataAccess.Generated {
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, SqlDbType.Int));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", strKeyword, SqlDbType.VarChar));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@TopNum", TopNum, SqlDbType.Int));
-			return (CEClassificationPlatformComponents) CDataCommon.ExecuteSafeDataReader(cmd, PopulateFromDataReader);
+			return CDataCommon.ExecuteSafeDataReader(cmd, PopulateFromDataReader);
 		}
 
 		/// <summary>
@@ -176,11 +176,11 @@ namespace Base.Data.DataAccess.Generated {
 					cmd.CommandType = CommandType.Text;
 					// When the action ignores user permission the query runs as the admin user ID
 					// instead of the caller, so the permission filter in the SQL sees the admin.
-					cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", queryAction.IgnoreUserPermission ? (int?) CDAUser.GetAdminUserID() : AuthUserID, SqlDbType.Int));
+					cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", queryAction.IgnoreUserPermission ? CDAUser.GetAdminUserID() : AuthUserID, SqlDbType.Int));
 					foreach(CSQLParam p in queryAction.Params) {
 						cmd.Parameters.Add(CDataCommon.CreateParameter(p.Name, p.Value, p.DBType));
 					}
-					CEClassificationPlatformComponents col = (CEClassificationPlatformComponents) CDataCommon.ExecuteSafeDataReader(cmd, PopulateFromDataReader);
+					CEClassificationPlatformComponents col = CDataCommon.ExecuteSafeDataReader(cmd, PopulateFromDataReader);
 					// NumItems here is just the row count of this result, not a total across
 					// pages, since the ad-hoc query has no @NumItems output parameter.
 					col.NumItems = col.Count;

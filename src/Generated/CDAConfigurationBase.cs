@@ -217,7 +217,7 @@ namespace Base.Data.DataAccess.Generated
 					cmd.CommandType = CommandType.Text;
 					// With IgnoreUserPermission set, the admin user id is bound in place of the
 					// caller's.
-					cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", (query.IgnoreUserPermission ? (int?)CDAUser.GetAdminUserID() : (int?)AuthUserID), SqlDbType.Int));
+					cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", (query.IgnoreUserPermission ? CDAUser.GetAdminUserID() : AuthUserID), SqlDbType.Int));
 					foreach(var param in query.Params)
 					{
 						cmd.Parameters.Add(CDataCommon.CreateParameter(param.Name, param.Value, param.DBType));

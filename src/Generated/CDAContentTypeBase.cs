@@ -206,7 +206,7 @@ namespace Base.Data.DataAccess.Generated
           cmd.CommandType = CommandType.Text;
           // With IgnoreUserPermission set, the query runs as the admin user from CDAUser instead
           // of the caller.
-          cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", queryAction.IgnoreUserPermission ? CDAUser.GetAdminUserID() : (int?)AuthUserID, SqlDbType.Int));
+          cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", queryAction.IgnoreUserPermission ? CDAUser.GetAdminUserID() : AuthUserID, SqlDbType.Int));
           foreach (CSQLParam item in queryAction.Params)
           {
             cmd.Parameters.Add(CDataCommon.CreateParameter(item.Name, item.Value, item.DBType));

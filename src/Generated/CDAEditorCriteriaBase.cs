@@ -39,7 +39,7 @@ namespace Base.Data.DataAccess.Generated
 				EditorCriteria.EditorCriteriaID = CLibraryUtils.ForceInt(cmd.Parameters["@EditorCriteria_ID"].Value, 0);
 				// After a save TransactionID is never null: the int from ForceInt is cast to int?,
 				// so a DBNull output is stored as 0.
-				EditorCriteria.TransactionID = (int?) CLibraryUtils.ForceInt(cmd.Parameters["@Transaction_ID"].Value, 0);
+				EditorCriteria.TransactionID = CLibraryUtils.ForceInt(cmd.Parameters["@Transaction_ID"].Value, 0);
 				cnnTx.Commit();
 				return EditorCriteria;
 			}

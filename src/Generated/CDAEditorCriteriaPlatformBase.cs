@@ -262,7 +262,7 @@ namespace Base.Data.DataAccess.Generated
                     // When the action ignores permissions, the admin user ID is sent in place of
                     // the caller's ID. The (int?) cast makes both branches of the conditional the
                     // same type.
-                    cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", queryAction.IgnoreUserPermission ? CDAUser.GetAdminUserID() : (int?)AuthUserID, SqlDbType.Int));
+                    cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", queryAction.IgnoreUserPermission ? CDAUser.GetAdminUserID() : AuthUserID, SqlDbType.Int));
                     // Parameter names and types come entirely from the action, so the SQL text
                     // must reference exactly these names plus @Auth_User_ID.
                     foreach (var param in queryAction.Params)

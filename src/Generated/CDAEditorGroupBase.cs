@@ -262,7 +262,7 @@ using Welravia.Library.Entities;
                         cmd.CommandType = CommandType.Text;
                         // With IgnoreUserPermission set, the admin user id is used in place of the
                         // caller's, so the query runs with the admin user's permissions.
-                        cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", query.IgnoreUserPermission ? (int?)CDAUser.GetAdminUserID() : (int?)AuthUserID, SqlDbType.Int));
+                        cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", query.IgnoreUserPermission ? CDAUser.GetAdminUserID() : AuthUserID, SqlDbType.Int));
                         foreach (CSQLParam param in query.Params)
                         {
                             cmd.Parameters.Add(CDataCommon.CreateParameter(param.Name, param.Value, param.DBType));

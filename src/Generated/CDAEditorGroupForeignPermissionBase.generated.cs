@@ -347,7 +347,7 @@ namespace Base.Data.DataAccess.Generated {
           SqlCommand cmd = CDataCommon.GetNewCommand(QAction.ToSQL());
           cmd.CommandType = CommandType.Text;
 
-          int? authID = (QAction.IgnoreUserPermission ? CDAUser.GetAdminUserID() : (int?)AuthUserID);
+          int? authID = (QAction.IgnoreUserPermission ? CDAUser.GetAdminUserID() : AuthUserID);
 
           cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", authID, SqlDbType.Int));
 

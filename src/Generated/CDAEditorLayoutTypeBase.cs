@@ -173,7 +173,7 @@ namespace Base.Data.DataAccess.Generated
                     cmd.CommandType = CommandType.Text;
                     // When the action ignores user permissions, the query runs as the admin user
                     // instead of the caller, so the built SQL sees that user's rights.
-                    cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", queryAction.IgnoreUserPermission ? (int?)CDAUser.GetAdminUserID() : (int?)AuthUserID, SqlDbType.Int));
+                    cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", queryAction.IgnoreUserPermission ? CDAUser.GetAdminUserID() : AuthUserID, SqlDbType.Int));
                     foreach (CSQLParam sqlParam in queryAction.Params)
                         cmd.Parameters.Add(CDataCommon.CreateParameter(sqlParam.Name, sqlParam.Value, sqlParam.DBType));
                     var EditorLayoutTypes = CDataCommon.ExecuteSafeDataReader<CEEditorLayoutTypes>(cmd, PopulateFromDataReader);

@@ -268,7 +268,7 @@ namespace Base.Data.DataAccess.Generated
      	 			sCommand.CommandType = CommandType.Text;
 						// When IgnoreUserPermission is set, the query runs with the admin user ID
 						// instead of the caller's ID.
-						sCommand.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", ServiceAction.IgnoreUserPermission ? (int?)CDAUser.GetAdminUserID() : AuthUserID, SqlDbType.Int));
+						sCommand.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", ServiceAction.IgnoreUserPermission ? CDAUser.GetAdminUserID() : AuthUserID, SqlDbType.Int));
 						// Parameters from the action are added after Auth_User_ID, so the action's
 						// own parameters need different names.
 						foreach (CSQLParam Param in ServiceAction.Params)

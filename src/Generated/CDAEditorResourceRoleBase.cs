@@ -47,7 +47,7 @@ namespace Base.Data.DataAccess.Generated
 				cmd.Parameters.Add(CDataCommon.CreateParameter("@Role_ID", EditorResourceRole.RoleID, SqlDbType.Int));
 				// InputOutput, so the entity's current TransactionID goes in and the procedure's
 				// value comes back out, read after execution below.
-				cmd.Parameters.Add(CDataCommon.CreateParameter("@Transaction_ID", (int?)EditorResourceRole.TransactionID, SqlDbType.Int, ParameterDirection.InputOutput));				
+				cmd.Parameters.Add(CDataCommon.CreateParameter("@Transaction_ID", EditorResourceRole.TransactionID, SqlDbType.Int, ParameterDirection.InputOutput));				
 				
 				CDataCommon.ExecuteNonQuery(cmd);
 				
@@ -77,7 +77,7 @@ namespace Base.Data.DataAccess.Generated
 			{
 				SqlCommand cmd = CDataCommon.GetNewCommand("gsp_EditorResource_Role_Delete", cnnTx);
 				cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, SqlDbType.Int));
-				cmd.Parameters.Add(CDataCommon.CreateParameter("@Transaction_ID", (int?)EditorResourceRole.TransactionID, SqlDbType.Int));		
+				cmd.Parameters.Add(CDataCommon.CreateParameter("@Transaction_ID", EditorResourceRole.TransactionID, SqlDbType.Int));		
 				cmd.Parameters.Add(CDataCommon.CreateParameter("@Resource_ID", EditorResourceRole.ResourceID, SqlDbType.Int));
 				cmd.Parameters.Add(CDataCommon.CreateParameter("@Role_ID", EditorResourceRole.RoleID, SqlDbType.Int));
 				CDataCommon.ExecuteNonQuery(cmd);
@@ -109,7 +109,7 @@ namespace Base.Data.DataAccess.Generated
 					// TransactionID values.
 					SqlCommand cmd = CDataCommon.GetNewCommand("gsp_EditorResource_Role_Delete", cnnTx);
 					cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, SqlDbType.Int));
-					cmd.Parameters.Add(CDataCommon.CreateParameter("@Transaction_ID", (int?)eEditorResourceRole.TransactionID, SqlDbType.Int));
+					cmd.Parameters.Add(CDataCommon.CreateParameter("@Transaction_ID", eEditorResourceRole.TransactionID, SqlDbType.Int));
 					
 					cmd.Parameters.Add(CDataCommon.CreateParameter("@Resource_ID", eEditorResourceRole.ResourceID, SqlDbType.Int));
 					cmd.Parameters.Add(CDataCommon.CreateParameter("@Role_ID", eEditorResourceRole.RoleID, SqlDbType.Int));    

@@ -264,7 +264,7 @@ namespace Base.Data.DataAccess.Generated
 					// When the action ignores user permission, the admin user's ID is sent in
 					// place of the caller's. This means any check the generated SQL makes on
 					// @Auth_User_ID is made for the admin.
-					cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", qryAction.IgnoreUserPermission ? (int?)CDAUser.GetAdminUserID() : (int?)AuthUserID, SqlDbType.Int));
+					cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", qryAction.IgnoreUserPermission ? CDAUser.GetAdminUserID() : AuthUserID, SqlDbType.Int));
 
 					foreach (CSQLParam param in qryAction.Params)
 					{

@@ -281,7 +281,7 @@ namespace Base.Data.DataAccess.Generated
                     cmd.CommandType = CommandType.Text;
                     // When IgnoreUserPermission is set, the admin user's ID replaces the caller's
                     // as @Auth_User_ID, so the query runs with admin scope.
-                    cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", queryAction.IgnoreUserPermission ? (int?)CDAUser.GetAdminUserID() : AuthUserID, SqlDbType.Int));
+                    cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", queryAction.IgnoreUserPermission ? CDAUser.GetAdminUserID() : AuthUserID, SqlDbType.Int));
                     foreach (CSQLParam param in queryAction.Params)
                     {
                         // Each action parameter is bound by name with its own type, keeping values

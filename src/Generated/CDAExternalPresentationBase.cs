@@ -278,7 +278,7 @@ namespace Base.Data.DataAccess.Generated
 
                     // IgnoreUserPermission swaps the caller's id for the admin user id, so
                     // permission checks in the generated SQL run as admin.
-                    cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", query.IgnoreUserPermission ? (int?)CDAUser.GetAdminUserID() : AuthUserID, System.Data.SqlDbType.Int));
+                    cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", query.IgnoreUserPermission ? CDAUser.GetAdminUserID() : AuthUserID, System.Data.SqlDbType.Int));
 
                     // Each query parameter is added after @Auth_User_ID. A query parameter with
                     // the same name would make a duplicate.

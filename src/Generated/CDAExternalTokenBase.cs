@@ -224,7 +224,7 @@ namespace Base.Data.DataAccess.Generated
 					cmd.CommandType = CommandType.Text;
 					// When the query ignores user permissions it runs as the admin user ID instead
 					// of the caller, so the permission filter in the generated SQL sees the admin.
-					cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", qa.IgnoreUserPermission ? (int?)CDAUser.GetAdminUserID() : (int?)AuthUserID, SqlDbType.Int));
+					cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", qa.IgnoreUserPermission ? CDAUser.GetAdminUserID() : AuthUserID, SqlDbType.Int));
 					foreach (CSQLParam param in qa.Params)
 					{
 						cmd.Parameters.Add(CDataCommon.CreateParameter(param.Name, param.Value, param.DBType));

@@ -274,7 +274,7 @@ namespace Base.Data.DataAccess.Generated
 
                     // When the query asks to ignore user permissions, the admin user's ID is sent
                     // as @Auth_User_ID in place of the caller's ID.
-                    cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", qry.IgnoreUserPermission ? CDAUser.GetAdminUserID() : (int?)AuthUserID, SqlDbType.Int));
+                    cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", qry.IgnoreUserPermission ? CDAUser.GetAdminUserID() : AuthUserID, SqlDbType.Int));
                     foreach (var prm in qry.Params)
                         cmd.Parameters.Add(CDataCommon.CreateParameter(prm.Name, prm.Value, prm.DBType));
 

@@ -249,7 +249,7 @@ namespace Base.Data.DataAccess.Generated
 
 					// With IgnoreUserPermission the admin user id is sent in place of the caller's
 					// id.
-					cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", (qAction.IgnoreUserPermission) ? CDAUser.GetAdminUserID() : (int?)AuthUserID, SqlDbType.Int));
+					cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", (qAction.IgnoreUserPermission) ? CDAUser.GetAdminUserID() : AuthUserID, SqlDbType.Int));
 
 					foreach (CSQLParam param in qAction.Params)
 					{

@@ -230,7 +230,7 @@ namespace Base.Data.DataAccess.Generated
 
 					// When the query ignores user permission, it runs as the admin user instead of
 					// the caller; the nullable cast lets both branches share one type.
-					myComm.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", ia.IgnoreUserPermission ? CDAUser.GetAdminUserID(): (int?)AuthUserID, SqlDbType.Int));
+					myComm.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", ia.IgnoreUserPermission ? CDAUser.GetAdminUserID(): AuthUserID, SqlDbType.Int));
 
 					foreach (CSQLParam param in ia.Params)
 						myComm.Parameters.Add(CDataCommon.CreateParameter(param.Name, param.Value, param.DBType));

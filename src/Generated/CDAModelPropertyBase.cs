@@ -1,8 +1,6 @@
 using System;
-using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
-using System.Net.Mail;
 using Base.Business.Entities;
 using Welravia.Library.Entities;
 using Welravia.Library.Utils;
@@ -265,7 +263,7 @@ namespace Base.Data.DataAccess.Generated
                     // A failed dynamic query is not rethrown. The exception text and the generated
                     // SQL are emailed as HTML, and execution falls through to the empty list
                     // below. The caller cannot tell a failure from a query that matched nothing.
-                    CUtils.SendEmail("developer@mail.example", "developer@mail.example", "", "Dynamic SQL Error", ex.ToString() + "<br/><br/>" + queryAction.ToSQL(), true, (Stack<Attachment>)null, "");
+                    CUtils.SendEmail("developer@mail.example", "developer@mail.example", "", "Dynamic SQL Error", ex.ToString() + "<br/><br/>" + queryAction.ToSQL(), true, null, "");
                 }
             }
 

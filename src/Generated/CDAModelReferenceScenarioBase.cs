@@ -13,7 +13,7 @@ namespace Base.Data.DataAccess.Generated
 			try
 			{
 				System.Data.SqlClient.SqlCommand cmd = Welravia.Web.Utils.CDataCommon.GetNewCommand("gsp_ModelReferenceScenario_Save", cnnTx);
-				cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@Auth_User_ID", (object)AuthUserID, System.Data.SqlDbType.Int));
+				cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, System.Data.SqlDbType.Int));
 				// The scenario ID is sent in and read back, so the procedure's returned key
 				// replaces whatever ID the entity held before the call.
 				cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@Scenario_ID", ModelReferenceScenario.ScenarioID, System.Data.SqlDbType.Int, System.Data.ParameterDirection.InputOutput));
@@ -30,11 +30,11 @@ namespace Base.Data.DataAccess.Generated
 				Welravia.Web.Utils.CDataCommon.ExecuteNonQuery(cmd);
 				// ForceInt falls back to 0 when the returned value cannot be read as an int, so a
 				// scenario that comes back with ID 0 got no usable key.
-				ModelReferenceScenario.ScenarioID = Welravia.Library.Utils.CLibraryUtils.ForceInt(cmd.Parameters["@Scenario_ID"].Value, (int)0
+				ModelReferenceScenario.ScenarioID = Welravia.Library.Utils.CLibraryUtils.ForceInt(cmd.Parameters["@Scenario_ID"].Value, 0
 );
 				// The transaction ID is read back the same way; a missing value becomes 0, not
 				// null, even though the property is nullable.
-				ModelReferenceScenario.TransactionID = (int?)Welravia.Library.Utils.CLibraryUtils.ForceInt(cmd.Parameters["@Transaction_ID"].Value, (int)0
+				ModelReferenceScenario.TransactionID = Welravia.Library.Utils.CLibraryUtils.ForceInt(cmd.Parameters["@Transaction_ID"].Value, 0
 );
 				// Commit runs only after both output values are copied onto the entity, so a
 				// failure while reading them rolls the save back.
@@ -61,7 +61,7 @@ namespace Base.Data.DataAccess.Generated
 			try
 			{
 				System.Data.SqlClient.SqlCommand cmd = Welravia.Web.Utils.CDataCommon.GetNewCommand("gsp_ModelReferenceScenario_Delete", cnnTx);
-				cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@Auth_User_ID", (object)AuthUserID, System.Data.SqlDbType.Int));
+				cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, System.Data.SqlDbType.Int));
 				cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@Transaction_ID", ModelReferenceScenario.TransactionID, System.Data.SqlDbType.Int));
 				cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@Scenario_ID", ModelReferenceScenario.ScenarioID, System.Data.SqlDbType.Int));
 				Welravia.Web.Utils.CDataCommon.ExecuteNonQuery(cmd);
@@ -91,7 +91,7 @@ namespace Base.Data.DataAccess.Generated
 				foreach (Base.Business.Entities.CEModelReferenceScenario ModelReferenceScenario in ModelReferenceScenarios)
 				{
 					System.Data.SqlClient.SqlCommand cmd = Welravia.Web.Utils.CDataCommon.GetNewCommand("gsp_ModelReferenceScenario_Delete", cnnTx);
-					cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@Auth_User_ID", (object)AuthUserID, System.Data.SqlDbType.Int));
+					cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, System.Data.SqlDbType.Int));
 					cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@Transaction_ID", ModelReferenceScenario.TransactionID, System.Data.SqlDbType.Int));
 					cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@Scenario_ID", ModelReferenceScenario.ScenarioID, System.Data.SqlDbType.Int));
 					Welravia.Web.Utils.CDataCommon.ExecuteNonQuery(cmd);
@@ -118,8 +118,8 @@ namespace Base.Data.DataAccess.Generated
 		public virtual Base.Business.Entities.CEModelReferenceScenario GetByPrimaryKey(int AuthUserID, int Scenario_ID)
 		{
 			System.Data.SqlClient.SqlCommand cmd = Welravia.Web.Utils.CDataCommon.GetNewCommand("gsp_ModelReferenceScenario_GetByPrimaryKey");
-			cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@Auth_User_ID", (object)AuthUserID, System.Data.SqlDbType.Int));
-			cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@Scenario_ID", (object)Scenario_ID, System.Data.SqlDbType.Int));
+			cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, System.Data.SqlDbType.Int));
+			cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@Scenario_ID", Scenario_ID, System.Data.SqlDbType.Int));
 			return Welravia.Web.Utils.CDataCommon.ExecuteSafeDataReader<Base.Business.Entities.CEModelReferenceScenario>(cmd, PopulateSingleFromDataReader);
 		}
 
@@ -130,25 +130,25 @@ namespace Base.Data.DataAccess.Generated
 		public virtual Base.Business.Entities.CEModelReferenceScenarios GetByForeignKey(int AuthUserID, int User_ID, short Share_Type_ID, string ModelID, int IsCurrent, int IsDefault, string Tag, int IsFilterUserScenarios, int FilterUserID, int FilterShareTypeID, string Name, int FilterInvalidVersionNo, Base.Business.Entities.enColModelReferenceScenario SortColumn, bool SortAscending, int PageSize, int PageNum)
 		{
 			System.Data.SqlClient.SqlCommand cmd = Welravia.Web.Utils.CDataCommon.GetNewCommand("gsp_ModelReferenceScenario_GetByForeignKey");
-			cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@Auth_User_ID", (object)AuthUserID, System.Data.SqlDbType.Int));
-			cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@User_ID", (object)User_ID, System.Data.SqlDbType.Int));
-			cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@Share_Type_ID", (object)Share_Type_ID, System.Data.SqlDbType.SmallInt));
+			cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, System.Data.SqlDbType.Int));
+			cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@User_ID", User_ID, System.Data.SqlDbType.Int));
+			cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@Share_Type_ID", Share_Type_ID, System.Data.SqlDbType.SmallInt));
 			cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@ModelID", ModelID, System.Data.SqlDbType.VarChar));
-			cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@IsCurrent", (object)IsCurrent, System.Data.SqlDbType.Int));
-			cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@IsDefault", (object)IsDefault, System.Data.SqlDbType.Int));
+			cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@IsCurrent", IsCurrent, System.Data.SqlDbType.Int));
+			cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@IsDefault", IsDefault, System.Data.SqlDbType.Int));
 			cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@Tag", Tag, System.Data.SqlDbType.VarChar));
-			cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@IsFilterUserScenarios", (object)IsFilterUserScenarios, System.Data.SqlDbType.Int));
-			cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@FilterUserID", (object)FilterUserID, System.Data.SqlDbType.Int));
-			cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@FilterShareTypeID", (object)FilterShareTypeID, System.Data.SqlDbType.Int));
+			cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@IsFilterUserScenarios", IsFilterUserScenarios, System.Data.SqlDbType.Int));
+			cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@FilterUserID", FilterUserID, System.Data.SqlDbType.Int));
+			cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@FilterShareTypeID", FilterShareTypeID, System.Data.SqlDbType.Int));
 			cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@Name", Name, System.Data.SqlDbType.VarChar));
-			cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@FilterInvalidVersionNo", (object)FilterInvalidVersionNo, System.Data.SqlDbType.Int));
+			cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@FilterInvalidVersionNo", FilterInvalidVersionNo, System.Data.SqlDbType.Int));
 			cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@SortColumn", SortColumn, System.Data.SqlDbType.Int));
 			cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@SortAscending", SortAscending, System.Data.SqlDbType.Bit));
 			cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@PageSize", PageSize, System.Data.SqlDbType.Int));
 			cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@PageNum", PageNum, System.Data.SqlDbType.Int));
 			// NumItems goes in as 0 and comes back as the total number of matches across all
 			// pages, not just the rows on this page.
-			cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@NumItems", (object)0, System.Data.SqlDbType.Int, System.Data.ParameterDirection.InputOutput));
+			cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@NumItems", 0, System.Data.SqlDbType.Int, System.Data.ParameterDirection.InputOutput));
 			Base.Business.Entities.CEModelReferenceScenarios someModelReferenceScenarios = Welravia.Web.Utils.CDataCommon.ExecuteSafeDataReader<Base.Business.Entities.CEModelReferenceScenarios>(cmd, PopulateFromDataReader);
 			// The output value is read only after the reader call returns, since SqlClient fills
 			// output parameters once the result set has been read through.
@@ -166,24 +166,24 @@ namespace Base.Data.DataAccess.Generated
 			// procedure receives the parsed search text, not the user's input.
 			string searchKeyword = Welravia.Web.Utils.CUtils.ParseSQLSearchText(Keyword);
 			System.Data.SqlClient.SqlCommand cmd = Welravia.Web.Utils.CDataCommon.GetNewCommand("gsp_ModelReferenceScenario_GetSearchByForeignKey");
-			cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@Auth_User_ID", (object)AuthUserID, System.Data.SqlDbType.Int));
-			cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@User_ID", (object)User_ID, System.Data.SqlDbType.Int));
-			cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@Share_Type_ID", (object)Share_Type_ID, System.Data.SqlDbType.SmallInt));
+			cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, System.Data.SqlDbType.Int));
+			cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@User_ID", User_ID, System.Data.SqlDbType.Int));
+			cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@Share_Type_ID", Share_Type_ID, System.Data.SqlDbType.SmallInt));
 			cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@ModelID", ModelID, System.Data.SqlDbType.VarChar));
-			cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@IsCurrent", (object)IsCurrent, System.Data.SqlDbType.Int));
-			cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@IsDefault", (object)IsDefault, System.Data.SqlDbType.Int));
+			cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@IsCurrent", IsCurrent, System.Data.SqlDbType.Int));
+			cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@IsDefault", IsDefault, System.Data.SqlDbType.Int));
 			cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@Tag", Tag, System.Data.SqlDbType.VarChar));
-			cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@IsFilterUserScenarios", (object)IsFilterUserScenarios, System.Data.SqlDbType.Int));
-			cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@FilterUserID", (object)FilterUserID, System.Data.SqlDbType.Int));
-			cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@FilterShareTypeID", (object)FilterShareTypeID, System.Data.SqlDbType.Int));
+			cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@IsFilterUserScenarios", IsFilterUserScenarios, System.Data.SqlDbType.Int));
+			cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@FilterUserID", FilterUserID, System.Data.SqlDbType.Int));
+			cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@FilterShareTypeID", FilterShareTypeID, System.Data.SqlDbType.Int));
 			cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@Name", Name, System.Data.SqlDbType.VarChar));
-			cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@FilterInvalidVersionNo", (object)FilterInvalidVersionNo, System.Data.SqlDbType.Int));
+			cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@FilterInvalidVersionNo", FilterInvalidVersionNo, System.Data.SqlDbType.Int));
 			cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@Keyword", searchKeyword, System.Data.SqlDbType.NVarChar));
 			cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@PageSize", PageSize, System.Data.SqlDbType.Int));
 			cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@PageNum", PageNum, System.Data.SqlDbType.Int));
 			cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@SortColumn", SortColumn, System.Data.SqlDbType.Int));
 			cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@SortAscending", SortAscending, System.Data.SqlDbType.Bit));
-			cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@NumItems", (object)0, System.Data.SqlDbType.Int, System.Data.ParameterDirection.InputOutput));
+			cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@NumItems", 0, System.Data.SqlDbType.Int, System.Data.ParameterDirection.InputOutput));
 			Base.Business.Entities.CEModelReferenceScenarios someModelReferenceScenarios = Welravia.Web.Utils.CDataCommon.ExecuteSafeDataReader<Base.Business.Entities.CEModelReferenceScenarios>(cmd, PopulateFromDataReader);
 			someModelReferenceScenarios.NumItems = Welravia.Library.Utils.CLibraryUtils.ForceInt(cmd.Parameters["@NumItems"].Value, 0);
 			return someModelReferenceScenarios;
@@ -192,7 +192,7 @@ namespace Base.Data.DataAccess.Generated
 		public virtual Base.Business.Entities.CEModelReferenceScenarios GetAll(int AuthUserID)
 		{
 			System.Data.SqlClient.SqlCommand cmd = Welravia.Web.Utils.CDataCommon.GetNewCommand("gsp_ModelReferenceScenario_GetAll");
-			cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@Auth_User_ID", (object)AuthUserID, System.Data.SqlDbType.Int));
+			cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, System.Data.SqlDbType.Int));
 			return Welravia.Web.Utils.CDataCommon.ExecuteSafeDataReader<Base.Business.Entities.CEModelReferenceScenarios>(cmd, PopulateFromDataReader);
 		}
 
@@ -204,11 +204,11 @@ namespace Base.Data.DataAccess.Generated
 		{
 			string searchKeyword = Welravia.Web.Utils.CUtils.ParseSQLSearchText(Keyword);
 			System.Data.SqlClient.SqlCommand cmd = Welravia.Web.Utils.CDataCommon.GetNewCommand("gsp_ModelReferenceScenario_GetSearch");
-			cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@Auth_User_ID", (object)AuthUserID, System.Data.SqlDbType.Int));
+			cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, System.Data.SqlDbType.Int));
 			cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@Keyword", searchKeyword, System.Data.SqlDbType.NVarChar));
 			cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@PageSize", PageSize, System.Data.SqlDbType.Int));
 			cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@PageNum", PageNum, System.Data.SqlDbType.Int));
-			cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@NumItems", (object)0, System.Data.SqlDbType.Int, System.Data.ParameterDirection.InputOutput));
+			cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@NumItems", 0, System.Data.SqlDbType.Int, System.Data.ParameterDirection.InputOutput));
 			Base.Business.Entities.CEModelReferenceScenarios someModelReferenceScenarios = Welravia.Web.Utils.CDataCommon.ExecuteSafeDataReader<Base.Business.Entities.CEModelReferenceScenarios>(cmd, PopulateFromDataReader);
 			someModelReferenceScenarios.NumItems = Welravia.Library.Utils.CLibraryUtils.ForceInt(cmd.Parameters["@NumItems"].Value, 0);
 			return someModelReferenceScenarios;
@@ -221,9 +221,9 @@ namespace Base.Data.DataAccess.Generated
 		{
 			string searchKeyword = Welravia.Web.Utils.CUtils.ParseSQLSearchText(Keyword);
 			System.Data.SqlClient.SqlCommand cmd = Welravia.Web.Utils.CDataCommon.GetNewCommand("gsp_ModelReferenceScenario_GetSearchTop");
-			cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@Auth_User_ID", (object)AuthUserID, System.Data.SqlDbType.Int));
+			cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, System.Data.SqlDbType.Int));
 			cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@Keyword", searchKeyword, System.Data.SqlDbType.NVarChar));
-			cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@TopNum", (object)TopNum, System.Data.SqlDbType.Int));
+			cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@TopNum", TopNum, System.Data.SqlDbType.Int));
 			return Welravia.Web.Utils.CDataCommon.ExecuteSafeDataReader<Base.Business.Entities.CEModelReferenceScenarios>(cmd, PopulateFromDataReader);
 		}
 		

@@ -259,7 +259,7 @@ namespace Base.Data.DataAccess.Generated
 					// When the action asks to ignore user permissions, the query runs as the admin
 					// user id instead of the caller, so the permission check is bypassed for that
 					// query only.
-					cmdSql.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", queryAction.IgnoreUserPermission ? (int?)CDAUser.GetAdminUserID() : AuthUserID, SqlDbType.Int));
+					cmdSql.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", queryAction.IgnoreUserPermission ? CDAUser.GetAdminUserID() : AuthUserID, SqlDbType.Int));
 					foreach(CSQLParam param in queryAction.Params)
 					{
 						cmdSql.Parameters.Add(CDataCommon.CreateParameter(param.Name, param.Value, param.DBType));

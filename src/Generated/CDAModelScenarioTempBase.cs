@@ -252,7 +252,7 @@ namespace Base.Data.DataAccess.Generated
                     // When the action ignores user permission, the admin user ID replaces the
                     // caller's ID in @Auth_User_ID. Any permission filtering in the generated SQL
                     // then runs as that admin.
-                    cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", sqlAction.IgnoreUserPermission? (int?) CDAUser.GetAdminUserID() : AuthUserID, System.Data.SqlDbType.Int));
+                    cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", sqlAction.IgnoreUserPermission? CDAUser.GetAdminUserID() : AuthUserID, System.Data.SqlDbType.Int));
 
                     // Parameters named by the action are added as given. Their names must match
                     // placeholders in the SQL from ToSQL and must not repeat @Auth_User_ID.

@@ -264,7 +264,7 @@ namespace Base.Data.DataAccess.Generated
                     // The caller's user ID is passed unless the action asks to ignore permissions,
                     // in which case the admin user's ID is passed instead, so the query runs with
                     // that user's rights.
-                    cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", queryAction.IgnoreUserPermission ? (int?)CDAUser.GetAdminUserID() : (int?)AuthUserID, System.Data.SqlDbType.Int));
+                    cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", queryAction.IgnoreUserPermission ? CDAUser.GetAdminUserID() : AuthUserID, System.Data.SqlDbType.Int));
 
                     // Each action parameter is added after @Auth_User_ID, so the generated SQL can
                     // refer to both by name.

@@ -312,7 +312,7 @@ namespace Base.Data.DataAccess.Generated
 				IQueryAction<CEOfflineSyncToken> queryAction = ((IQueryAction<CEOfflineSyncToken>)action);
 				// SelectFrom must be set before ToSQL is called, so the generated SQL selects from
 				// this entity's source.
-				queryAction.SelectFrom = ((CEntityBase)new CEOfflineSyncToken()).DBSelectFrom;
+				queryAction.SelectFrom = new CEOfflineSyncToken().DBSelectFrom;
 				try
 				{
 					SqlCommand cmd = CDataCommon.GetNewCommand(queryAction.ToSQL());

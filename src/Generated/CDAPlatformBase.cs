@@ -212,7 +212,7 @@ namespace Base.Data.DataAccess.Generated {
 				IQueryAction<CEPlatform> qAction = (IQueryAction<CEPlatform>)action;
 				// The select clause comes from the entity, so the generated SQL always reads the
 				// columns PopulateSingleFromDataReader expects.
-				qAction.SelectFrom = ((CEntityBase)new CEPlatform()).DBSelectFrom;
+				qAction.SelectFrom = new CEPlatform().DBSelectFrom;
 
 				try {
 					SqlCommand cmd = CDataCommon.GetNewCommand(qAction.ToSQL());

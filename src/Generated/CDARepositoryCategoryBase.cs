@@ -121,7 +121,7 @@ namespace Base.Data.DataAccess.Generated
 			// NumItems goes in as 0 and carries the procedure's total row count back out. That
 			// count covers the whole result set, not just the returned page, so callers can work
 			// out the number of pages. With PageSize 10 and NumItems 35 there are four pages.
-			cmd.Parameters.Add(CDataCommon.CreateParameter("@NumItems", (object)0 , SqlDbType.Int, ParameterDirection.InputOutput));
+			cmd.Parameters.Add(CDataCommon.CreateParameter("@NumItems", 0, SqlDbType.Int, ParameterDirection.InputOutput));
 			CERepositoryCategorys RepositoryCategorys = CDataCommon.ExecuteSafeDataReader<CERepositoryCategorys>(cmd, PopulateFromDataReader);
 			// Output parameters are only filled once the reader has been fully consumed and
 			// closed, so this read must stay after ExecuteSafeDataReader.
@@ -141,7 +141,7 @@ namespace Base.Data.DataAccess.Generated
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@PageNum", PageNum , SqlDbType.Int));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@SortColumn", SortColumn , SqlDbType.Int));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@SortAscending", SortAscending , SqlDbType.Bit));
-			cmd.Parameters.Add(CDataCommon.CreateParameter("@NumItems", (object)0 , SqlDbType.Int, ParameterDirection.InputOutput));
+			cmd.Parameters.Add(CDataCommon.CreateParameter("@NumItems", 0, SqlDbType.Int, ParameterDirection.InputOutput));
 			CERepositoryCategorys RepositoryCategorys = CDataCommon.ExecuteSafeDataReader<CERepositoryCategorys>(cmd, PopulateFromDataReader);
 			RepositoryCategorys.NumItems = CLibraryUtils.ForceInt(cmd.Parameters["@NumItems"].Value, 0);
 			return RepositoryCategorys;
@@ -163,7 +163,7 @@ namespace Base.Data.DataAccess.Generated
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", _Keyword , SqlDbType.NVarChar));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@PageSize", PageSize , SqlDbType.Int));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@PageNum", PageNum , SqlDbType.Int));
-			cmd.Parameters.Add(CDataCommon.CreateParameter("@NumItems", (object)0 , SqlDbType.Int, ParameterDirection.InputOutput));
+			cmd.Parameters.Add(CDataCommon.CreateParameter("@NumItems", 0, SqlDbType.Int, ParameterDirection.InputOutput));
 			CERepositoryCategorys RepositoryCategorys = CDataCommon.ExecuteSafeDataReader<CERepositoryCategorys>(cmd, PopulateFromDataReader);
 			RepositoryCategorys.NumItems = CLibraryUtils.ForceInt(cmd.Parameters["@NumItems"].Value, 0);
 			return RepositoryCategorys;

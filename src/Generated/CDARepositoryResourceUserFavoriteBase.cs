@@ -124,7 +124,7 @@ namespace Base.Data.DataAccess.Generated
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@Resource_ID", Resource_ID, SqlDbType.Int));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@User_ID", User_ID, SqlDbType.Int));
  			// Gives null when the procedure returns no row for this Resource_ID and User_ID pair.
- 			return (CERepositoryResourceUserFavorite) CDataCommon.ExecuteSafeDataReader(cmd, PopulateSingleFromDataReader);
+ 			return CDataCommon.ExecuteSafeDataReader(cmd, PopulateSingleFromDataReader);
 		}
 
 		/// <summary>
@@ -148,7 +148,7 @@ namespace Base.Data.DataAccess.Generated
 			// @NumItems goes in as 0 and comes back as the total match count, which is independent
 			// of PageSize and PageNum.
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@NumItems", 0, SqlDbType.Int, ParameterDirection.InputOutput));
- 			CERepositoryResourceUserFavorites objRepositoryResourceUserFavorites = (CERepositoryResourceUserFavorites) CDataCommon.ExecuteSafeDataReader(cmd, PopulateFromDataReader);
+ 			CERepositoryResourceUserFavorites objRepositoryResourceUserFavorites = CDataCommon.ExecuteSafeDataReader(cmd, PopulateFromDataReader);
  			// Output parameters can be read only after the reader has been consumed and closed, so
  			// this must follow ExecuteSafeDataReader.
  			objRepositoryResourceUserFavorites.NumItems = CLibraryUtils.ForceInt(cmd.Parameters["@NumItems"].Value, 0);
@@ -177,7 +177,7 @@ namespace Base.Data.DataAccess.Generated
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@SortColumn", SortColumn, SqlDbType.Int));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@SortAscending", SortAscending, SqlDbType.Bit));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@NumItems", 0, SqlDbType.Int, ParameterDirection.InputOutput));
-			CERepositoryResourceUserFavorites objRepositoryResourceUserFavorites = (CERepositoryResourceUserFavorites) CDataCommon.ExecuteSafeDataReader(cmd, PopulateFromDataReader);
+			CERepositoryResourceUserFavorites objRepositoryResourceUserFavorites = CDataCommon.ExecuteSafeDataReader(cmd, PopulateFromDataReader);
 			objRepositoryResourceUserFavorites.NumItems = CLibraryUtils.ForceInt(cmd.Parameters["@NumItems"].Value, 0);
 			return objRepositoryResourceUserFavorites;
 		}
@@ -186,7 +186,7 @@ namespace Base.Data.DataAccess.Generated
 		{
 			SqlCommand cmd = CDataCommon.GetNewCommand("gsp_RepositoryResource_UserFavorite_GetAll");
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, SqlDbType.Int));
-			return (CERepositoryResourceUserFavorites) CDataCommon.ExecuteSafeDataReader(cmd, PopulateFromDataReader);
+			return CDataCommon.ExecuteSafeDataReader(cmd, PopulateFromDataReader);
 		}
 
 		public virtual CERepositoryResourceUserFavorites GetSearch(int AuthUserID, String Keyword, int PageSize, int PageNum)
@@ -198,7 +198,7 @@ namespace Base.Data.DataAccess.Generated
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@PageSize", PageSize, SqlDbType.Int));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@PageNum", PageNum, SqlDbType.Int));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@NumItems", 0, SqlDbType.Int, ParameterDirection.InputOutput));
-			CERepositoryResourceUserFavorites objRepositoryResourceUserFavorites = (CERepositoryResourceUserFavorites) CDataCommon.ExecuteSafeDataReader(cmd, PopulateFromDataReader);
+			CERepositoryResourceUserFavorites objRepositoryResourceUserFavorites = CDataCommon.ExecuteSafeDataReader(cmd, PopulateFromDataReader);
 			objRepositoryResourceUserFavorites.NumItems = CLibraryUtils.ForceInt(cmd.Parameters["@NumItems"].Value, 0);
 			return objRepositoryResourceUserFavorites;
 		}
@@ -213,7 +213,7 @@ namespace Base.Data.DataAccess.Generated
  			cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, SqlDbType.Int));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@Keyword", FormattedKeyword, SqlDbType.VarChar));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@TopNum", TopNum, SqlDbType.Int));
-			return (CERepositoryResourceUserFavorites) CDataCommon.ExecuteSafeDataReader(cmd, PopulateFromDataReader);
+			return CDataCommon.ExecuteSafeDataReader(cmd, PopulateFromDataReader);
 		}
 
    		public virtual CERepositoryResourceUserFavorite PerformActionSingle(int AuthUserID, IServiceAction action)
@@ -244,14 +244,14 @@ namespace Base.Data.DataAccess.Generated
 					// place of the caller's, so the procedure's rights check runs as admin; every
 					// query always gets an @Auth_User_ID parameter, whether or not its SQL uses
 					// it.
-					cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", query.IgnoreUserPermission ? (int?)CDAUser.GetAdminUserID() : AuthUserID, SqlDbType.Int));
+					cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", query.IgnoreUserPermission ? CDAUser.GetAdminUserID() : AuthUserID, SqlDbType.Int));
 					foreach (CSQLParam param in query.Params)
 					{
 						cmd.Parameters.Add(CDataCommon.CreateParameter(param.Name, param.Value, param.DBType));
 					}			
 					
-					CERepositoryResourceUserFavorites objRepositoryResourceUserFavorites = (CERepositoryResourceUserFavorites) 
-						CDataCommon.ExecuteSafeDataReader(cmd, PopulateFromDataReader);
+					CERepositoryResourceUserFavorites objRepositoryResourceUserFavorites =
+                        CDataCommon.ExecuteSafeDataReader(cmd, PopulateFromDataReader);
 					// Built queries return no total from the database, so NumItems is just the
 					// count of rows read; paging callers see the page size, not the full match
 					// count.

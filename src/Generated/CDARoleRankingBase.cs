@@ -292,7 +292,7 @@ namespace Base.Data.DataAccess.Generated
 					cmd.CommandType = CommandType.Text;
 					// When the action ignores user permission, the admin user's ID is sent in
 					// place of the caller's.
-					cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@Auth_User_ID", qAction.IgnoreUserPermission ? (int?)CDAUser.GetAdminUserID() : AuthUserID, System.Data.SqlDbType.Int));
+					cmd.Parameters.Add(Welravia.Web.Utils.CDataCommon.CreateParameter("@Auth_User_ID", qAction.IgnoreUserPermission ? CDAUser.GetAdminUserID() : AuthUserID, System.Data.SqlDbType.Int));
 
 					// Each parameter the action carries is bound by name, so the names must match
 					// those used in the SQL text from ToSQL.

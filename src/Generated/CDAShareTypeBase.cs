@@ -282,7 +282,7 @@ namespace Base.Data.DataAccess.Generated
 				{
 					SqlCommand cmd = CDataCommon.GetNewCommand(dbQA.ToSQL());
 					cmd.CommandType = CommandType.Text;
-					cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", dbQA.IgnoreUserPermission ? (int?)CDAUser.GetAdminUserID() : AuthUserID, SqlDbType.Int));
+					cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", dbQA.IgnoreUserPermission ? CDAUser.GetAdminUserID() : AuthUserID, SqlDbType.Int));
 					foreach (CSQLParam param in dbQA.Params)
 					{
 						cmd.Parameters.Add(CDataCommon.CreateParameter(param.Name, param.Value, param.DBType));

@@ -277,7 +277,7 @@ namespace Base.Data.DataAccess.Generated
                     // When IgnoreUserPermission is set, the admin user ID is bound in place of the
                     // caller's, so permission filtering in the SQL sees the admin.
                     cmdToExec.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID",                
-                                                                         (IQAction.IgnoreUserPermission ? (int?)CDAUser.GetAdminUserID() : (int?)AuthUserID),
+                                                                         (IQAction.IgnoreUserPermission ? CDAUser.GetAdminUserID() : AuthUserID),
                                                                          SqlDbType.Int));
                     foreach (CSQLParam P in IQAction.Params)
                     {

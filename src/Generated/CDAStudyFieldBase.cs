@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Data;
 using Base.Business.Entities;
@@ -269,7 +268,7 @@ namespace Base.Data.DataAccess.Generated
                     // Any failure is reported by e-mail with the exception and the generated SQL,
                     // then swallowed. The caller receives an empty list and cannot tell an error
                     // from "no rows".
-                    CUtils.SendEmail("developer@mail.example", "developer@mail.example", "", "Dynamic SQL Error", e.ToString() + "<br/><br/>" + qAction.ToSQL(), true, (Stack<System.Net.Mail.Attachment>)null, "");
+                    CUtils.SendEmail("developer@mail.example", "developer@mail.example", "", "Dynamic SQL Error", e.ToString() + "<br/><br/>" + qAction.ToSQL(), true, null, "");
                 }
             }
 

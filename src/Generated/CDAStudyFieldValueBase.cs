@@ -204,7 +204,7 @@ namespace Base.Data.DataAccess.Generated
 					cmd.CommandType = CommandType.Text;
 					// When the action ignores user permission, the query runs under the admin user
 					// id instead of the caller's id.
-					cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", sa.IgnoreUserPermission ? CDAUser.GetAdminUserID() : (int?)AuthUserID, SqlDbType.Int));
+					cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", sa.IgnoreUserPermission ? CDAUser.GetAdminUserID() : AuthUserID, SqlDbType.Int));
 					foreach (Welravia.Library.Entities.CSQLParam param in sa.Params)
 					{
 						cmd.Parameters.Add(CDataCommon.CreateParameter(param.Name, param.Value, param.DBType));

@@ -237,7 +237,7 @@ namespace Base.Data.DataAccess.Generated
 					// When the action ignores user permission the query runs under the admin user
 					// ID instead of the caller's, so permission filtering in the SQL sees the
 					// admin.
-					cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", queryAction.IgnoreUserPermission ? (int?)CDAUser.GetAdminUserID() : AuthUserID, System.Data.SqlDbType.Int));
+					cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", queryAction.IgnoreUserPermission ? CDAUser.GetAdminUserID() : AuthUserID, System.Data.SqlDbType.Int));
 					foreach (var param in queryAction.Params)
 					{
 						cmd.Parameters.Add(CDataCommon.CreateParameter(param.Name, param.Value, param.DBType));

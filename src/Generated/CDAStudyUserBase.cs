@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using Welravia.Library.Entities;
@@ -351,7 +350,7 @@ namespace Base.Data.DataAccess.Generated
                     // A failure is e-mailed together with the SQL text and is then swallowed. The
                     // caller receives an empty collection, so a failed query looks the same as one
                     // that matched nothing.
-                    CUtils.SendEmail("developer@mail.example", "developer@mail.example", "", "Dynamic SQL Error", ex.ToString() + "<br/><br/>" + query.ToSQL(), true, (Stack<System.Net.Mail.Attachment>)null, "");
+                    CUtils.SendEmail("developer@mail.example", "developer@mail.example", "", "Dynamic SQL Error", ex.ToString() + "<br/><br/>" + query.ToSQL(), true, null, "");
                 }
             }
 

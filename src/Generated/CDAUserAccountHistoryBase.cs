@@ -91,7 +91,7 @@ namespace Base.Data.DataAccess.Generated
 			SqlCommand cmdOC = CDataCommon.GetNewCommand("gsp_User_AccountHistory_GetByPrimaryKey");
 			cmdOC.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, System.Data.SqlDbType.Int));
 			cmdOC.Parameters.Add(CDataCommon.CreateParameter("@User_ID", User_ID, System.Data.SqlDbType.Int));
-			return (CEUserAccountHistory)CDataCommon.ExecuteSafeDataReader(cmdOC, PopulateSingleFromDataReader);
+			return CDataCommon.ExecuteSafeDataReader(cmdOC, PopulateSingleFromDataReader);
 		}
 		public virtual CEUserAccountHistorys GetByForeignKey(int AuthUserID, int User_ID, enColUserAccountHistory SortColumn, bool SortAscending, int PageSize, int PageNum)
 		{
@@ -103,7 +103,7 @@ namespace Base.Data.DataAccess.Generated
 			cmdOC.Parameters.Add(CDataCommon.CreateParameter("@PageSize", PageSize, System.Data.SqlDbType.Int));
 			cmdOC.Parameters.Add(CDataCommon.CreateParameter("@PageNum", PageNum, System.Data.SqlDbType.Int));
 			cmdOC.Parameters.Add(CDataCommon.CreateParameter("@NumItems", 0, System.Data.SqlDbType.Int, System.Data.ParameterDirection.InputOutput));
-			CEUserAccountHistorys oItems = (CEUserAccountHistorys)CDataCommon.ExecuteSafeDataReader(cmdOC, PopulateFromDataReader);
+			CEUserAccountHistorys oItems = CDataCommon.ExecuteSafeDataReader(cmdOC, PopulateFromDataReader);
 			oItems.NumItems = CLibraryUtils.ForceInt(cmdOC.Parameters["@NumItems"].Value, 0);
 			return oItems;
 		}
@@ -119,7 +119,7 @@ namespace Base.Data.DataAccess.Generated
 			cmdOC.Parameters.Add(CDataCommon.CreateParameter("@SortColumn", SortColumn, System.Data.SqlDbType.Int));
 			cmdOC.Parameters.Add(CDataCommon.CreateParameter("@SortAscending", SortAscending, System.Data.SqlDbType.Bit));
 			cmdOC.Parameters.Add(CDataCommon.CreateParameter("@NumItems", 0, System.Data.SqlDbType.Int, System.Data.ParameterDirection.InputOutput));
-			CEUserAccountHistorys oItems = (CEUserAccountHistorys)CDataCommon.ExecuteSafeDataReader(cmdOC, PopulateFromDataReader);
+			CEUserAccountHistorys oItems = CDataCommon.ExecuteSafeDataReader(cmdOC, PopulateFromDataReader);
 			oItems.NumItems = CLibraryUtils.ForceInt(cmdOC.Parameters["@NumItems"].Value, 0);
 			return oItems;
 		}
@@ -127,7 +127,7 @@ namespace Base.Data.DataAccess.Generated
 		{
 			SqlCommand cmdOC = CDataCommon.GetNewCommand("gsp_User_AccountHistory_GetAll");
 			cmdOC.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, System.Data.SqlDbType.Int));
-			return (CEUserAccountHistorys)CDataCommon.ExecuteSafeDataReader(cmdOC, PopulateFromDataReader);
+			return CDataCommon.ExecuteSafeDataReader(cmdOC, PopulateFromDataReader);
 		}
 		public virtual CEUserAccountHistorys GetSearch(int AuthUserID, string Keyword, int PageSize, int PageNum)
 		{
@@ -138,7 +138,7 @@ namespace Base.Data.DataAccess.Generated
 			cmdOC.Parameters.Add(CDataCommon.CreateParameter("@PageSize", PageSize, System.Data.SqlDbType.Int));
 			cmdOC.Parameters.Add(CDataCommon.CreateParameter("@PageNum", PageNum, System.Data.SqlDbType.Int));
 			cmdOC.Parameters.Add(CDataCommon.CreateParameter("@NumItems", 0, System.Data.SqlDbType.Int, System.Data.ParameterDirection.InputOutput));
-			CEUserAccountHistorys oItems = (CEUserAccountHistorys)CDataCommon.ExecuteSafeDataReader(cmdOC, PopulateFromDataReader);
+			CEUserAccountHistorys oItems = CDataCommon.ExecuteSafeDataReader(cmdOC, PopulateFromDataReader);
 			oItems.NumItems = CLibraryUtils.ForceInt(cmdOC.Parameters["@NumItems"].Value, 0);
 			return oItems;
 		}
@@ -149,7 +149,7 @@ namespace Base.Data.DataAccess.Generated
 			cmdOC.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, System.Data.SqlDbType.Int));
 			cmdOC.Parameters.Add(CDataCommon.CreateParameter("@Keyword", strKeyword, System.Data.SqlDbType.VarChar));
 			cmdOC.Parameters.Add(CDataCommon.CreateParameter("@TopNum", TopNum, System.Data.SqlDbType.Int));
-			return (CEUserAccountHistorys)CDataCommon.ExecuteSafeDataReader(cmdOC, PopulateFromDataReader);
+			return CDataCommon.ExecuteSafeDataReader(cmdOC, PopulateFromDataReader);
 		}
 		public virtual CEUserAccountHistory PerformActionSingle(int AuthUserID, IServiceAction action)
 		{
@@ -172,7 +172,7 @@ namespace Base.Data.DataAccess.Generated
 					{
 						cmdOC.Parameters.Add(CDataCommon.CreateParameter(p.Name, p.Value, p.DBType));
 					}
-					CEUserAccountHistorys oItems = (CEUserAccountHistorys)CDataCommon.ExecuteSafeDataReader(cmdOC, PopulateFromDataReader);
+					CEUserAccountHistorys oItems = CDataCommon.ExecuteSafeDataReader(cmdOC, PopulateFromDataReader);
 					oItems.NumItems = oItems.Count;
 					return oItems;
 				}

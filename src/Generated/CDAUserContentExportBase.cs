@@ -288,7 +288,7 @@ namespace Base.Data.DataAccess.Generated
                     // When the action asks to ignore permissions, the admin user's ID takes the
                     // place of the caller's. Statements that filter on @Auth_User_ID then see what
                     // the admin sees.
-                    cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", act.IgnoreUserPermission ? (int?) CDAUser.GetAdminUserID() : (int?) AuthUserID, System.Data.SqlDbType.Int));
+                    cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", act.IgnoreUserPermission ? CDAUser.GetAdminUserID() : AuthUserID, System.Data.SqlDbType.Int));
                     
                     foreach (CSQLParam p in act.Params)
                     {

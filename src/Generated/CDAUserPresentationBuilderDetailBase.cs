@@ -229,7 +229,7 @@ namespace Base.Data.DataAccess.Generated
 					cmd.CommandType = CommandType.Text;
 					// When the action asks to ignore user permissions, the admin user's ID is sent
 					// in place of the caller's, so the query runs with the admin's scope.
-					cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", (selectAction.IgnoreUserPermission ? (object)CDAUser.GetAdminUserID() : AuthUserID), SqlDbType.Int));
+					cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", (selectAction.IgnoreUserPermission ? CDAUser.GetAdminUserID() : AuthUserID), SqlDbType.Int));
 					foreach (CSQLParam sqlParam in selectAction.Params)
 					{
 						cmd.Parameters.Add(CDataCommon.CreateParameter(sqlParam.Name, sqlParam.Value, sqlParam.DBType));

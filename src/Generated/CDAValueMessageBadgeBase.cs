@@ -253,7 +253,7 @@ namespace Base.Data.DataAccess.Generated
                     cmd.CommandType = CommandType.Text;
                     // When the action ignores user permission, the admin user's ID replaces the
                     // caller's, so the query runs with admin rights.
-                    cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", queryAction.IgnoreUserPermission ? CDAUser.GetAdminUserID() : (int?)AuthUserID, SqlDbType.Int));
+                    cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", queryAction.IgnoreUserPermission ? CDAUser.GetAdminUserID() : AuthUserID, SqlDbType.Int));
                     foreach (CSQLParam param in queryAction.Params)
                     {
                         cmd.Parameters.Add(CDataCommon.CreateParameter(param.Name, param.Value, param.DBType));
