@@ -35,7 +35,7 @@ namespace Base.Data.DataAccess.Generated
 				cmdSave.Parameters.Add(CDataCommon.CreateParameter("@Version", Configuration.Version, SqlDbType.VarChar));
 				cmdSave.Parameters.Add(CDataCommon.CreateParameter("@Transaction_ID", Configuration.TransactionID, SqlDbType.Int, ParameterDirection.InputOutput));
 
-				var executedAudit = CDataCommon.ExecuteNonQuery(cmdSave);
+				CDataCommon.ExecuteNonQuery(cmdSave);
 				// The id and transaction id are read back only after execution, since they are
 				// output values. A new record goes in with its current id and comes back with the
 				// one the procedure assigned.
