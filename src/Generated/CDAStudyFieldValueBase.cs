@@ -1,5 +1,5 @@
 using System;
-using Complete = Base.Business.Entities;
+using Base.Business.Entities;
 using System.Data;
 using System.Data.SqlClient;
 using Welravia.Web.Utils;
@@ -9,7 +9,7 @@ namespace Base.Data.DataAccess.Generated
 {
 	public class CDAStudyFieldValueBase
 	{
-		public virtual Complete.CEStudyFieldValue Save(int AuthUserID, Complete.CEStudyFieldValue StudyFieldValue, CConnectionTx cnnTx)
+		public virtual CEStudyFieldValue Save(int AuthUserID, CEStudyFieldValue StudyFieldValue, CConnectionTx cnnTx)
 		{
 			cnnTx = CConnectionTx.GetConnectionTx(cnnTx);
 			try
@@ -44,7 +44,7 @@ namespace Base.Data.DataAccess.Generated
 			return StudyFieldValue;
 		}
 		
-		public virtual void Delete(int AuthUserID, Complete.CEStudyFieldValue StudyFieldValue, CConnectionTx cnnTx)
+		public virtual void Delete(int AuthUserID, CEStudyFieldValue StudyFieldValue, CConnectionTx cnnTx)
 		{
 			cnnTx = CConnectionTx.GetConnectionTx(cnnTx);
 			try
@@ -68,7 +68,7 @@ namespace Base.Data.DataAccess.Generated
 				cnnTx.Close();
 			}
 		}
-		public virtual void Delete(int AuthUserID, Complete.CEStudyFieldValues StudyFieldValues, CConnectionTx cnnTx)
+		public virtual void Delete(int AuthUserID, CEStudyFieldValues StudyFieldValues, CConnectionTx cnnTx)
 		{
 			cnnTx = CConnectionTx.GetConnectionTx(cnnTx);
 			try
@@ -76,7 +76,7 @@ namespace Base.Data.DataAccess.Generated
 				// All deletes share one transaction: if any row fails, the rollback undoes every
 				// delete already run in this loop, and an empty collection commits with no
 				// commands sent.
-				foreach (Complete.CEStudyFieldValue StudyFieldValue in StudyFieldValues)
+				foreach (CEStudyFieldValue StudyFieldValue in StudyFieldValues)
 				{
 					SqlCommand cmd = CDataCommon.GetNewCommand("gsp_StudyField_Value_Delete", cnnTx);
 				
@@ -98,7 +98,7 @@ namespace Base.Data.DataAccess.Generated
 				cnnTx.Close();
 			}
 		}
-		public virtual Complete.CEStudyFieldValue GetByPrimaryKey(int AuthUserID, int Study_ID, int Field_ID)
+		public virtual CEStudyFieldValue GetByPrimaryKey(int AuthUserID, int Study_ID, int Field_ID)
 		{
 			SqlCommand cmd = CDataCommon.GetNewCommand("gsp_StudyField_Value_GetByPrimaryKey");
 			
@@ -109,7 +109,7 @@ namespace Base.Data.DataAccess.Generated
 			return CDataCommon.ExecuteSafeDataReader(cmd,  this.PopulateSingleFromDataReader);
 		}
 		
-		public virtual Complete.CEStudyFieldValues GetByForeignKey(int AuthUserID, int Study_ID, int Field_ID, Complete.enColStudyFieldValue SortColumn, bool SortAscending, int PageSize, int PageNum )
+		public virtual CEStudyFieldValues GetByForeignKey(int AuthUserID, int Study_ID, int Field_ID, enColStudyFieldValue SortColumn, bool SortAscending, int PageSize, int PageNum )
 		{
 			SqlCommand cmd = CDataCommon.GetNewCommand("gsp_StudyField_Value_GetByForeignKey");
 			
@@ -121,14 +121,14 @@ namespace Base.Data.DataAccess.Generated
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@PageSize", PageSize, SqlDbType.Int));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@PageNum", PageNum, SqlDbType.Int));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@NumItems", 0, SqlDbType.Int, ParameterDirection.InputOutput));
-			Complete.CEStudyFieldValues StudyFieldValues = CDataCommon.ExecuteSafeDataReader(cmd, this.PopulateFromDataReader);
+			CEStudyFieldValues StudyFieldValues = CDataCommon.ExecuteSafeDataReader(cmd, this.PopulateFromDataReader);
 			// The total row count comes back through the in-out parameter, independent of the page
 			// size; a null count becomes 0.
 			StudyFieldValues.NumItems = CLibraryUtils.ForceInt(cmd.Parameters["@NumItems"].Value, 0);
 			return StudyFieldValues;
 		}
 		
-		public virtual Complete.CEStudyFieldValues GetSearchByForeignKey(int AuthUserID, int Study_ID, int Field_ID, string Keyword, int PageSize, int PageNum, Complete.enColStudyFieldValue SortColumn, bool SortAscending)
+		public virtual CEStudyFieldValues GetSearchByForeignKey(int AuthUserID, int Study_ID, int Field_ID, string Keyword, int PageSize, int PageNum, enColStudyFieldValue SortColumn, bool SortAscending)
 		{
 			// The raw keyword is passed through ParseSQLSearchText before it is sent as the search
 			// parameter.
@@ -144,12 +144,12 @@ namespace Base.Data.DataAccess.Generated
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@SortColumn", SortColumn, SqlDbType.Int));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@SortAscending", SortAscending, SqlDbType.Bit));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@NumItems", 0, SqlDbType.Int, ParameterDirection.InputOutput));
-			Complete.CEStudyFieldValues StudyFieldValues = CDataCommon.ExecuteSafeDataReader(cmd, this.PopulateFromDataReader);
+			CEStudyFieldValues StudyFieldValues = CDataCommon.ExecuteSafeDataReader(cmd, this.PopulateFromDataReader);
 			StudyFieldValues.NumItems = CLibraryUtils.ForceInt(cmd.Parameters["@NumItems"].Value, 0);
 			return StudyFieldValues;
 		}
 		
-		public virtual Complete.CEStudyFieldValues GetAll(int AuthUserID)
+		public virtual CEStudyFieldValues GetAll(int AuthUserID)
 		{
 			SqlCommand cmd = CDataCommon.GetNewCommand("gsp_StudyField_Value_GetAll");
 			
@@ -157,7 +157,7 @@ namespace Base.Data.DataAccess.Generated
 			return CDataCommon.ExecuteSafeDataReader(cmd, this.PopulateFromDataReader);
 		}
 		
-		public virtual Complete.CEStudyFieldValues GetSearch(int AuthUserID, string Keyword, int PageSize, int PageNum)
+		public virtual CEStudyFieldValues GetSearch(int AuthUserID, string Keyword, int PageSize, int PageNum)
 		{
 			string Search = CUtils.ParseSQLSearchText(Keyword);
 			SqlCommand cmd = CDataCommon.GetNewCommand("gsp_StudyField_Value_GetSearch");
@@ -167,12 +167,12 @@ namespace Base.Data.DataAccess.Generated
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@PageSize", PageSize, SqlDbType.Int));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@PageNum", PageNum, SqlDbType.Int));
 			cmd.Parameters.Add(CDataCommon.CreateParameter("@NumItems", 0, SqlDbType.Int, ParameterDirection.InputOutput));
-			Complete.CEStudyFieldValues StudyFieldValues = CDataCommon.ExecuteSafeDataReader(cmd, this.PopulateFromDataReader);
+			CEStudyFieldValues StudyFieldValues = CDataCommon.ExecuteSafeDataReader(cmd, this.PopulateFromDataReader);
 			StudyFieldValues.NumItems = CLibraryUtils.ForceInt(cmd.Parameters["@NumItems"].Value, 0);
 			return StudyFieldValues;
 		}
 		
-		public virtual Complete.CEStudyFieldValues GetSearchTop(int AuthUserID, string Keyword, int TopNum)
+		public virtual CEStudyFieldValues GetSearchTop(int AuthUserID, string Keyword, int TopNum)
 		{
 			string Search = CUtils.ParseSQLSearchText(Keyword);
 			SqlCommand cmd = CDataCommon.GetNewCommand("gsp_StudyField_Value_GetSearchTop");
@@ -183,21 +183,21 @@ namespace Base.Data.DataAccess.Generated
 			return CDataCommon.ExecuteSafeDataReader(cmd, this.PopulateFromDataReader);
 		}
 		
-		public virtual Complete.CEStudyFieldValue PerformActionSingle(int AuthUserID, Welravia.Library.Entities.IServiceAction action)
+		public virtual CEStudyFieldValue PerformActionSingle(int AuthUserID, Welravia.Library.Entities.IServiceAction action)
 		{
 			return null;
 		}
 		
-		public virtual Complete.CEStudyFieldValues PerformActionMultiple(int AuthUserID, Welravia.Library.Entities.IServiceAction action)
+		public virtual CEStudyFieldValues PerformActionMultiple(int AuthUserID, Welravia.Library.Entities.IServiceAction action)
 		{
 			// Any action that is not a query over this entity type falls through to an empty
 			// collection without touching the database.
-			if (action is Welravia.Library.Entities.IQueryAction<Complete.CEStudyFieldValue>)
+			if (action is Welravia.Library.Entities.IQueryAction<CEStudyFieldValue>)
 			{
-				var sa = (Welravia.Library.Entities.IQueryAction<Complete.CEStudyFieldValue>) action;
+				var sa = (Welravia.Library.Entities.IQueryAction<CEStudyFieldValue>) action;
 				// The select clause comes from a fresh entity so the generated SQL reads the same
 				// columns PopulateSingleFromDataReader expects.
-				sa.SelectFrom = new Complete.CEStudyFieldValue().DBSelectFrom;
+				sa.SelectFrom = new CEStudyFieldValue().DBSelectFrom;
 				try
 				{
 					SqlCommand cmd = CDataCommon.GetNewCommand(sa.ToSQL());
@@ -209,7 +209,7 @@ namespace Base.Data.DataAccess.Generated
 					{
 						cmd.Parameters.Add(CDataCommon.CreateParameter(param.Name, param.Value, param.DBType));
 					}
-					Complete.CEStudyFieldValues StudyFieldValues = CDataCommon.ExecuteSafeDataReader(cmd, this.PopulateFromDataReader);
+					CEStudyFieldValues StudyFieldValues = CDataCommon.ExecuteSafeDataReader(cmd, this.PopulateFromDataReader);
 					// Dynamic queries are not paged, so the total equals the rows returned.
 					StudyFieldValues.NumItems = StudyFieldValues.Count;
 					return StudyFieldValues;
@@ -223,7 +223,7 @@ namespace Base.Data.DataAccess.Generated
 				}
 			}
 				
-			return new Complete.CEStudyFieldValues();
+			return new CEStudyFieldValues();
 		}
 
 		public virtual Welravia.Library.Entities.CEntityBase PerformActionSingleCustom(int AuthUserID, Welravia.Library.Entities.IServiceAction action, CConnectionTx cnnTx)
@@ -237,13 +237,13 @@ namespace Base.Data.DataAccess.Generated
 		}
 
 		
-		public virtual Complete.CEStudyFieldValue PopulateSingleFromDataReader(CSafeDataReader reader) { return this.PopulateSingleFromDataReader(reader, false); }
-		public virtual Complete.CEStudyFieldValue PopulateSingleFromDataReader(CSafeDataReader reader, bool suppressRead)
+		public virtual CEStudyFieldValue PopulateSingleFromDataReader(CSafeDataReader reader) { return this.PopulateSingleFromDataReader(reader, false); }
+		public virtual CEStudyFieldValue PopulateSingleFromDataReader(CSafeDataReader reader, bool suppressRead)
 		{
 			// With suppressRead set the caller has already advanced the reader, so this maps the
 			// current row; otherwise no row yields null.
 			if (!suppressRead) if (!reader.Read()) return null;
-			Complete.CEStudyFieldValue StudyFieldValue = new Complete.CEStudyFieldValueExt();
+			CEStudyFieldValue StudyFieldValue = new CEStudyFieldValueExt();
 			StudyFieldValue.StudyID = (int)reader["Study_ID"];
 			StudyFieldValue.FieldID = (int)reader["Field_ID"];
 			StudyFieldValue.StudyID = (int)reader["Study_ID"];
@@ -262,12 +262,12 @@ namespace Base.Data.DataAccess.Generated
 			return StudyFieldValue;
 		}
 		
-		public virtual Complete.CEStudyFieldValues PopulateFromDataReader(CSafeDataReader reader)
+		public virtual CEStudyFieldValues PopulateFromDataReader(CSafeDataReader reader)
 		{
 			// A reader reporting zero records affected returns an empty collection without reading
 			// any rows.
-			if (reader.RecordsAffected == 0) return new Complete.CEStudyFieldValues();
-			Complete.CEStudyFieldValues StudyFieldValues = new Complete.CEStudyFieldValues();
+			if (reader.RecordsAffected == 0) return new CEStudyFieldValues();
+			CEStudyFieldValues StudyFieldValues = new CEStudyFieldValues();
 			while (reader.Read())
 			{
 				StudyFieldValues.Add(this.PopulateSingleFromDataReader(reader, true));
