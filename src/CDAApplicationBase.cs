@@ -73,13 +73,11 @@ namespace Base.Data.DataAccess {
 
             // The probe runs outside the lock, so two threads can both miss and both probe; the
             // last write wins, and each gives the same answer.
-            bool cached = false, found;
+            bool found;
             lock (m_lookupDefinedEntityTableLock) {
-                found = m_lookupDefinedEntityTable.TryGetValue(strT, out cached);
+                found = m_lookupDefinedEntityTable.TryGetValue(strT, out Result);
             }
-            if (found) {
-                Result = cached;
-            } else {
+            if (!found) {
                 // A type without a public instance DBSelectFrom property is cached as false
                 // without touching the database.
                 PropertyInfo fromProperty = t.GetProperty("DBSelectFrom", BindingFlags.Instance | BindingFlags.Public);
