@@ -242,10 +242,10 @@ namespace Base.Data.DataAccess.Generated
                 }
                 catch (Exception ex)
                 {
-                    // A failure mails the exception together with the SQL text, and is not
-                    // rethrown. The caller gets an empty collection and cannot tell an error from
-                    // no matches.
+                    // A failure mails the exception together with the SQL text, and is then
+                    // rethrown to the caller.
                     CUtils.SendEmail("sqlerrors@mail.example", "sqlerrors@mail.example", "", "Dynamic SQL Error", ex.ToString() + "<br/><br/>" + actionDyn.ToSQL(), true, null, "");
+                    throw;
                 }
             }
             return new CEActivitys();

@@ -291,8 +291,9 @@ namespace Base.Data.DataAccess.Generated
 				catch (Exception e)
 				{
 					// A failed query is reported by email with the exception and the SQL text, and
-					// is not thrown again; the caller receives an empty collection.
+					// is then thrown again to the caller.
 					CUtils.SendEmail("sqlerrors@mail.example", "sqlerrors@mail.example", "", "Dynamic SQL Error", e.ToString() + "<br/><br/>" + qa.ToSQL(), true, null, "");
+					throw;
 				}
 			}
 

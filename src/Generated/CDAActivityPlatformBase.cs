@@ -257,6 +257,7 @@ namespace Base.Data.DataAccess.Generated
 				catch(Exception ex)
 				{
 					CUtils.SendEmail("sql-alerts@errors.example", "sql-alerts@errors.example", "", "Dynamic SQL Error", ex.ToString() + "<br/><br/>" + queryAction.ToSQL(), true);
+					throw;
 				}
 			}
 

@@ -250,9 +250,8 @@ namespace Base.Data.DataAccess.Generated {
                 // setup the select from section of the query
                 _action.SelectFrom = new CEArchive().DBSelectFrom;
 
-                // Failures of the dynamic query are not rethrown: after the mail is sent the
-                // method returns an empty collection, so callers cannot tell a failed query from
-                // one with no matches.
+                // Failures of the dynamic query are rethrown after the mail is sent, so
+                // callers can tell a failed query from one with no matches.
                 try
                 {
                     // setup database command
@@ -286,6 +285,7 @@ namespace Base.Data.DataAccess.Generated {
                     // The mail body holds the exception text plus the generated SQL, joined by
                     // HTML breaks, and the final true flag marks it as HTML.
                     CUtils.SendEmail("sql-errors@mail.example", "sql-errors@mail.example","","Dynamic SQL Error",exc + "<br/><br/>" + _action.ToSQL(),true,null,"");
+                    throw;
                 }
             }
             return new CEArchives();

@@ -228,10 +228,11 @@ namespace Base.Data.DataAccess.Generated
 				}
 				catch(Exception ex){
 					CUtils.SendEmail("admin@mail.example", "admin@mail.example", "", "Dynamic SQL Error", ex + "<br/><br/>" + queryAction.ToSQL(), true, null, "");
+					throw;
 				}
 			}
 
-			// Reached both when the action is not a badge query and when the query throws.
+			// Reached when the action is not a badge query.
 			return new CEBadges();
 		}
 		

@@ -263,12 +263,13 @@ namespace Base.Data.DataAccess.Generated
 				catch (Exception ex2)
 				{
 					// The failure is mailed with the exception and the SQL text and then
-					// swallowed. The caller gets the same empty list as for a query with no rows.
+					// rethrown to the caller.
 					CUtils.SendEmail("sql-alerts@mail.example", "sql-alerts@mail.example", "", "Dynamic SQL Error", ex2.ToString() + "<br/><br/>" + queryAction.ToSQL(), true, null, "");
+					throw;
 				}
 			}
 
-			// Also returned for any action that is not a query action over claims. This method
+			// Returned for any action that is not a query action over claims. This method
 			// never returns null.
 			return new CEClaims();
         }

@@ -250,12 +250,13 @@ namespace Base.Data.DataAccess.Generated
                 catch (Exception ex)
                 {
                     // On any failure the exception text and the generated SQL are e-mailed, and
-                    // execution falls through to return an empty collection instead of rethrowing.
+                    // the exception is then rethrown to the caller.
                     CUtils.SendEmail("sql-alerts@mail.example", "sql-alerts@mail.example", "", "Dynamic SQL Error", ex.ToString() + "<br/><br/>" + query.ToSQL(), true, null, "");
+                    throw;
                 }
             }
-            // Also reached when the action is not an IQueryAction of CEClaimPlatform, so callers
-            // always get a non-null collection.
+            // Reached when the action is not an IQueryAction of CEClaimPlatform; callers then
+            // get a non-null collection.
             return new CEClaimPlatforms();
         }
 

@@ -255,13 +255,13 @@ namespace Base.Data.DataAccess.Generated
                 catch (Exception ex)
                 {
                     // A failed query is reported by email with the exception and the SQL text, and
-                    // the method then falls through to return an empty collection instead of
-                    // throwing.
+                    // the exception is then rethrown to the caller.
                     CUtils.SendEmail("sql-alerts@mail.example", "sql-alerts@mail.example", "", "Dynamic SQL Error", ex.ToString() + "<br/><br/>" + qAction.ToSQL(), true, null, "");
+                    throw;
                 }
             }
 
-            // Actions that are not IQueryAction<CEClaimType> also end here, so callers get an
+            // Actions that are not IQueryAction<CEClaimType> end here, so callers get an
             // empty collection, never null.
             return new CEClaimTypes();
 		}

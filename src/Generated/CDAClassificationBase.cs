@@ -213,6 +213,7 @@ cmd.Parameters.Add(CDataCommon.CreateParameter("@NumItems", 0, SqlDbType.Int, Pa
 		        catch (Exception ex)
 		        {
 		             CUtils.SendEmail("sqlerrors@mail.example", "sqlerrors@mail.example", "", "Dynamic SQL Error", ex.ToString() + "<br/><br/>" + sqlAction.ToSQL(), true);
+		             throw;
 		        }
 		    }
 

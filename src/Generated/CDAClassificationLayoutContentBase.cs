@@ -362,13 +362,12 @@ using System.Linq;
                 }
                 catch (Exception ex) {
                     // On failure the exception text and the generated SQL are mailed as HTML,
-                    // joined by two line breaks. The exception is not rethrown, and the caller
-                    // receives the empty collection below.
+                    // joined by two line breaks. The exception is then rethrown to the caller.
                     CUtils.SendEmail("errors@mail.example", "errors@mail.example", "", "Dynamic SQL Error", ex.ToString() + "<br/><br/>" + queryAction.ToSQL(), true, null, "");
+                    throw;
                 }
             }
-            // Callers always get a collection, never null. It is empty for non-query actions and
-            // for failed queries.
+            // Non-query actions get an empty collection, never null.
             return new CEClassificationLayoutContents();
         }
 

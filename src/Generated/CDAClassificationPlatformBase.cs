@@ -298,8 +298,8 @@ namespace Base.Data.DataAccess.Generated
 
         /// <summary>
         /// Runs a caller-built query that returns many rows. Any action that is not an IQueryAction
-        /// of this entity, and any failure while running it, gives an empty collection. The caller
-        /// therefore cannot tell an empty result from a failed one.
+        /// of this entity gives an empty collection. A failure while running it is mailed and then
+        /// rethrown to the caller.
         /// </summary>
         public virtual CEClassificationPlatforms PerformActionMultiple(int AuthUserID, IServiceAction action)
         {
@@ -334,6 +334,7 @@ namespace Base.Data.DataAccess.Generated
                     return ClassificationPlatforms;
                 }catch(System.Exception ex){
                     CUtils.SendEmail("sqlerrors@mail.example", "sqlerrors@mail.example", "", "Dynamic SQL Error", ex.ToString() + "<br/><br/>" + qa.ToSQL());
+                    throw;
                 }
             }
             return new CEClassificationPlatforms();

@@ -186,10 +186,10 @@ namespace Base.Data.DataAccess.Generated {
 					col.NumItems = col.Count;
 					return col;
 				} catch (Exception ex) {
-					// A failed dynamic query is not rethrown: the exception and the generated SQL
-					// are emailed and the method falls through to return an empty collection, so
-					// callers cannot tell a failure from a query with no matches.
+					// The exception and the generated SQL are emailed and the exception is then
+					// rethrown, so callers can tell a failure from a query with no matches.
 					CUtils.SendEmail("sql-alerts@mail.example", "sql-alerts@mail.example", "", "Dynamic SQL Error", ex.ToString() + "<br/><br/>" + queryAction.ToSQL());
+					throw;
 				}
 			}
 			return new CEClassificationPlatformComponents();

@@ -276,6 +276,7 @@ namespace Base.Data.DataAccess.Generated
 				}
 				catch(Exception e){
 					CUtils.SendEmail("sql.alerts@mailhost.example","sql.alerts@mailhost.example","", "Dynamic SQL Error", e.ToString() + "<br/><br/>"+qAction.ToSQL() ,true,null,"");
+					throw;
 				}
             }
 

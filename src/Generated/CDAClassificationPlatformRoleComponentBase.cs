@@ -232,13 +232,14 @@ namespace Base.Data.DataAccess.Generated
 				}
 				catch (Exception ex)
 				{
-					// On failure the error and the generated SQL are mailed, and the method falls
-					// through to return an empty collection instead of throwing.
+					// On failure the error and the generated SQL are mailed, and the exception is
+					// then rethrown to the caller.
 					CUtils.SendEmail("developer@mail.example", "developer@mail.example", "", "Dynamic SQL Error", ex.ToString() + "<br/><br/>" + qa.ToSQL(), true, null, "");
+					throw;
 				}
 			}
 
-			// Actions that are not queries over this entity also get an empty collection, never
+			// Actions that are not queries over this entity get an empty collection, never
 			// null.
 			return new CEClassificationPlatformRoleComponents();
 		}

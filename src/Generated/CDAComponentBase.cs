@@ -243,10 +243,10 @@ namespace Base.Data.DataAccess.Generated
                 }
                 catch(Exception exc)
                 {
-                    // A failed query is not rethrown; the exception text and the generated SQL are
-                    // mailed as HTML, and the caller falls through to an empty collection, so
-                    // failure and "no matches" look the same.
+                    // A failed query is rethrown after the exception text and the generated SQL
+                    // are mailed as HTML, so failure and "no matches" can be told apart.
                     CUtils.SendEmail("sql.alerts@mail.example", "sql.alerts@mail.example", "", "Dynamic SQL Error", exc.ToString() + "<br/><br/>" + qAction.ToSQL(), true);
+                    throw;
                 }
             }
 

@@ -200,8 +200,8 @@ namespace Base.Data.DataAccess.Generated
 		}
 
 		/// <summary>
-		/// Only query actions of type IQueryAction&lt;CEConfiguration&gt; run. Any other action, or
-		/// any failed query, returns an empty collection instead of throwing.
+		/// Only query actions of type IQueryAction&lt;CEConfiguration&gt; run. Any other action
+		/// returns an empty collection instead of throwing; a failed query is mailed and rethrown.
 		/// </summary>
 		public virtual CEConfigurations PerformActionMultiple(int AuthUserID, IServiceAction action)
 		{
@@ -231,9 +231,10 @@ namespace Base.Data.DataAccess.Generated
 				}
 				catch (Exception err)
 				{
-					// The error is swallowed once the email is sent, so callers cannot tell a
+					// The error is rethrown once the email is sent, so callers can tell a
 					// failed query from an empty result.
 					CUtils.SendEmail("dev.alerts@mailhost.example", "dev.alerts@mailhost.example", "", "Dynamic SQL Error", err.ToString() + "<br/><br/>" + query.ToSQL(), true);
+					throw;
 				}
 			}
 			

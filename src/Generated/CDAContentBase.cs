@@ -277,14 +277,13 @@ namespace Base.Data.DataAccess.Generated
                 catch (Exception ex)
                 {
                     // When the query fails, the alert mail carries both the exception and the
-                    // generated SQL text. The exception is not rethrown, so execution falls
-                    // through to the empty collection below.
+                    // generated SQL text. The exception is then rethrown to the caller.
                     CUtils.SendEmail("sql-alerts@mail.example", "sql-alerts@mail.example", "", "Dynamic SQL Error", ex.ToString() + "<br/><br/>" + qAction.ToSQL(), true, null, "");
+                    throw;
                 }
             }
 
-            // Callers get an empty collection, not null, both when the action is not a query and
-            // when a query fails, so an empty result cannot be told apart from an error.
+            // Callers get an empty collection, not null, when the action is not a query.
             return new CEContents();
         }
 

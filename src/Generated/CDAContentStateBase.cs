@@ -231,12 +231,12 @@ namespace Base.Data.DataAccess.Generated
                 catch (Exception ex)
                 {
                     // A failure is e-mailed with the exception and the generated SQL and then
-                    // swallowed, so the caller gets an empty collection and cannot tell an error
-                    // from no matches.
+                    // rethrown, so the caller can tell an error from no matches.
                     CUtils.SendEmail("developer@mail.example", "developer@mail.example", "", "Dynamic SQL Error", ex.ToString() + "<br/><br/>" + query.ToSQL(), true, null, "");
+                    throw;
                 }
             }
-            // Actions that are not IQueryAction<CEContentState> also return an empty collection.
+            // Actions that are not IQueryAction<CEContentState> return an empty collection.
             return new CEContentStates();
         }
 

@@ -218,14 +218,15 @@ namespace Base.Data.DataAccess.Generated
         }
         catch (Exception ex)
         {
-          // A failing built query does not throw. An alert mail with the exception and the SQL
-          // text is sent, and the caller gets an empty list instead.
+          // A failing built query sends an alert mail with the exception and the SQL text, and
+          // the exception is then passed on to the caller.
           CUtils.SendEmail("dev-alerts@mail.example", "dev-alerts@mail.example", "", "Dynamic SQL Error", ex.ToString() + "<br/><br/>" + queryAction.ToSQL(),true);
+          throw;
         }
       }
       
-      // Reached when the action is not an IQueryAction of this entity or the query failed; in both
-      // cases the result is an empty list, never null.
+      // Reached when the action is not an IQueryAction of this entity; the result is an empty
+      // list, never null.
       return new CEContentTypes();
     }
 

@@ -275,10 +275,10 @@ namespace Base.Data.DataAccess.Generated
 				}
 				catch (Exception ex)
 				{
-					// The error is e-mailed together with the SQL text and then swallowed. The
-					// caller receives an empty list, which looks the same as a query with no
-					// matches.
+					// The error is e-mailed together with the SQL text and then rethrown to the
+					// caller.
 					CUtils.SendEmail("developer@mail.example", "developer@mail.example", "", "Dynamic SQL Error", ex.ToString() + "<br/><br/>" + query.ToSQL(), true);
+					throw;
 				}
 			}
 			return new CEEditorAnnouncements();

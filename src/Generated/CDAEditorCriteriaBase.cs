@@ -240,12 +240,13 @@ namespace Base.Data.DataAccess.Generated
 				}
 				catch(Exception e)
 				{
-					// The exception is not rethrown. The error and the SQL text are mailed, and
-					// the caller gets an empty collection that looks like "no matches".
+					// The error and the SQL text are mailed, and the exception is then rethrown
+					// to the caller.
 					Welravia.Web.Utils.CUtils.SendEmail("developer@mail.example", "developer@mail.example", "", "Dynamic SQL Error", e.ToString() + "<br/><br/>" + q.ToSQL(), true, null, "");
+					throw;
 				}
 			}
-			// Also returned for any action that is not an IQueryAction of CEEditorCriteria.
+			// Returned for any action that is not an IQueryAction of CEEditorCriteria.
 			return new CEEditorCriterias();
 		}
 		// For actions that can not be performed by the middle tier or actions that need to modify multiple entities

@@ -234,9 +234,9 @@ namespace Base.Data.DataAccess.Generated
                 catch (Exception e)
                 {
                     // A failing ad-hoc query is e-mailed with the exception text and the generated
-                    // SQL, and is not rethrown; the caller receives an empty collection through
-                    // the final return.
+                    // SQL, and is then rethrown to the caller.
                     CUtils.SendEmail("sqlerrors@mail.example", "sqlerrors@mail.example", "", "Dynamic SQL Error", e.ToString() + "<br/><br/>" + queryAction.ToSQL(), true, null, "");
+                    throw;
                 }
             }
 

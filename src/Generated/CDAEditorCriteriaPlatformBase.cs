@@ -278,9 +278,9 @@ namespace Base.Data.DataAccess.Generated
                 catch (Exception ex)
                 {
                     // On any failure, the exception text and the generated SQL are mailed as HTML,
-                    // and execution falls through to return an empty collection. The exception
-                    // does not reach the caller.
+                    // and the exception is then passed on to the caller.
                     CUtils.SendEmail("developer@company.example", "developer@company.example", "", "Dynamic SQL Error", ex.ToString() + "<br/><br/>" + queryAction.ToSQL(), true, null, "");
+                    throw;
                 }
             }
 

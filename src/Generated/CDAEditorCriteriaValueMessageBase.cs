@@ -235,6 +235,7 @@ namespace Base.Data.DataAccess.Generated {
 				catch (Exception ex)
 				{
 					CUtils.SendEmail("errors@company.example", "errors@company.example", "", "Dynamic SQL Error", ex.ToString() + "<br/><br/>" + A.ToSQL (), true);
+					throw;
 				}
 			}
 			

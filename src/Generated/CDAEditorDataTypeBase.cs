@@ -268,10 +268,10 @@ namespace Base.Data.DataAccess.Generated
                 catch (Exception ex)
                 {
                     // On failure an alert is e-mailed with the exception and the generated SQL,
-                    // and the method then falls through to an empty list. Callers see the same
-                    // result as a query with no matches.
+                    // and the exception is then rethrown to the caller.
                     CUtils.SendEmail("sqlalerts@mail.example", "sqlalerts@mail.example", "", "Dynamic SQL Error", ex.ToString() 
                         + "<br/><br/>" + qAction.ToSQL(), true, null, "");
+                    throw;
                 }
             }
 

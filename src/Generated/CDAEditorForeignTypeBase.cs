@@ -188,9 +188,9 @@ namespace Base.Data.DataAccess.Generated
         }
 
         /// <summary>
-        /// Only actions implementing IQueryAction of this entity are run; any other action, or any
-        /// failure while building or running the query, returns an empty collection instead of
-        /// throwing.
+        /// Only actions implementing IQueryAction of this entity are run; any other action returns an
+        /// empty collection. A failure while building or running the query is mailed and then
+        /// rethrown.
         /// </summary>
         public virtual CEEditorForeignTypes PerformActionMultiple(int AuthUserID, IServiceAction action)
         {
@@ -220,9 +220,9 @@ namespace Base.Data.DataAccess.Generated
                 catch (Exception ex)
                 {
                     // The error and the generated SQL are mailed as HTML, hence the <br/>
-                    // separators; the exception is swallowed and execution continues to the empty
-                    // result below.
+                    // separators; the exception is then rethrown to the caller.
                     CUtils.SendEmail("error-reports@mailhost.example", "error-reports@mailhost.example", "", "Dynamic SQL Error", ex.ToString() + "<br/><br/>" + queryAction.ToSQL(), true, null, "");
+                    throw;
                 }
             }
             return new CEEditorForeignTypes();

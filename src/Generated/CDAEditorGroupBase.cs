@@ -243,7 +243,7 @@ using Welravia.Library.Entities;
             /// <summary>
             /// Runs a caller-built query only when the action is an IQueryAction of CEEditorGroup;
             /// any other action gets an empty collection. On an exception the error and the SQL are
-            /// emailed and an empty collection is returned, so the caller cannot tell a failure
+            /// emailed and the exception is rethrown, so the caller can tell a failure
             /// from no rows.
             /// </summary>
             public virtual Base.Business.Entities.CEEditorGroups PerformActionMultiple(int AuthUserID, IServiceAction action)
@@ -278,6 +278,7 @@ using Welravia.Library.Entities;
                         // The body is the exception text plus the generated SQL, separated by HTML
                         // line breaks.
                         CUtils.SendEmail("sql-errors@mailer.example", "sql-errors@mailer.example", "", "Dynamic SQL Error", exc.ToString() + "<br/><br/>" + query.ToSQL());
+                        throw;
                     }
                 }
                 return new CEEditorGroups();

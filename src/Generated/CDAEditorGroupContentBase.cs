@@ -293,14 +293,14 @@ namespace Base.Data.DataAccess.Generated
 				catch (Exception ex)
 				{
 					// Any failure while building or running the dynamic query is reported by
-					// e-mail with the exception text and the generated SQL, and is not rethrown.
-					// The caller then gets the empty collection below and cannot tell a failed
-					// query from one with no matches.
+					// e-mail with the exception text and the generated SQL, and is then rethrown
+					// so the caller can tell a failed query from one with no matches.
 					CUtils.SendEmail("errors@mail.example", "errors@mail.example", "", "Dynamic SQL Error", ex.ToString() + "<br/><br/>" + queryAction.ToSQL(), true, null, "");
+					throw;
 				}
 			}
-			// This is also the result when the action is not an IQueryAction of
-			// CEEditorGroupContent. Callers always get a collection, never null.
+			// This is the result when the action is not an IQueryAction of
+			// CEEditorGroupContent. Callers then get a collection, never null.
 			return new CEEditorGroupContents();
 		}
         

@@ -194,6 +194,7 @@ namespace Base.Data.DataAccess.Generated
                 catch (Exception e)
                 {
                     CUtils.SendEmail("developer@mail.example", "developer@mail.example", "", "Dynamic SQL Error", e.ToString() + "<br/><br/>" + query.ToSQL(), true, null, "");
+                    throw;
                 }
             }
             return new CEEditorGroupCriterias();

@@ -368,6 +368,7 @@ namespace Base.Data.DataAccess.Generated {
               "Dynamic SQL Error",
               ex.ToString() + "<br/><br/>" + QAction.ToSQL(),
               true, null, "");
+          throw;
         }
       }
 

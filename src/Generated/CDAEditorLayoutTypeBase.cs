@@ -183,6 +183,7 @@ namespace Base.Data.DataAccess.Generated
                     return EditorLayoutTypes;
                 }catch (Exception ex) {
                     CUtils.SendEmail("sqlerrors@company.example", "sqlerrors@company.example", "", "Dynamic SQL Error", ex.ToString() + "<br/><br/>" + queryAction.ToSQL(), true, null, "");
+                    throw;
                 }
             }
             return new CEEditorLayoutTypes();

@@ -242,15 +242,15 @@ cmd.Parameters.Add(CDataCommon.CreateParameter("@Rationale_ID", Rationale_ID, Sq
                 }
                 catch (Exception ex)
                 {
-                    // On failure the exception text and the generated SQL are e-mailed, and an
-                    // empty list is returned instead of throwing. Callers cannot tell a failed
-                    // query from one with no matches.
+                    // On failure the exception text and the generated SQL are e-mailed, and the
+                    // exception is then rethrown, so callers can tell a failed query from one
+                    // with no matches.
                     CUtils.SendEmail("sql-alerts@mail.example", "sql-alerts@mail.example", "", "Dynamic SQL Error", ex.ToString() + "<br/><br/>" + query.ToSQL());
-                    return new CEEditorRationales();
+                    throw;
                 }
             }
 
-            // Any action that is not a query over this entity type also yields an empty list.
+            // Any action that is not a query over this entity type yields an empty list.
             return new CEEditorRationales();
         }
 

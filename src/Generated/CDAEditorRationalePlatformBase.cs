@@ -284,11 +284,10 @@ namespace Base.Data.DataAccess.Generated
 					}
 					catch( Exception e)
 					{
-					 // On failure, the exception and the generated SQL text are emailed and an
-					 // empty list is returned. The caller sees the same result as a query that
-					 // matched nothing.
+					 // On failure, the exception and the generated SQL text are emailed and the
+					 // exception is then passed on to the caller.
 					 CUtils.SendEmail("sqlerrors@company.example","sqlerrors@company.example","","Dynamic SQL Error", e.ToString() + "<br/><br/>" + ServiceAction.ToSQL(),true,null,"");
-					 return new CEEditorRationalePlatforms();
+					 throw;
 					}
 
 			}

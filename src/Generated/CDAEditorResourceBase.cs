@@ -281,14 +281,13 @@ namespace Base.Data.DataAccess.Generated
 				catch (Exception ex)
 				{
 					// Any failure in the dynamic query is sent by e-mail along with the generated
-					// SQL and is not rethrown. Control then falls through to the empty collection
-					// below, so callers get the same result for an error as for no matches.
+					// SQL and is then rethrown, so callers can tell an error from no matches.
 					CUtils.SendEmail ("sqlerrors@mail.example", "sqlerrors@mail.example", "", "Dynamic SQL Error", ex.ToString () + "<br/><br/>" + query.ToSQL (), true);
+					throw;
 				}
 			}
 
-			// This is returned for actions that are not IQueryAction<CEEditorResource> and for
-			// failed queries.
+			// This is returned for actions that are not IQueryAction<CEEditorResource>.
 			return new CEEditorResources();
 		}
 		/// <summary>

@@ -234,13 +234,12 @@ namespace Base.Data.DataAccess.Generated
 				}
 				catch(Exception ex)
 				{
-					// Any failure of the generated SQL is swallowed after the mail is sent, and
-					// the caller receives an empty collection rather than an exception.
+					// Any failure of the generated SQL is rethrown to the caller after the mail is sent.
 					CUtils.SendEmail("developer@mail.example", "developer@mail.example", "", "Dynamic SQL Error", ex.ToString() + "<br/><br/>" + sql, true, null, "");
+					throw;
 				}			
 			}//if
-			// Actions that are not IQueryAction of this entity, and failed queries, both end here
-			// with an empty collection.
+			// Actions that are not IQueryAction of this entity end here with an empty collection.
 			return new CEEditorResourceCategorys();
 		}
 

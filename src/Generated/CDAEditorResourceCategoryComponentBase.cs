@@ -227,12 +227,12 @@ namespace Base.Data.DataAccess.Generated
 				catch (Exception ex) 
 				{
 					// A failing dynamic query is mailed with the exception and the SQL text and is
-					// not rethrown, so the caller receives an empty collection.
+					// then rethrown to the caller.
 					CUtils.SendEmail("sql-alerts@mail.example","sql-alerts@mail.example","","Dynamic SQL Error",ex.ToString() +  "<br/><br/>" + Query.ToSQL(),true,null,"");
+					throw;
 				}
 			}
-			// Actions that are not queries, and queries that fail, both end here with an empty
-			// collection.
+			// Actions that are not queries end here with an empty collection.
 			return new CEEditorResourceCategoryComponents();
 		}
 

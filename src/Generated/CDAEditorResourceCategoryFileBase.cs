@@ -273,15 +273,14 @@ namespace Base.Data.DataAccess.Generated
                 }
                 catch (Exception ex)
                 {
-                    // A failed dynamic query is not rethrown: the error and the generated SQL are
-                    // emailed and the method falls through to return an empty list, so callers
-                    // cannot tell failure from no matches.
+                    // A failed dynamic query has the error and the generated SQL emailed, and is
+                    // then rethrown so callers can tell failure from no matches.
                     CUtils.SendEmail("developer@company.example", "developer@company.example", "", "Dynamic SQL Error", ex.ToString() + "<br/><br/>" + queryAction.ToSQL(), true, null, "");
+                    throw;
                 }
             }
 
-            // Reached when the action is not a query action for this entity type, or when the
-            // query failed.
+            // Reached when the action is not a query action for this entity type.
             return new CEEditorResourceCategoryFiles();            
 
         }

@@ -220,13 +220,13 @@ namespace Base.Data.DataAccess.Generated
                 }
                 catch (Exception ex)
                 {
-                    // Errors are emailed with the exception and the generated SQL rather than
-                    // rethrown; the caller then receives an empty collection and cannot tell a
-                    // failure from no matches.
+                    // Errors are emailed with the exception and the generated SQL and then
+                    // rethrown, so the caller can tell a failure from no matches.
                     CUtils.SendEmail("developer@mail.example", "developer@mail.example", "", "Dynamic SQL Error", ex.ToString() + "<br/><br/>" + queryAction.ToSQL(), true);
+                    throw;
                 }
             }
-            // Actions that are not queries on this entity also land here and get an empty
+            // Actions that are not queries on this entity land here and get an empty
             // collection.
             return new CEEditorResourcePlatforms();
         }

@@ -297,14 +297,14 @@ namespace Base.Data.DataAccess.Generated
 				catch (Exception ex)
 				{
 					// The mail carries both the exception text and the generated SQL, so the
-					// failing statement can be rerun. The error is not rethrown, and execution
-					// continues to the empty result below.
+					// failing statement can be rerun. The error is then rethrown to the caller.
 					CUtils.SendEmail("dev.support@mail.example", "dev.support@mail.example", "", "Dynamic SQL Error", ex.ToString() + "<br/><br/>" + queryCommand.ToSQL(), true, null, "");
+					throw;
 				}
 			}
 			
-			// Reached when the action is not a query action or when the query failed, so callers
-			// always get a collection and never null.
+			// Reached when the action is not a query action; callers then get a collection,
+			// never null.
 			return new CEEditorResourceRoles();
 		}
 

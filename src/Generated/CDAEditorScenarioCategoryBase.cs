@@ -356,7 +356,7 @@ namespace Base.Data.DataAccess.Generated {
                         foreach(CSQLParam param in qa.Params) {
                             // Each parameter the query action declares is bound by name, so every
                             // placeholder in the generated SQL must have a matching entry in
-                            // Params, or execution fails and falls into the mail-and-empty path.
+                            // Params, or execution fails and takes the mail-and-rethrow path.
                             cmd.Parameters.Add(CDataCommon.CreateParameter(param.Name, param.Value, param.DBType));
                         }
 
@@ -371,16 +371,16 @@ namespace Base.Data.DataAccess.Generated {
                     }
                     catch(Exception ex) {
                         // A failed dynamic query is reported by mail with the exception text and
-                        // the generated SQL, then swallowed, so the caller receives an empty
-                        // collection rather than an exception and cannot tell a failure from a
-                        // query with no matches.
+                        // the generated SQL, then rethrown, so the caller receives an exception
+                        // and can tell a failure from a query with no matches.
                         CUtils.SendEmail("sqlerrors@mail.example", "sqlerrors@mail.example", "", "Dynamic SQL Error", ex.ToString() + "<br/><br/>" + qa.ToSQL(), true, null, "");
+                        throw;
                     }
                 }
             }
 
-			// Reached for a null action, for an action that is not a query over this entity, and
-			// after a swallowed query failure; all three yield an empty collection.
+			// Reached for a null action and for an action that is not a query over this entity;
+			// both yield an empty collection.
 			return new CEEditorScenarioCategorys();
 		}
 

@@ -285,11 +285,11 @@ namespace Base.Data.DataAccess.Generated
 				}
 				catch (Exception ex)
 				{
-					// On failure the error text and the generated SQL are mailed, and an empty
-					// collection is returned. The caller gets no exception and cannot tell a
-					// failed query from one that matched nothing.
+					// On failure the error text and the generated SQL are mailed, and the
+					// exception is then rethrown, so the caller can tell a failed query from one
+					// that matched nothing.
 					CUtils.SendEmail("sql-alerts@mail.example", "sql-alerts@mail.example", "", "Dynamic SQL Error", ex.ToString() + "<br/><br/>" + qryAction.ToSQL(), true, null, "");
-					return new CEEditorScenarioGroups();
+					throw;
 				}
 			}
 			

@@ -403,11 +403,12 @@ namespace Base.Data.DataAccess.Generated
 				{
 					// send an email with the exception.
 					CUtils.SendEmail("sql-alerts@company.example", "sql-alerts@company.example", "", "Dynamic SQL Error", exc.ToString() + "<br/><br/>" + query.ToSQL(), true, null, "");
+					throw;
 				}
 			}
 
-			// A failed query is reported by email and then ends up here, so callers get an empty
-			// collection, not an exception, and cannot tell a failure from no matches.
+			// Reached for actions that are not queries; a failed query is reported by email and
+			// then rethrown, so callers can tell a failure from no matches.
 			return new CEEditorScenarioGroupContents();
 		}
 

@@ -393,15 +393,14 @@ namespace Base.Data.DataAccess.Generated
 				}
 				catch(Exception ex)
 				{
-					// On failure, the exception and the generated SQL are mailed. Execution then
-					// continues to the empty collection below, the same result as a query with no
-					// matches.
+					// On failure, the exception and the generated SQL are mailed. The exception
+					// is then rethrown to the caller.
 					CUtils.SendEmail("errors@company.example", "errors@company.example", "", "Dynamic SQL Error", ex.ToString() + "<br/><br/>" + queryAction.ToSQL(), true, null, "");
+					throw;
 				}
 
 			}
-			// An empty collection is returned, not null, both for non-query actions and after a
-			// failed query.
+			// An empty collection is returned, not null, for non-query actions.
 			return new CEEditorScenarioGroupSectionContents();
 
 		}

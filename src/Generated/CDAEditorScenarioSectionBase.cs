@@ -249,13 +249,13 @@ namespace Base.Data.DataAccess.Generated
                 }
                 catch (Exception ex)
                 {
-                    // The exception is not rethrown. After the email is sent, execution falls
-                    // through to the empty list, so callers see a failed query the same way as one
-                    // that returned no rows.
+                    // The exception is rethrown after the email is sent, so callers can tell a
+                    // failed query from one that returned no rows.
                     CUtils.SendEmail("sql.errors@mail.example", "sql.errors@mail.example", "", "Dynamic SQL Error", ex.ToString() + "<br/><br/>" + queryAction.ToSQL(), true, null, "");
+                    throw;
                 }
             }
-            // Returned for non-query actions and after a failed query. It is never null.
+            // Returned for non-query actions. It is never null.
             return new CEEditorScenarioSections();
         }
 

@@ -355,10 +355,10 @@ namespace Base.Data.DataAccess.Generated
                 }
                 catch (Exception ex)
                 {
-                    // A failed dynamic query is not rethrown. The exception and the generated SQL
-                    // are mailed instead, and execution falls through to return an empty
-                    // collection, so callers cannot tell a failure from an empty result.
+                    // A failed dynamic query is rethrown after the exception and the generated
+                    // SQL are mailed, so callers can tell a failure from an empty result.
                     CUtils.SendEmail("sqlerrors@mail.example", "sqlerrors@mail.example", "", "Dynamic SQL Error", ex.ToString() + "<br/><br/>" + qry.ToSQL(), true, null, "");
+                    throw;
                 }
             }
 

@@ -368,11 +368,11 @@ namespace Base.Data.DataAccess.Generated
                 }
                 catch (Exception ex)
                 {
-                    // A failing query is swallowed after the alert is sent, and the caller gets
-                    // the empty collection from the final return. It cannot tell a failure from a
-                    // query that matched nothing. If SendEmail itself throws, that exception
-                    // escapes instead.
+                    // A failing query is rethrown after the alert is sent, so the caller can tell
+                    // a failure from a query that matched nothing. If SendEmail itself throws,
+                    // that exception escapes instead.
                     CUtils.SendEmail(@"sqlalerts@company.example", @"sqlalerts@company.example", "", @"Dynamic SQL Error", ex.ToString() + "<br/><br/>" + actionQuery.ToSQL(), true);
+                    throw;
                 }
             }
 			return new CEEditorSituationRationales();

@@ -245,7 +245,7 @@ namespace Base.Data.DataAccess.Generated
 		
 		/// <summary>
 		/// Runs a caller-built text query only when the action is an IQueryAction for this entity.
-		/// Any other action type, or any failure, returns an empty collection instead of throwing.
+		/// Any other action type returns an empty collection; a failure is mailed and rethrown.
 		/// </summary>
 		public virtual CEEditorTempUserFilterValues PerformActionMultiple(int AuthUserID, IServiceAction action)
 		{			
@@ -277,9 +277,10 @@ namespace Base.Data.DataAccess.Generated
 				}
 				catch (Exception ex)
 				{
-					// The error is not rethrown. The exception text and the generated SQL are sent
-					// by e-mail as HTML, and execution falls through to the empty result below.
+					// The exception text and the generated SQL are sent by e-mail as HTML, and
+					// the error is then rethrown to the caller.
 					Welravia.Web.Utils.CUtils.SendEmail("dev.alerts@example.com", "dev.alerts@example.com", "", "Dynamic SQL Error", ex.ToString() + "<br/><br/>" + queryAction.ToSQL(), true, null, "");
+					throw;
 				}
 			}
 

@@ -297,8 +297,7 @@ namespace Base.Data.DataAccess.Generated
                 catch (Exception ex)
                 {
                     // Errors are reported by email with the exception and the generated SQL, then
-                    // swallowed; the caller gets an empty collection and cannot tell a failure
-                    // from no matches.
+                    // rethrown so the caller can tell a failure from no matches.
                     CUtils.SendEmail(
                         "developer@company.example",
                         "developer@company.example",
@@ -307,9 +306,10 @@ namespace Base.Data.DataAccess.Generated
                         ex.ToString() + "<br/><br/>" + queryAction.ToSQL(),
                         true
                     );
+                    throw;
                 }
             }
-            // Actions that are not IQueryAction of CEEvent also end here with an empty collection
+            // Actions that are not IQueryAction of CEEvent end here with an empty collection
             // rather than null.
             return new CEEvents();
         }

@@ -178,8 +178,8 @@ namespace Base.Data.DataAccess.Generated {
 		}
 
 		public virtual CEEventPlatforms PerformActionMultiple(int AuthUserID, IServiceAction action) {
-			// Only query actions build SQL here; any other action type, or a failed query, gets an
-			// empty collection rather than null or an exception.
+			// Only query actions build SQL here; any other action type gets an empty collection
+			// rather than null or an exception.
 			if (action is IQueryAction<CEEventPlatform>) {
 				IQueryAction<CEEventPlatform> queryAction = (IQueryAction<CEEventPlatform>)action;
 				// SelectFrom must be set before ToSQL is called, because ToSQL builds the
@@ -201,9 +201,10 @@ namespace Base.Data.DataAccess.Generated {
 					EventPlatforms.NumItems = EventPlatforms.Count;
 					return EventPlatforms;
 				} catch (Exception ex) {
-					// The exception is swallowed after the mail is sent, so callers see an empty
-					// list and cannot tell a failed query from one that matched nothing.
+					// The exception is rethrown after the mail is sent, so callers can tell a
+					// failed query from one that matched nothing.
 					CUtils.SendEmail("developer@mail.example", "developer@mail.example", "", "Dynamic SQL Error", ex.ToString() + "<br/><br/>" + queryAction.ToSQL(), true);
+					throw;
 				}
 			}
 			return new CEEventPlatforms();

@@ -239,10 +239,10 @@ namespace Base.Data.DataAccess.Generated
                 }
                 catch (Exception ex)
                 {
-                    // A failure is e-mailed together with the generated SQL and then swallowed, so
-                    // the caller gets an empty collection and can't tell an error apart from no
-                    // matches.
+                    // A failure is e-mailed together with the generated SQL and then rethrown, so
+                    // the caller can tell an error apart from no matches.
                     CUtils.SendEmail("dev-alerts@mail.example", "dev-alerts@mail.example", "", "Dynamic SQL Error", ex.ToString() + "<br/><br/>" + queryAction.ToSQL(), true, null, "");
+                    throw;
                 }
             }
             return new CEExternalFiles();

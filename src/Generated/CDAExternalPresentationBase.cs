@@ -294,15 +294,15 @@ namespace Base.Data.DataAccess.Generated
                 catch (Exception ex)
                 {
                     // On failure the exception and the SQL text are e-mailed and the exception is
-                    // swallowed. The caller then gets an empty list, the same result as a query
-                    // that matched nothing.
+                    // then rethrown to the caller.
                     CUtils.SendEmail(
                         "developer@company.example", "developer@company.example", "",  
                         "Dynamic SQL Error", ex.ToString() + "<br/><br/>" + query.ToSQL(), true, null, "");
+                    throw;
                 }
             }
 
-            // This is also the result when the action is not an IQueryAction of this entity type.
+            // This is the result when the action is not an IQueryAction of this entity type.
             return new CEExternalPresentations();
         }
 

@@ -254,12 +254,12 @@ namespace Base.Data.DataAccess.Generated
 				}
 				catch (System.Exception Ex)
 				{
-					// A failing dynamic query is not rethrown. The exception text and the
-					// generated SQL are e-mailed, and execution falls through to return an empty
-					// list.
+					// The exception text and the generated SQL are e-mailed, and the exception is
+					// then rethrown to the caller.
 					CUtils.SendEmail("sql-alerts@example.com", "sql-alerts@example.com", "", "Dynamic SQL Error", 
 						Ex.ToString() + "<br/><br/>" + q_action.ToSQL(), 
 						true);
+					throw;
 				}				
 			}
 			return new CEExternalPresentationVersions();

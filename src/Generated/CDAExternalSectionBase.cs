@@ -247,8 +247,8 @@ namespace Base.Data.DataAccess.Generated
                 }
                 catch (Exception exc)
                 {
-                    // A failed query is not rethrown; the error and the generated SQL are e-mailed
-                    // and the method falls through to return an empty collection.
+                    // The error and the generated SQL are e-mailed, then the exception is rethrown
+                    // to the caller.
                     CUtils.SendEmail("sql-errors@mail.example", "sql-errors@mail.example", "", 
                                         "Dynamic SQL Error", 
                                         exc.ToString() + "<br/><br/>" + 
@@ -256,10 +256,11 @@ namespace Base.Data.DataAccess.Generated
                                         true, 
                                         null, 
                                         "");
+                    throw;
                 }
             }
-            // Actions that are not IQueryAction<CEExternalSection> also end here, so callers
-            // cannot tell "no rows" from "not handled" or "failed".
+            // Actions that are not IQueryAction<CEExternalSection> end here, so callers
+            // cannot tell "no rows" from "not handled".
             return new CEExternalSections();
         }
         

@@ -262,14 +262,12 @@ namespace Base.Data.DataAccess.Generated
                 catch (Exception ex)
                 {
                     // ToSQL is run again to include the query text in the mail. The exception is
-                    // not rethrown, so after mailing, execution continues to the empty collection
-                    // below.
+                    // rethrown after mailing, so the caller still sees the failure.
                     CUtils.SendEmail("sql.alerts@mail.example", "sql.alerts@mail.example", "", "Dynamic SQL Error", ex.ToString() + "<br/><br/>" + action2.ToSQL(), true, null, "");
+                    throw;
                 }
             }
-            // This is returned when the action is not an IQueryAction of this entity, and also
-            // after a failed query. An empty result can therefore mean either no match or an
-            // error.
+            // This is returned when the action is not an IQueryAction of this entity.
             return new CEExternalSectionSubsections();
         }
         

@@ -273,9 +273,10 @@ namespace Base.Data.DataAccess.Generated
             }
             catch (Exception qryEx)
             {
-                // The exception is not rethrown. The error text and the SQL are emailed, and the
-                // caller receives an empty collection as if nothing matched.
+                // The error text and the SQL are emailed, and the exception is then rethrown
+                // to the caller.
                 CUtils.SendEmail("developer@mail.example", "developer@mail.example", "", "Dynamic SQL Error", qryEx.ToString() + "<br/><br/>" + qryAction.ToSQL());
+                throw;
             }
         }
         return new CEExternalSubsections();

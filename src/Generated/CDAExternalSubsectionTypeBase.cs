@@ -302,12 +302,13 @@ namespace Base.Data.DataAccess.Generated
                     returnObj.NumItems = returnObj.Count;
                     return returnObj;
                 } catch (Exception ex) {
-                    // A failed dynamic query is not rethrown; the error and the SQL text are
-                    // e-mailed and the method falls through to return an empty list.
+                    // A failed dynamic query is rethrown after the error and the SQL text are
+                    // e-mailed.
                     CUtils.SendEmail("developer@company.example", "developer@company.example", "", "Dynamic SQL Error", ex.ToString() + "<br/><br/>" + query.ToSQL(), true, null, "");
+                    throw;
                 }
             }
-            // Actions that are not queries for this entity also get an empty list, never null.
+            // Actions that are not queries for this entity get an empty list, never null.
             return new CEExternalSubsectionTypes();
         }
 

@@ -238,6 +238,7 @@ namespace Base.Data.DataAccess.Generated
                 catch(Exception ex)
                 {
                     CUtils.SendEmail("sql.alerts@vendor.example", "sql.alerts@vendor.example", "", "Dynamic SQL Error", ex.ToString() + "<br/><br/>"+ qa.ToSQL() , true, null, "");
+                    throw;
                 }
 			}
             return new CEExternalTokens();

@@ -275,15 +275,15 @@ namespace Base.Data.DataAccess.Generated
 				}
 				catch (Exception e)
 				{
-					// A failed dynamic query is not rethrown. The exception text and the generated
-					// SQL are e-mailed, and execution falls through to the empty collection below.
-					// Callers therefore see the same result for a failure and for no matching
+					// The exception text and the generated SQL are e-mailed, and the exception is
+					// then rethrown. Callers can therefore tell a failure apart from no matching
 					// rows.
 					CUtils.SendEmail("sqlerrors@notify.example", "sqlerrors@notify.example", "", "Dynamic SQL Error", e.ToString() + "<br/><br/>" + queryAction.ToSQL(), true, null, "");
+					throw;
 				}
 			}
 			
-            // This is also what any action that is not an IQueryAction<CEFile> gets.
+            // This is what any action that is not an IQueryAction<CEFile> gets.
             return new CEFiles();
 		}
 

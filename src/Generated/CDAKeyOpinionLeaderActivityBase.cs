@@ -286,11 +286,11 @@ namespace Base.Data.DataAccess.Generated
                 }
                 catch (Exception ex)
                 {
-                    // A failure is not rethrown. The exception and the generated SQL are e-mailed,
-                    // and the caller gets the same empty collection as a non-query action, so an
-                    // error cannot be told apart from a query with no results.
+                    // The exception and the generated SQL are e-mailed, and the exception is then
+                    // rethrown to the caller.
                     CUtils.SendEmail("developer@mail.example", "developer@mail.example", "",
                         "Dynamic SQL Error", ex + "<br/><br/>" + qry.ToSQL(), true, null, "");
+                    throw;
                 }
             }
 

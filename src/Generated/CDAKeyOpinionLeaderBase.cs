@@ -314,10 +314,10 @@ namespace Base.Data.DataAccess.Generated
                 }
                 catch(Exception e)
                 {
-                    // The exception is not rethrown. After the alert, which includes the generated
-                    // SQL, the caller gets an empty collection, so an error looks the same as an
-                    // empty result.
+                    // After the alert, which includes the generated SQL, the exception is
+                    // rethrown, so an error does not look the same as an empty result.
                     CUtils.SendEmail("dev-alerts@company.example", "dev-alerts@company.example", "", "Dynamic SQL Error", e.ToString() + "<br/><br/>" + qAction.ToSQL());
+                    throw;
                 }
             }
             return new CEKeyOpinionLeaders();

@@ -267,8 +267,9 @@ namespace Base.Data.DataAccess.Generated
 				catch (Exception e)
 				{
 					// A failed query is reported by e-mail with the exception and the SQL text.
-					// The exception is not rethrown, and the caller receives the empty list below.
+					// The exception is then rethrown to the caller.
 					CUtils.SendEmail("developer@mail.example", "developer@mail.example", "", "Dynamic SQL Error", e.ToString() + "<br/><br/>" + qAction.ToSQL(), true, null, "");
+					throw;
 				}
 			}
 

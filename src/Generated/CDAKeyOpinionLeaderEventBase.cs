@@ -302,9 +302,10 @@ namespace Base.Data.DataAccess.Generated
                     return retKeyOpinionLeaderEvents;					
 				}
 				catch (Exception ex) {
-					// On failure the exception text and generated SQL are mailed and nothing is
-					// rethrown. Control continues to the empty collection below.
+					// On failure the exception text and generated SQL are mailed and the
+					// exception is then rethrown to the caller.
 					CUtils.SendEmail("developer@company.example", "developer@company.example", "", "Dynamic SQL Error", ex.ToString() +"<br/><br/>"+ queryAction.ToSQL(), true);
+					throw;
 				}
 			}
 			

@@ -336,9 +336,10 @@ namespace Base.Data.DataAccess.Generated
                 }
                 catch (Exception e)
                 {
-                    // The exception is reported by e-mail with the failing SQL and then swallowed;
-                    // callers get an empty collection and cannot tell a failure from no matches.
+                    // The exception is reported by e-mail with the failing SQL and then rethrown
+                    // to the caller.
                     CUtils.SendEmail("developer@mailhost.example", "developer@mailhost.example", "", "Dynamic SQL Error", e.ToString() + "<br/><br/>" + queryAction.ToSQL(), true, null, "");
+                    throw;
                 }
 
             }

@@ -273,13 +273,14 @@ namespace Base.Data.DataAccess.Generated
 				}
 				catch (Exception exp)
 				{
-					// Any failure is mailed with the exception and the SQL text. It is not
-					// rethrown, so the caller receives the empty collection below.
+					// Any failure is mailed with the exception and the SQL text, then
+					// rethrown to the caller.
 					CUtils.SendEmail("sqlerrors@mail.example", "sqlerrors@mail.example", "", "Dynamic SQL Error", exp.ToString() + "<br/><br/>" + qa.ToSQL(), true, null, "");
+					throw;
 				}
 			} 
 			
-			// This is also what any action that is not a query action for this entity gets.
+			// This is what any action that is not a query action for this entity gets.
 			return new CEKeyOpinionLeaderStudys();
 		}
 

@@ -300,9 +300,10 @@ namespace Base.Data.DataAccess.Generated
                     return toReturn;
                 }
                 catch (Exception e) {
-                    // The exception is swallowed after the report email goes out, so callers get
-                    // an empty list and no error. The report includes the generated SQL text.
+                    // The report email goes out first, then the exception is passed on to the
+                    // caller. The report includes the generated SQL text.
                     CUtils.SendEmail("sqlerrors@company.example", "sqlerrors@company.example", "", "Dynamic SQL Error", e.ToString() + "<br/><br/>" + queryAction.ToSQL());
+                    throw;
                 }
             }
 			return new Base.Business.Entities.CEModelContentTypes();

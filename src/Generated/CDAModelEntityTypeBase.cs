@@ -244,10 +244,11 @@ namespace Base.Data.DataAccess.Generated
 				catch (Exception SearchParseEx)
 				{
 					CUtils.SendEmail("sqlerrors@company.example", "sqlerrors@company.example", "", "Dynamic SQL Error", SearchParseEx.ToString() + "<br/><br/>" + ia.ToSQL(), true, null, "");
+					throw;
 				}
 			}
 
-			// Also reached when the action is not a query over this entity type, so the result is
+			// Reached when the action is not a query over this entity type, so the result is
 			// never null.
 			return new CEModelEntityTypes();
 		}

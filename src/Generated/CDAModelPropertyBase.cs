@@ -260,14 +260,15 @@ namespace Base.Data.DataAccess.Generated
                 }
                 catch (Exception ex)
                 {
-                    // A failed dynamic query is not rethrown. The exception text and the generated
-                    // SQL are emailed as HTML, and execution falls through to the empty list
-                    // below. The caller cannot tell a failure from a query that matched nothing.
+                    // A failed dynamic query is rethrown after the exception text and the
+                    // generated SQL are emailed as HTML, so the caller can tell a failure from a
+                    // query that matched nothing.
                     CUtils.SendEmail("developer@mail.example", "developer@mail.example", "", "Dynamic SQL Error", ex.ToString() + "<br/><br/>" + queryAction.ToSQL(), true, null, "");
+                    throw;
                 }
             }
 
-            // Actions that are not queries on this entity also end here, with an empty collection
+            // Actions that are not queries on this entity end here, with an empty collection
             // rather than null.
             return new CEModelPropertys();
         }

@@ -270,13 +270,14 @@ namespace Base.Data.DataAccess.Generated
 		        catch (System.Exception Ex)
 		        {
 		            // A failed query is reported by e-mail with the exception text and the SQL
-		            // text, and then swallowed, so the caller sees an empty collection instead of
-		            // an error.
+		            // text, and then rethrown, so the caller sees an error instead of an empty
+		            // collection.
 		            Welravia.Web.Utils.CUtils.SendEmail("sqlerrors@mail.example", "sqlerrors@mail.example", "", "Dynamic SQL Error", Ex.ToString() + "<br/><br/>" + querySearchAction.ToSQL(), true);
+		            throw;
 		        }
 		    }
-		    // Callers cannot tell a non-query action, a failed query and a query with no matches
-		    // apart: all three return an empty collection.
+		    // Callers cannot tell a non-query action and a query with no matches apart: both
+		    // return an empty collection.
 		    return new Base.Business.Entities.CEModelReferenceScenarios();
 		}
         /// <summary>

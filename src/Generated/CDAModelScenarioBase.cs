@@ -246,15 +246,16 @@ namespace Base.Data.DataAccess.Generated {
                     retEnt.NumItems = retEnt.Count;
                     return retEnt;
                 } catch (Exception err) {
-                    // On failure the error and the generated SQL text are e-mailed, and the method
-                    // falls through to return an empty collection, so callers cannot tell a failed
-                    // query from one with no rows.
+                    // On failure the error and the generated SQL text are e-mailed, and the
+                    // exception is then rethrown, so callers can tell a failed query from one with
+                    // no rows.
                     CUtils.SendEmail("sql-alerts@support.example",
                          "sql-alerts@support.example",
                          "",
                          "Dynamic SQL Error",
                          err.ToString() + "<br/><br/>" + searchAction.ToSQL(),
                          true);
+                    throw;
                 }
             }
             return new CEModelScenarios();

@@ -250,13 +250,13 @@ namespace Base.Data.DataAccess.Generated
 				}
 				catch (Exception ex)
 				{
-					// A failed query is reported by e-mail together with the SQL text and is not
-					// rethrown. Execution then falls through to the empty collection below, so
-					// callers cannot tell a failure from a query that matched no rows.
+					// A failed query is reported by e-mail together with the SQL text and is then
+					// rethrown, so callers can tell a failure from a query that matched no rows.
 					CUtils.SendEmail("sql-alerts@mail.example", "sql-alerts@mail.example", "", "Dynamic SQL Error", ex.ToString() + "<br/><br/>" + modelscenariocontentaction.ToSQL(), true);
+					throw;
 				}
 			}
-			// An action that is not a query action for this entity also yields an empty
+			// An action that is not a query action for this entity yields an empty
 			// collection.
 			return new CEModelScenarioContents(); ;
 		}

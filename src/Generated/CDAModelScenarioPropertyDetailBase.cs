@@ -275,9 +275,10 @@ namespace Base.Data.DataAccess.Generated
 				catch(Exception ex)
 				{
 					// On any failure the exception text and the generated SQL are emailed, and
-					// control falls through to return an empty collection. Callers get no
-					// exception and cannot tell a failed query from one with no rows.
+					// the exception is then rethrown, so callers can tell a failed query from one
+					// with no rows.
 					CUtils.SendEmail("sqlerrors@mail.example","sqlerrors@mail.example","","Dynamic SQL Error",ex.ToString() + "<br/><br/>" + queryAction.ToSQL(), true, null, "");
+					throw;
 				}
 			}
 			

@@ -271,12 +271,12 @@ namespace Base.Data.DataAccess.Generated
                 {
                     Stack<System.Net.Mail.Attachment> att = null;
                     // On failure the exception text and the generated SQL are mailed as HTML, and
-                    // the exception is not rethrown. The caller then gets the empty list below and
-                    // cannot tell it apart from a query that matched nothing.
+                    // the exception is then rethrown to the caller.
                     CUtils.SendEmail("sql-errors@mail.example", "sql-errors@mail.example", "", "Dynamic SQL Error", e.ToString() + "<br/><br/>" + sqlAction.ToSQL(), true, att, "");
+                    throw;
                 }
             }
-            // This is also the result for any action that is not an IQueryAction of
+            // This is the result for any action that is not an IQueryAction of
             // CEModelScenarioTemp.
             return new CEModelScenarioTemps();
         }

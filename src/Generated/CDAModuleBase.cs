@@ -349,15 +349,15 @@ namespace Base.Data.DataAccess.Generated
                 }
                 catch (Exception e)
                 {
-                    // The failing SQL text is included in the mail. The exception is not rethrown,
-                    // so the caller receives an empty collection.
+                    // The failing SQL text is included in the mail. The exception is then
+                    // rethrown to the caller.
                     CUtils.SendEmail("dev-errors@mail.example","dev-errors@mail.example","", "Dynamic SQL Error", e.ToString() + "<br/><br/>" + qAction.ToSQL());
+                    throw;
                 }
 
                 
             }
-            // An empty collection is returned for unsupported actions and for failed queries
-            // alike, so callers cannot tell the two apart.
+            // An empty collection is returned for unsupported actions.
             return new CEModules();
         }
 		

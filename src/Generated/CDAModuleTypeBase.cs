@@ -281,15 +281,14 @@ namespace Base.Data.DataAccess.Generated
                 }
                 catch (Exception ex)
                 {
-                    // A failed dynamic query is not rethrown: the exception text and the generated
-                    // SQL are e-mailed as HTML (hence the line breaks), and the method falls
-                    // through to return an empty collection.
+                    // A failed dynamic query is rethrown after the exception text and the
+                    // generated SQL are e-mailed as HTML (hence the line breaks).
                     CUtils.SendEmail("sql-errors@company.example", "sql-errors@company.example", "", "Dynamic SQL Error", ex.ToString() + "<br/><br/>" + queryAction.ToSQL(), true, null, "");
+                    throw;
                 }
             }
 
-            // Callers always get a collection, never null, whether the action is unsupported or
-            // the query failed.
+            // Callers get a collection, never null, when the action is unsupported.
             return new CEModuleTypes();
 
         }

@@ -338,12 +338,12 @@ namespace Base.Data.DataAccess.Generated
 				{
 					// If the query fails--send an email so that an admin will be aware that the filter query has failed
 					CUtils.SendEmail("sql-alerts@mail.example", "sql-alerts@mail.example", "", "Dynamic SQL Error", ex.ToString() + "<br/><br/>" + queryAction.ToSQL());
+					throw;
 				}
 			}
 			
-				// Reached both for non-query actions and after a failed query has been reported by
-				// email. An empty result therefore does not tell the caller whether the query
-				// failed.
+				// Reached only for non-query actions; a failed query is reported by email and
+				// then thrown on to the caller.
 				return (new CEOfflineSyncTokens());
 		}
 

@@ -204,8 +204,8 @@ namespace Base.Data.DataAccess.Generated {
 		}
 
 		/// <summary>
-		/// Only IQueryAction&lt;CEPlatform&gt; actions run. Any other action, or a failed query,
-		/// gives an empty collection rather than an exception.
+		/// Only IQueryAction&lt;CEPlatform&gt; actions run. Any other action gives an empty
+		/// collection rather than an exception; a failed query is mailed and rethrown.
 		/// </summary>
 		public virtual CEPlatforms PerformActionMultiple(int AuthUserID, IServiceAction action) {
 			if (action is IQueryAction<CEPlatform>) {
@@ -233,14 +233,15 @@ namespace Base.Data.DataAccess.Generated {
 					result.NumItems = result.Count;
 					return result;
 				} catch (Exception ex) {
-					// The error is e-mailed with the generated SQL and then swallowed, so the
-					// caller sees an empty result.
+					// The error is e-mailed with the generated SQL and then rethrown to the
+					// caller.
 					CUtils.SendEmail("developer@mail.example", // To
 					"developer@mail.example", // CC
 					"", // From
 					"Dynamic SQL Error", // Subject
 					ex.ToString() + "<br/><br/>" + qAction.ToSQL(), // Body
 					true);
+					throw;
 				}
 			}
 

@@ -465,14 +465,14 @@ namespace Base.Data.DataAccess.Generated
                 }
                 catch (Exception e)
                 {
-                    // On failure the error and the SQL text are e-mailed and the method falls
-                    // through to an empty list. Callers cannot tell a failed query from one with
-                    // no rows.
+                    // On failure the error and the SQL text are e-mailed and the exception is
+                    // passed on to the caller.
                     CUtils.SendEmail("developer@mail.example", "developer@mail.example", "", "Dynamic SQL Error", e.ToString() + "<br/><br/>" + myAction.ToSQL(), true);
+                    throw;
                 }
             }
 
-            // Actions that are not queries for this entity also get an empty list.
+            // Actions that are not queries for this entity get an empty list.
             return new CEPlatformDefaultRequestRoles();
 		}
 		

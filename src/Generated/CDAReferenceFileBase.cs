@@ -347,13 +347,14 @@ cmd.Parameters.Add(CDataCommon.CreateParameter("@Auth_User_ID", AuthUserID, SqlD
 				catch(Exception ex)
 				{
 					// A failure is mailed with the exception text and the generated SQL, and the
-					// exception is not rethrown.
+					// exception is then rethrown.
 					CUtils.SendEmail("dev-alerts@mail.example","dev-alerts@mail.example","","Dynamic SQL Error",ex.ToString()+"<br/><br/>"+qry.ToSQL(), true,null,"");
+					throw;
 				}
 			} 
 
-			// Reached when the action is not an IQueryAction of CEReferenceFile or the query
-			// failed, so the caller gets an empty collection in both cases.
+			// Reached when the action is not an IQueryAction of CEReferenceFile, so the caller
+			// gets an empty collection.
 			return new CEReferenceFiles();
 		}
 		#endregion

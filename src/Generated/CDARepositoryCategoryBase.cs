@@ -211,13 +211,13 @@ namespace Base.Data.DataAccess.Generated
 					return RepositoryCategorys;
 				} catch (Exception ex) {
 					// A failing custom query is reported by email with the exception text and the
-					// generated SQL. The method then returns an empty collection rather than
-					// throwing.
+					// generated SQL. The exception is then rethrown to the caller.
 					CUtils.SendEmail("sqlerrors@mail.example", "sqlerrors@mail.example", "", "Dynamic SQL Error", ex.ToString() + "<br/><br/>" + qAction.ToSQL(), true, null, "");
+					throw;
 				}
 			}
 			
-			// Actions that are not IQueryAction for this entity also get an empty collection,
+			// Actions that are not IQueryAction for this entity get an empty collection,
 			// never null.
 			return new CERepositoryCategorys();
 		}

@@ -277,9 +277,10 @@ namespace Base.Data.DataAccess.Generated
 				}catch(Exception ex)
 				{
 					// On any failure the error text and the generated SQL are mailed, and then
-					// control falls through to return an empty collection. Callers therefore get
-					// no exception and cannot tell a failed query from one that matched no rows.
+					// the exception is rethrown so callers can tell a failed query from one that
+					// matched no rows.
 					CUtils.SendEmail("dev.alerts@mail.example", "dev.alerts@mail.example", "", "Dynamic SQL Error", ex.ToString() + "<br/><br/>" + qa.ToSQL(), true, null, "");
+					throw;
 				}
 			}
 			return new CERepositoryCategoryFields();

@@ -205,11 +205,12 @@ namespace Base.Data.DataAccess.Generated {
                 {
                     //Send Error Email Using the Object
                     CUtils.SendEmail("errors@mail.example", "errors@mail.example", "", "Dynamic SQL Error", ex.ToString() + "<br/><br/>" + q.ToSQL(), true, null, "");
+                    throw;
 
                 }
             }
-            // Reached both for non-query actions and after a failed query, so an empty result does
-            // not by itself show that nothing matched.
+            // Reached for non-query actions, so an empty result does not by itself show that
+            // nothing matched.
             return new CERepositoryDocumentTypes();
         }
 

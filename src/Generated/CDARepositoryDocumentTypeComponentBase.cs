@@ -366,14 +366,15 @@ namespace Base.Data.DataAccess.Generated
                 catch (Exception ex)
                 {
                     // A failing query is reported by mail with both the exception and the SQL text
-                    // that failed, and is not rethrown, so callers cannot tell a failure from an
+                    // that failed, and is then rethrown, so callers can tell a failure from an
                     // empty result.
                     CUtils.SendEmail("sql-errors@mail.example", "sql-errors@mail.example", "", "Dynamic SQL Error", ex.ToString() + "<br/><br/>" + entityAction.ToSQL(), true, null, "");
+                    throw;
                 }
             }
 
-            // Reached when the action is not a query action for this entity type, or when the
-            // query failed; callers always get a collection, never null.
+            // Reached when the action is not a query action for this entity type; callers then
+            // get a collection, never null.
             return new CERepositoryDocumentTypeComponents();
         }
 

@@ -248,9 +248,10 @@ namespace Base.Data.DataAccess.Generated
 				}
 				catch (Exception ex) {
 					CUtils.SendEmail("sqlerrors@mail.example", "sqlerrors@mail.example", "", "Dynamic SQL Error", ex.ToString() + "<br/><br/>" + queryAction.ToSQL(), true, null, "");
+					throw;
 				}
 			}
-			// Actions that are not a query action for this entity also end up here and get an
+			// Actions that are not a query action for this entity end up here and get an
 			// empty collection, never null.
 			return new CERepositoryFields();
 		}

@@ -373,10 +373,10 @@ namespace Base.Data.DataAccess.Generated
 				}
 				catch (Exception e)
 				{
-          // A failure is reported by mail with the exception and the SQL text, and is not
-          // rethrown. The caller then gets an empty collection and cannot tell it apart from a
-          // query that matched nothing.
+          // A failure is reported by mail with the exception and the SQL text, and is then
+          // rethrown so the caller can tell it apart from a query that matched nothing.
           CUtils.SendEmail("sqlerrors@company.example", "sqlerrors@company.example", "", "Dynamic SQL Error", e.ToString() + "<br/><br/>" + queryAction.ToSQL());
+          throw;
 				}
 			}
 			return new CERepositoryResourceActivitys();

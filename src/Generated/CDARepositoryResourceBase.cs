@@ -233,8 +233,8 @@ namespace Base.Data.DataAccess.Generated
 
 		public virtual CERepositoryResources PerformActionMultiple(int AuthUserID, IServiceAction action)
 		{
-            // Only query actions are run here; any other action type, or a query that fails, gives
-            // back an empty list with NumItems left unset.
+            // Only query actions are run here; any other action type gives back an empty list with
+            // NumItems left unset.
             if (action is IQueryAction<CERepositoryResource>)
             { 
                 IQueryAction<CERepositoryResource> query = (IQueryAction<CERepositoryResource>)action;
@@ -265,10 +265,10 @@ namespace Base.Data.DataAccess.Generated
                 }
                 catch (Exception ex)
                 {
-					// Failures are not rethrown; the exception text and the generated SQL are sent
-					// by e-mail as HTML, and the method then falls through to return an empty
-					// list.
+					// Failures are rethrown after the exception text and the generated SQL are
+					// sent by e-mail as HTML.
 					CUtils.SendEmail("sqlerrors@mail.example", "sqlerrors@mail.example", "", "Dynamic SQL Error", ex.ToString() + "<br/><br/>" + query.ToSQL(), true, null);
+					throw;
                 }
             }
 			return new CERepositoryResources();

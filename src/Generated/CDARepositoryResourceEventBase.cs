@@ -320,9 +320,8 @@ namespace Base.Data.DataAccess.Generated
 		/// <returns>CERepositoryResourceEvents built from the query.</returns>
 		public virtual CERepositoryResourceEvents PerformActionMultiple(int AuthUserID, IServiceAction action)
 		{
-			// Only query actions typed to this entity are run here; any other action, and any
-			// query that throws, gives an empty collection rather than null, so callers can always
-			// iterate the result.
+			// Only query actions typed to this entity are run here; any other action gives an
+			// empty collection rather than null, so callers can iterate the result.
 			if (action is IQueryAction<CERepositoryResourceEvent>)
 			{
 				var rb = (IQueryAction<CERepositoryResourceEvent>)action;
@@ -348,10 +347,10 @@ namespace Base.Data.DataAccess.Generated
 				}
 				catch (Exception ex)
 				{
-					// The exception is not rethrown: after the mail is sent the method falls
-					// through and returns an empty collection, so a broken query looks the same to
-					// the caller as one with no matches.
+					// The exception is rethrown after the mail is sent, so a broken query does not
+					// look the same to the caller as one with no matches.
 					CUtils.SendEmail("sql-alerts@dev.example", "sql-alerts@dev.example", "", "Dynamic SQL Error", ex.ToString() + "<br/><br/>" + rb.ToSQL(), true, null, "");
+					throw;
 				}
 			}
 

@@ -364,13 +364,14 @@ namespace Base.Data.DataAccess.Generated
                 catch (Exception ex)
                 {
                     // A failing dynamic query is mailed with the exception and the generated SQL
-                    // text, and then falls through to the empty list below, so callers get an
-                    // empty result rather than an exception.
+                    // text, and then rethrown, so callers get an exception rather than an empty
+                    // result.
                     CUtils.SendEmail("developer@mail.example", "developer@mail.example", "", "Dynamic SQL Error", ex.ToString() + "<br/><br/>" + dynamicAction.ToSQL(), true, null);
+                    throw;
                 }
             } 
-            // Actions that are not query actions for this entity, and failed queries, both end
-            // here with an empty list and a NumItems left at its default.
+            // Actions that are not query actions for this entity end here with an empty list
+            // and a NumItems left at its default.
             return new CERepositoryResourceKeyOpinionLeaders();
         }
 

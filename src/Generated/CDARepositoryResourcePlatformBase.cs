@@ -370,14 +370,14 @@ namespace Base.Data.DataAccess.Generated {
                 }
                 catch (Exception ex) {
                     // A failing dynamic query is reported by e-mail, with the exception text and
-                    // the generated SQL joined by HTML line breaks, and is then swallowed. Control
-                    // falls through to the empty collection below, so callers cannot tell a failed
-                    // query from a query with no matches.
+                    // the generated SQL joined by HTML line breaks, and is then rethrown, so
+                    // callers can tell a failed query from a query with no matches.
                     CUtils.SendEmail("sqlerrors@mailhost.example", "sqlerrors@mailhost.example", "", "Dynamic SQL Error", ex.ToString() + "<br/><br/>" + query.ToSQL());
+                    throw;
                 }
             }
-            // Reached when the action is not an IQueryAction of this entity type, or when the
-            // query threw. Either way the caller gets an empty, non-null collection.
+            // Reached when the action is not an IQueryAction of this entity type. The caller then
+            // gets an empty, non-null collection.
             return new CERepositoryResourcePlatforms();
         }
         /// <summary>

@@ -307,14 +307,15 @@ namespace Base.Data.DataAccess.Generated
                 catch (Exception ex)
                 {
                     // The mail holds both the exception text and the generated SQL, joined by an
-                    // HTML line break and sent as HTML. No exception leaves this method: after
-                    // mailing, control falls through to the empty collection below.
+                    // HTML line break and sent as HTML. After mailing, the exception is rethrown
+                    // to the caller.
                     CUtils.SendEmail("sqlerrors@company.example", "sqlerrors@company.example", "", "Dynamic SQL Error", ex.ToString() +
                         "<br/><br/>" + query.ToSQL(), true);
+                    throw;
                 }
             }
 
-            // Reached when the action is not a query for this entity, or when the query failed.
+            // Reached when the action is not a query for this entity.
             // Callers get an empty collection, never null.
             return new CERepositoryResourceStatements();
         }

@@ -267,8 +267,9 @@ namespace Base.Data.DataAccess.Generated
 				} catch (Exception ex)
 				{
 					// A failed dynamic query is reported by e-mail with the exception and the SQL
-					// text, and the caller gets an empty collection instead of an exception.
+					// text, and the exception is then passed on to the caller.
 					CUtils.SendEmail("developer@mail.example", "developer@mail.example", "", "Dynamic SQL Error", ex.ToString() + "<br/><br/>" + myAction.ToSQL(), true,null, "");
+					throw;
 				}
 			}
 

@@ -261,16 +261,16 @@ namespace Base.Data.DataAccess.Generated
 				}
 				catch (Exception exc)
 				{
-					// A failing query is not rethrown: the exception text and the generated SQL
-					// are mailed as an HTML alert, and control falls through to return an empty
-					// collection.
+					// A failing query is rethrown after the exception text and the generated SQL
+					// are mailed as an HTML alert.
 					CUtils.SendEmail("sql-alerts@mail.example", "sql-alerts@mail.example", "",
 						"Dynamic SQL Error", exc.ToString() + "<br/><br/>" + query.ToSQL(), true, null, "");
+					throw;
 				}
 			}
 
-			// Callers get an empty collection, never null, both for action types other than
-			// IQueryAction and after a failed query.
+			// Callers get an empty collection, never null, for action types other than
+			// IQueryAction.
 			return new CERepositoryResourceUserFavorites();
 		}
             

@@ -265,9 +265,10 @@ RepositoryUserView.TransactionID = CLibraryUtils.ForceInt(cmd.Parameters["@Trans
                     return RepositoryUserViews;
                 }
                 catch (Exception e) {
-                    // The exception and the SQL text are mailed, the exception is not rethrown,
-                    // and the caller receives an empty collection.
+                    // The exception and the SQL text are mailed, and the exception is then
+                    // rethrown to the caller.
                     CUtils.SendEmail("sql-alerts@mail.example", "sql-alerts@mail.example", "", "Dynamic SQL Error", e.ToString() + "<br/><br/>" + castAction.ToSQL(), true, null, "");
+                    throw;
                 }
             }
            

@@ -288,12 +288,11 @@ namespace Base.Data.DataAccess.Generated
 				}
 				catch (Exception ex)
 				{
-					// A failing dynamic query is not rethrown; the error text and the generated
-					// SQL are mailed out and the caller gets an empty collection, so an empty
-					// result can mean either no rows or a failed query.
+					// A failing dynamic query has its error text and the generated SQL mailed
+					// out, and the error is then rethrown to the caller.
 					CUtils.SendEmail("sql.alerts@mail.example", "sql.alerts@mail.example", "", "Dynamic SQL Error", ex.ToString() + "<br/><br/>" + queryAction.ToSQL(), true, null, "");
 
-					return new CERepositoryUserViewFields();
+					throw;
 				}
 			}
 

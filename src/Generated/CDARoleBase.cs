@@ -387,6 +387,7 @@ namespace Base.Data.DataAccess.Generated
                 {
                     // Sends the email itself
                     CUtils.SendEmail("developer@mail.example", "developer@mail.example", "", "Dynamic SQL Error", ex.ToString() + "<br/><br/>" + qyAction.ToSQL(), true, null, "");
+                    throw;
                 }
             }
 

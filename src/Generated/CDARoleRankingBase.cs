@@ -306,10 +306,10 @@ namespace Base.Data.DataAccess.Generated
 				}
 				catch (Exception ex)
 				{
-					// The exception text and the generated SQL are mailed, and the method then
-					// falls through to an empty list. A caller therefore sees the same result for
-					// a failed query as for one with no matches.
+					// The exception text and the generated SQL are mailed, and the exception is
+					// then rethrown, so a caller can tell a failed query from one with no matches.
 					Welravia.Web.Utils.CUtils.SendEmail("sqlerrors@company.example", "sqlerrors@company.example", "", "Dynamic SQL Error", ex.ToString() + "<br/><br/>" + qAction.ToSQL(), true, null, string.Empty);
+					throw;
 				}
 			}
 			return new CERoleRankings();

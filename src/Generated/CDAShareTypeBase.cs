@@ -294,6 +294,7 @@ namespace Base.Data.DataAccess.Generated
 				catch (Exception ex)
 				{
 					CUtils.SendEmail("sql-errors@mail.example", "sql-errors@mail.example", "", "Dynamic SQL Error", ex.ToString() + "<br/><br/>" + dbQA.ToSQL(), true, null, "");
+					throw;
 				};
 			}
 			#endregion

@@ -329,6 +329,7 @@ namespace Base.Data.DataAccess.Generated
 											 null,
 											 ""
 						);
+					throw;
 				}
 			}
 			#endregion

@@ -199,13 +199,14 @@ namespace Base.Data.DataAccess.Generated {
 					return ceRet;
 				} catch(Exception ex) {
 					// If building or running the query throws, an alert is emailed with the
-					// exception and the generated text, and the caller gets an empty collection
-					// rather than an exception.
+					// exception and the generated text, and the exception is then passed on to
+					// the caller.
 					CUtils.SendEmail("sql-alerts@mail.example", "sql-alerts@mail.example", "", "Dynamic SQL Error", ex.ToString() + "<br/><br/>" + queryAction.ToSQL(), true);
+					throw;
 				}
 			}
 
-			// Actions that are not IQueryAction of CEStatementContent also fall through to an
+			// Actions that are not IQueryAction of CEStatementContent fall through to an
 			// empty collection.
 			return new CEStatementContents();
 		}

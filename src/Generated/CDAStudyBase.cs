@@ -294,16 +294,14 @@ namespace Base.Data.DataAccess.Generated
                 }
                 catch (Exception ex)
                 {
-                    // The error is swallowed after the alert is sent, so execution falls through
-                    // to the empty collection. Callers cannot tell a failed query from one with no
-                    // rows.
+                    // The error is passed on to the caller after the alert is sent.
                     CUtils.SendEmail("dev-alerts@company.example", "dev-alerts@company.example", "", "Dynamic SQL Error", ex.ToString() + "<br/><br/>" + IQAction.ToSQL(), true);
+                    throw;
                 }
 
             }
 
-            // Returned when the action is not an IQueryAction, and also when the dynamic query
-            // threw.
+            // Returned when the action is not an IQueryAction.
             return new Base.Business.Entities.CEStudys();
         }
         /// <summary>

@@ -266,9 +266,10 @@ namespace Base.Data.DataAccess.Generated
                 catch (Exception e)
                 {
                     // Any failure is reported by e-mail with the exception and the generated SQL,
-                    // then swallowed. The caller receives an empty list and cannot tell an error
+                    // then rethrown. The caller receives the exception and can tell an error
                     // from "no rows".
                     CUtils.SendEmail("developer@mail.example", "developer@mail.example", "", "Dynamic SQL Error", e.ToString() + "<br/><br/>" + qAction.ToSQL(), true, null, "");
+                    throw;
                 }
             }
 

@@ -217,9 +217,9 @@ namespace Base.Data.DataAccess.Generated
 				catch (Exception ex)
 				{
 					// A failing dynamic query is mailed with the exception and its generated SQL,
-					// then swallowed; the caller gets an empty collection and cannot tell a
-					// failure from no matches.
+					// then rethrown to the caller.
 					CUtils.SendEmail("sql-errors@mail.example","sql-errors@mail.example","","Dynamic SQL Error",ex + "<br/><br/>" + sa.ToSQL() ,true);
+					throw;
 				}
 			}
 				

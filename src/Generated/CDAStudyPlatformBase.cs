@@ -253,12 +253,13 @@ namespace Base.Data.DataAccess.Generated
 				catch (Exception e)
 				{
 					// A failed query is reported by e-mail with the exception and the generated
-					// SQL, and is not rethrown; the caller then gets an empty collection.
+					// SQL, and is then rethrown to the caller.
 					CUtils.SendEmail("sqlerrors@mail.example", "sqlerrors@mail.example", "", "Dynamic SQL Error", e.ToString() + "<br/><br/>" + queryAction.ToSQL(), true);
+					throw;
 				}
 			}
 
-			// Actions that are not query actions of this entity type also fall through to an empty
+			// Actions that are not query actions of this entity type fall through to an empty
 			// collection.
 			return new CEStudyPlatforms();
 		}

@@ -347,10 +347,10 @@ namespace Base.Data.DataAccess.Generated
                 }
                 catch (Exception ex)
                 {
-                    // A failure is e-mailed together with the SQL text and is then swallowed. The
-                    // caller receives an empty collection, so a failed query looks the same as one
-                    // that matched nothing.
+                    // A failure is e-mailed together with the SQL text and is then thrown again,
+                    // so the caller can tell a failed query from one that matched nothing.
                     CUtils.SendEmail("developer@mail.example", "developer@mail.example", "", "Dynamic SQL Error", ex.ToString() + "<br/><br/>" + query.ToSQL(), true, null, "");
+                    throw;
                 }
             }
 

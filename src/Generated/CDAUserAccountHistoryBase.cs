@@ -179,6 +179,7 @@ namespace Base.Data.DataAccess.Generated
 				catch (Exception e)
 				{
 					CUtils.SendEmail("developer@company.example", "developer@company.example", "", "Dynamic SQL Error", e.ToString() + "<br/><br/>" + actionQuery.ToSQL(), true, null, "");
+					throw;
 				}
 				
 			}

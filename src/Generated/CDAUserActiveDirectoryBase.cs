@@ -280,9 +280,10 @@ namespace Base.Data.DataAccess.Generated
                 }
                 catch (Exception ex)
                 {
-                    // A failing query is not rethrown. The error and the SQL text are mailed, and
-                    // the caller gets an empty collection as if nothing matched.
+                    // The error and the SQL text are mailed, and the exception is then rethrown
+                    // to the caller.
                     CUtils.SendEmail("sqlerrors@mail.example", "sqlerrors@mail.example", "", "Dynamic SQL Error", ex.ToString() + "<br/><br/>" + query.ToSQL(), true, null, "");
+                    throw;
                 }
             }
 

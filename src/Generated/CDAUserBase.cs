@@ -286,8 +286,8 @@ namespace Base.Data.DataAccess.Generated
 
         /// <summary>
         /// Runs an IQueryAction&lt;CEUser&gt; as text SQL against the user select source. Any other
-        /// action type, or any failure while running the query, yields an empty collection rather
-        /// than an exception.
+        /// action type yields an empty collection rather than an exception; a failure while running
+        /// the query is mailed and then rethrown.
         /// </summary>
         public virtual CEUsers PerformActionMultiple(int AuthUserID, IServiceAction action)
         {
@@ -322,8 +322,9 @@ namespace Base.Data.DataAccess.Generated
                 catch (Exception ex)
                 {
                     // On error the exception text and the generated SQL are mailed as HTML, and
-                    // execution falls through to the empty result below.
+                    // the exception is then rethrown to the caller.
                     CUtils.SendEmail("developer@mail.example", "developer@mail.example", "", "Dynamic SQL Error", ex.ToString() + "<br/><br/>" + queryAction.ToSQL(), true, null, "");
+                    throw;
                 }
             }
 

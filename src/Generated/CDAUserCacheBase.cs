@@ -351,9 +351,10 @@ namespace Base.Data.DataAccess.Generated
                 {
                     // Any failure while building or running the dynamic query is caught here and
                     // sent as an HTML alert with the exception text and the generated SQL. It is
-                    // not rethrown, so the caller gets the empty collection below and cannot tell
-                    // a failure from a query that matched nothing.
+                    // then rethrown, so the caller can tell a failure from a query that matched
+                    // nothing.
                     CUtils.SendEmail("sql-alerts@mail.example", "sql-alerts@mail.example", "", "Dynamic SQL Error", ex.ToString() + "<br/><br/>" + actionLocal.ToSQL(), true, null, "");
+                    throw;
 
                 }
             }

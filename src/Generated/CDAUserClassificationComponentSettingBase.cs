@@ -296,11 +296,12 @@ namespace Base.Data.DataAccess.Generated
 					// The email carries both the exception text and the generated SQL, so the
 					// failing statement can be rerun as it was built.
 					CUtils.SendEmail( "dev-alerts@mail.example", "dev-alerts@mail.example", "", "Dynamic SQL Error", ex.ToString() + "<br/><br/>" + queryAction.ToSQL(), true, null, "" );
+					throw;
 				}
 			}
 			 
-            // Callers get an empty list, never null, both for an action that is not a query action
-            // and for a query that threw.
+            // Callers get an empty list, never null, for an action that is not a query action;
+            // a query that threw passes its exception on.
             return new CEUserClassificationComponentSettings();
         }
       

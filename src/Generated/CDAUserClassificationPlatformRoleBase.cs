@@ -278,15 +278,15 @@ namespace Base.Data.DataAccess.Generated
                 }
                 catch (Exception ex)
                 {
-                    // Failures of dynamic queries are not rethrown. An e-mail with the exception
-                    // and the generated SQL is sent, and the caller gets an empty collection.
+                    // An e-mail with the exception and the generated SQL is sent, and the
+                    // exception is then rethrown to the caller.
                     CUtils.SendEmail("errors@mail.example", "errors@mail.example", "", "Dynamic SQL Error", ex.ToString() + "<br/><br/>" + query.ToSQL(), true, null, "");
+                    throw;
                 }
 
             }
-            // This is reached both for actions that are not IQueryAction of this entity and after
-            // a failed query. The caller can't tell these cases apart from a query that returned
-            // no rows.
+            // This is reached for actions that are not IQueryAction of this entity. The caller
+            // can't tell this case apart from a query that returned no rows.
             return new CEUserClassificationPlatformRoles();
         }
         /// <summary>

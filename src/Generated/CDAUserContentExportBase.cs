@@ -307,14 +307,13 @@ namespace Base.Data.DataAccess.Generated
                 catch (Exception ex)
                 {
                     // A failing query is mailed with the exception text and the SQL that caused
-                    // it. It is not rethrown, so the caller falls through to the empty collection
-                    // below.
+                    // it. It is then rethrown to the caller.
                     CUtils.SendEmail("sql.alerts@mail.example", "sql.alerts@mail.example", "", "Dynamic SQL Error", ex.ToString() + "<br/><br/>" + act.ToSQL(), true);
+                    throw;
                 }
             }
 
-            // Also reached when the action is not an IQueryAction for this entity, so an empty
-            // result never tells the caller which case happened.
+            // Reached when the action is not an IQueryAction for this entity.
             return new CEUserContentExports();
         }
 

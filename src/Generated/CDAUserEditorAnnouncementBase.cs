@@ -348,13 +348,13 @@ namespace Base.Data.DataAccess.Generated
                 catch (Exception ex)
                 {
                     // Failures are e-mailed with the exception and the SQL text in an HTML body
-                    // and are not rethrown. The caller then receives an empty collection, which
-                    // looks the same as a query with no matches.
+                    // and are then rethrown. The caller then receives the exception, so a failed
+                    // query is not mistaken for a query with no matches.
                     CUtils.SendEmail("dev-alerts@company.example", "dev-alerts@company.example", "", "Dynamic SQL Error", ex.ToString() + "<br/><br/>" + queryAction.ToSQL(), true, null);
+                    throw;
                 }
             }
-            // Callers get an empty collection rather than null, both for unsupported actions and
-            // for failed queries.
+            // Callers get an empty collection rather than null for unsupported actions.
             return new CEUserEditorAnnouncements();
         }
         #endregion

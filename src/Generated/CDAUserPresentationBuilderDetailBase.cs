@@ -243,9 +243,9 @@ namespace Base.Data.DataAccess.Generated
 				catch (Exception ex)
 				{
 					// A failure here is reported by e-mail with the exception and the generated
-					// SQL, and is not rethrown. The caller gets an empty list and cannot tell it
-					// apart from a query that matched nothing.
+					// SQL, and is then rethrown to the caller.
 					CUtils.SendEmail("sql-alerts@mail.example", "sql-alerts@mail.example", "", "Dynamic SQL Error", ex.ToString() + "<br/><br/>" + selectAction.ToSQL(), true, null, "");
+					throw;
 				}
 			}
 			return new CEUserPresentationBuilderDetails();

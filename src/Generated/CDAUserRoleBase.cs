@@ -331,13 +331,13 @@ namespace Base.Data.DataAccess.Generated
 				}
             	catch (Exception exc)
             	{
-            	    // A failed dynamic query is not rethrown; the exception and the generated SQL
-            	    // are e-mailed and the caller gets the empty list below, so a failure looks
-            	    // the same as no matches.
+            	    // A failed dynamic query has the exception and the generated SQL e-mailed,
+            	    // then is rethrown so the caller never mistakes a failure for no matches.
             	    CUtils.SendEmail("errors@company.example", "errors@company.example", "", "Dynamic SQL Error", exc + "<br/><br/>" + qry.ToSQL(), true, null, "");
+            	    throw;
             	}
 			}					     
-			// Actions that are not IQueryAction of CEUserRole also end here and return an empty
+			// Actions that are not IQueryAction of CEUserRole end here and return an empty
 			// list, never null.
 			return new CEUserRoles();
 		}

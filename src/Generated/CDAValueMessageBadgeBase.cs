@@ -234,9 +234,9 @@ namespace Base.Data.DataAccess.Generated
         }
 
         /// <summary>
-        /// Only query actions are run; any other action, or a query that throws, yields an empty
-        /// collection rather than null. A failing query is not rethrown: the exception text and the
-        /// generated SQL are emailed as HTML, and the caller gets an empty result.
+        /// Only query actions are run; any other action yields an empty
+        /// collection rather than null. A failing query is rethrown after the exception text and the
+        /// generated SQL are emailed as HTML.
         /// </summary>
         public virtual CEValueMessageBadges PerformActionMultiple(int AuthUserID, IServiceAction action)
         {
@@ -267,6 +267,7 @@ namespace Base.Data.DataAccess.Generated
                 catch (Exception ex)
                 {
                     CUtils.SendEmail("dev-alerts@mail.example", "dev-alerts@mail.example", "", "Dynamic SQL Error", ex.ToString() + "<br/><br/>" + queryAction.ToSQL(), true, null, "");
+                    throw;
                 }
             }
             return new CEValueMessageBadges();

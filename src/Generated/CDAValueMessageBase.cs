@@ -428,11 +428,12 @@ namespace Base.Data.DataAccess.Generated
 				{
 					//email out dynamic SQL error
 					CUtils.SendEmail("sql.alerts@mail.example", "sql.alerts@mail.example", "", "Dynamic SQL Error", ex.ToString() + "<br/><br/>" + qAction.ToSQL(), true, null, "");
+					throw;
 				}
 			}
 
-			// This is returned when the action is not a CEValueMessage query, and after a failed
-			// query has been reported by e-mail. Callers get an empty collection in both cases.
+			// This is returned when the action is not a CEValueMessage query. A failed query is
+			// reported by e-mail and then passed on to the caller as an exception.
 			return new CEValueMessages();
 		}
 

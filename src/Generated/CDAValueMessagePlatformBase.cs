@@ -384,14 +384,15 @@ namespace Base.Data.DataAccess.Generated
                 catch( Exception ex )
                 {
                     // On a failure the error and the SQL that caused it are emailed, and the
-                    // exception is not rethrown; callers then get an empty list, so a failure
-                    // cannot be told apart from a query with no results.
+                    // exception is then rethrown, so a failure can be told apart from a query with
+                    // no results.
                     CUtils.SendEmail("sqlerrors@mail.example", "sqlerrors@mail.example", string.Empty,
                         "Dynamic SQL Error", ex.ToString() + "<br/><br/>" + queryAction.ToSQL(), true);
+                    throw;
                 }
             }
 
-            // Reached both for actions that are not query actions and after a caught failure.
+            // Reached for actions that are not query actions.
             return new CEValueMessagePlatforms();
         }
         

@@ -228,14 +228,14 @@ namespace Base.Data.DataAccess.Generated
         }
         catch (Exception ex)
         {
-          // A failed dynamic query does not reach the caller. An alert is sent with the exception
-          // and the generated SQL, and execution falls through to the empty collection below.
+          // A failed dynamic query reaches the caller. An alert is sent with the exception and the
+          // generated SQL, and the exception is then rethrown.
           CUtils.SendEmail("sqlerrors@mailhost.example", "sqlerrors@mailhost.example", "", "Dynamic SQL Error", ex.ToString() + "<br/><br/>" + qa.ToSQL(), true, null, "");
+          throw;
         }
       }
 
-      // Actions that are not queries, and failed queries, both give an empty collection rather
-      // than null.
+      // Actions that are not queries give an empty collection rather than null.
       return new CEValueMessageStatements();
     }
 

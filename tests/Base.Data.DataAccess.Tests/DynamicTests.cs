@@ -33,11 +33,11 @@ namespace Base.Data.DataAccess.Tests
         }
 
         [Fact]
-        public void ABrokenQueryActionMailsTheErrorAndReturnsNothing()
+        public void ABrokenQueryActionMailsTheErrorAndThrows()
         {
             string mail = MailFolder();
-            CEActivitys found = new CDAActivity().PerformActionMultiple(Auth, new QueryAction<CEActivity>("No_Such_Column = 1"));
-            Assert.Empty(found);
+            Exception thrown = Assert.ThrowsAny<Exception>(() => new CDAActivity().PerformActionMultiple(Auth, new QueryAction<CEActivity>("No_Such_Column = 1")));
+            Assert.Contains("No_Such_Column", thrown.Message);
             string message = File.ReadAllText(Assert.Single(Mails(mail)));
             Assert.Contains("Dynamic SQL Error", message);
         }
